@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Jaltelin_HaiMa_IOSSDKHelper : IOSSDKParent
+{
+}
