@@ -447,7 +447,7 @@ public class ResConfig
     /// </summary>
     public static string[] RESDIR = new string[] { "AUDIO/", "FX/", "GUI/", "DOTABG/", "HERO/", 
         "TPL_NEW/", "TPL/", "GUI/Book/", "ANIMATION/", 
-        "OTHER/", "HEROCARD","TEXTURE/","HEROFX/","HEROSFX/",
+        "OTHER/", "HEROCARD/","TEXTURE/","HEROFX/","HEROSFX/",
         "HEROHALFPHOTO/" , "QTE/", "QTE/Transitions/" ,"LANGUAGE/"};
 
     /// <summary>

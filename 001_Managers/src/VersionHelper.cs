@@ -42,6 +42,7 @@ class VersionHelper {
         }
         if (bundles.Count < 1) {
             callback();
+            return null;
         }
 
         // Touch stays off until the success or the failure callback runs.

@@ -1,0 +1,25 @@
+using Basic.Managers;
+using Helper.Config;
+using UnityEngine;
+
+/// <summary>
+/// The game's start: the first scene holds this object. Awake reads the settings; Start loads the
+/// text of the language.
+/// </summary>
+public class Engine : MonoBehaviour
+{
+	private static Engine _instance;
+	public static Engine Instance
+	{
+		get { return _instance; }
+	}
+
+	public VersionManager versionManager = new VersionManager();
+	public BundleManager bundleManger = new BundleManager();
+
+	void Awake()
+	{
+		_instance = this;
+		GameConfig.Init();
+	}
+}

@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+/// <summary>
+/// The game's settings. The launch profile is the PlatformDataAll entry that the GAME_PROFILE
+/// setting (environment) names, Debug_ZH_CN when unset; the language is the saved one, else the
+/// profile's.
+/// </summary>
+public class GameConfig
+{
+	private static GameConfig _instance = new GameConfig();
+	public static GameConfig instance
+	{
+		get { return _instance; }
+	}
+
+	public const int FRAME_RATE = 30;
+
+	/// <summary>
+	/// Assets come from Resources rather than from downloaded bundles.
+	/// </summary>
+	public static bool USE_RESOURCES = true;
+
+	public static PlatformData platformData;
+	public static Language LANGUAGE;
+	public static string BUNDLE_VERSION;
+	/// <summary>
+	/// Folder of the table copies shipped with the game.
+	/// </summary>
+	public static string DATA_PATH;
+	/// <summary>
+	/// Writable folder of downloaded tables.
+	/// </summary>
+	public static string CACHE_ASSETS_PATH;
+
+	static GameConfig()
+	{
+		Init();
+	}
+
+	public static void Init()
+	{
+		string profile = Environment.GetEnvironmentVariable("GAME_PROFILE");
+		PlatformDataEnum id = string.IsNullOrEmpty(profile) ? PlatformDataEnum.Debug_ZH_CN : (PlatformDataEnum)Enum.Parse(typeof(PlatformDataEnum), profile);
+		platformData = Array.Find(PlatformDataAll.all, it => it.id == id);
+		Log.isDebug = platformData.versionType != VersionType.release;
+		BUNDLE_VERSION = platformData.bundleVersion;
+		DATA_PATH = Path.Combine(Application.dataPath, "Data");
+		CACHE_ASSETS_PATH = Path.Combine(Application.persistentDataPath, "Cache");
+		int saved = GamePrefs.GetInt("jzLanguage");
+		LANGUAGE = Enum.IsDefined(typeof(Language), saved) ? (Language)saved : platformData.language;
+	}
+}

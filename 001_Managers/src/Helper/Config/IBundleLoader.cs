@@ -1,0 +1,9 @@
+namespace Helper.Config
+{
+	/// <summary>
+	/// The loading of one asset bundle.
+	/// </summary>
+	public interface IBundleLoader
+	{
+	}
+}

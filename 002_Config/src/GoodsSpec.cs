@@ -1,0 +1,7 @@
+/// <summary>
+/// The goods of an event's reward tier (NewActivityRewardSpec.items).
+/// </summary>
+[System.Serializable]
+public class GoodsSpec
+{
+}

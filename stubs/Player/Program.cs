@@ -1,0 +1,52 @@
+// Stand-in for the Unity player: makes the first scene's object holding Engine, then runs frames.
+// Commands on standard input: frames N, screen, quit (end of input quits too).
+using System;
+using System.IO;
+using UnityEngine;
+
+public static class Program
+{
+    public static int Main(string[] args)
+    {
+        Application.persistentDataPath = Environment.GetEnvironmentVariable("GAME_DATA_PATH") ?? Path.Combine(Environment.CurrentDirectory, "game-data");
+        Start();
+        string line;
+        while (!Loop.quitRequested && (line = Console.ReadLine()) != null)
+        {
+            Console.WriteLine(Command(line));
+        }
+        return 0;
+    }
+
+    /// <summary>Loads the first scene: one object holding Engine, then the first frame.</summary>
+    public static GameObject Start()
+    {
+        GameObject engine = new GameObject("Engine");
+        engine.AddComponent<Engine>();
+        Loop.Frame();
+        return engine;
+    }
+
+    /// <summary>Runs one command and gives what it prints.</summary>
+    public static string Command(string line)
+    {
+        string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+        switch (words.Length == 0 ? "" : words[0])
+        {
+            case "frames":
+                int count = words.Length > 1 ? int.Parse(words[1]) : 1;
+                for (int i = 0; i < count && !Loop.quitRequested; i++)
+                {
+                    Loop.Frame();
+                }
+                return "frame " + Time.frameCount;
+            case "screen":
+                return ScreenPrinter.Print();
+            case "quit":
+                Application.Quit();
+                return "bye";
+            default:
+                return "commands: frames N, screen, quit";
+        }
+    }
+}
