@@ -3,8 +3,8 @@ using Helper.Config;
 using UnityEngine;
 
 /// <summary>
-/// The game's start: the first scene holds this object. Awake reads the settings; Start loads the
-/// text of the language.
+/// The game's start: the first scene holds this object. Awake reads the settings and starts the
+/// channel SDK.
 /// </summary>
 public class Engine : MonoBehaviour
 {
@@ -21,5 +21,6 @@ public class Engine : MonoBehaviour
 	{
 		_instance = this;
 		GameConfig.Init();
+		gameObject.AddComponent<SDKHelper>();
 	}
 }

@@ -221,7 +221,21 @@ namespace UnityEngine
                 }
                 _messages[(type, message)] = method;
             }
-            return method == null ? null : method.Invoke(c, null);
+            return method == null ? null : Call(() => method.Invoke(c, null));
+        }
+
+        /// <summary>As Unity does, an exception in a message, coroutine or invoke is logged and the frame goes on.</summary>
+        internal static object Call(Func<object> call)
+        {
+            try
+            {
+                return call();
+            }
+            catch (Exception e)
+            {
+                Debug.LogError(e is TargetInvocationException && e.InnerException != null ? e.InnerException : e);
+                return null;
+            }
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
@@ -286,7 +300,7 @@ namespace UnityEngine
             while (co.stack.Count > 0)
             {
                 IEnumerator top = co.stack.Peek();
-                if (!top.MoveNext())
+                if (!(bool)(Call(() => top.MoveNext()) ?? false))
                 {
                     co.stack.Pop();
                     continue;
@@ -328,7 +342,7 @@ namespace UnityEngine
             {
                 if (Time.time >= i.time && _invokes.Remove(i) && !i.owner._destroyed)
                 {
-                    i.owner.GetType().GetMethod(i.method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(i.owner, null);
+                    Call(() => i.owner.GetType().GetMethod(i.method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(i.owner, null));
                 }
             }
         }

@@ -1,0 +1,10 @@
+/// <summary>
+/// Stand-in for the analytics service, which is not reached from here: events go to the log.
+/// </summary>
+public static class GameAnalytics
+{
+	public static void OnPlayerLevelUp()
+	{
+		Log.Debug("Analytics: player level up");
+	}
+}
