@@ -1,13 +1,22 @@
+using System.Collections.Generic;
+using Basic.Interfaces;
 using Basic.Managers;
+using Global;
 using Helper.Config;
 using UnityEngine;
 
 /// <summary>
-/// The game's start: the first scene holds this object. Awake reads the settings; Start loads the
-/// text of the language.
+/// The game's start: the first scene holds this object. Awake reads the settings; Start connects
+/// to the server. Update reconnects a closed connection, hands the received packets to their
+/// listeners and ticks the tick objects.
 /// </summary>
 public class Engine : MonoBehaviour
 {
+	/// <summary>
+	/// Seconds between two tries to connect.
+	/// </summary>
+	public const float RECONNECT_INTERVAL = 2;
+
 	private static Engine _instance;
 	public static Engine Instance
 	{
@@ -17,9 +26,52 @@ public class Engine : MonoBehaviour
 	public VersionManager versionManager = new VersionManager();
 	public BundleManager bundleManger = new BundleManager();
 
+	private List<ITickObject> _tickObjects = new List<ITickObject>();
+	private float _connectTime;
+	private bool _isConnected;
+
+	public static void AddTickObject(ITickObject tickObject)
+	{
+		_instance._tickObjects.Add(tickObject);
+	}
+
 	void Awake()
 	{
 		_instance = this;
 		GameConfig.Init();
+	}
+
+	void Start()
+	{
+		_Connect();
+	}
+
+	void Update()
+	{
+		if (!SocketManager.instance.socket.Connected && Time.realtimeSinceStartup >= _connectTime + RECONNECT_INTERVAL)
+		{
+			_Connect();
+		}
+		ProtocolManager.instance.Dispatch();
+		foreach (ITickObject tickObject in _tickObjects.ToArray())
+		{
+			tickObject.Update();
+		}
+	}
+
+	void OnDestroy()
+	{
+		SocketManager.instance.Close();
+	}
+
+	private void _Connect()
+	{
+		_connectTime = Time.realtimeSinceStartup;
+		if (SocketManager.instance.Connect(GameConfig.SERVER_HOST, GameConfig.SERVER_PORT) && !_isConnected)
+		{
+			_isConnected = true;
+			AccountManager.instance.isOnline = true;
+			// First connection: the managers' Init go here.
+		}
 	}
 }

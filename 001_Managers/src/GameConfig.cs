@@ -5,7 +5,8 @@ using UnityEngine;
 /// <summary>
 /// The game's settings. The launch profile is the PlatformDataAll entry that the GAME_PROFILE
 /// setting (environment) names, Debug_ZH_CN when unset; the language is the saved one, else the
-/// profile's.
+/// profile's. The server is at the GAME_SERVER_HOST and GAME_SERVER_PORT settings, else at
+/// 127.0.0.1 and the profile's port.
 /// </summary>
 public class GameConfig
 {
@@ -33,6 +34,8 @@ public class GameConfig
 	/// Writable folder of downloaded tables.
 	/// </summary>
 	public static string CACHE_ASSETS_PATH;
+	public static string SERVER_HOST;
+	public static int SERVER_PORT;
 
 	static GameConfig()
 	{
@@ -48,6 +51,9 @@ public class GameConfig
 		BUNDLE_VERSION = platformData.bundleVersion;
 		DATA_PATH = Path.Combine(Application.dataPath, "Data");
 		CACHE_ASSETS_PATH = Path.Combine(Application.persistentDataPath, "Cache");
+		SERVER_HOST = Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? "127.0.0.1";
+		string port = Environment.GetEnvironmentVariable("GAME_SERVER_PORT");
+		SERVER_PORT = string.IsNullOrEmpty(port) ? platformData.port : int.Parse(port);
 		int saved = GamePrefs.GetInt("jzLanguage");
 		LANGUAGE = Enum.IsDefined(typeof(Language), saved) ? (Language)saved : platformData.language;
 	}

@@ -1,0 +1,10 @@
+namespace NetProtocol
+{
+	/// <summary>
+	/// The backpack entries that changed.
+	/// </summary>
+	public class BackPackChange
+	{
+		public GoodsArray[] goodsArray;
+	}
+}

@@ -1,0 +1,10 @@
+namespace NetProtocol
+{
+	/// <summary>
+	/// Reply to forging: 0 is success.
+	/// </summary>
+	public class EquipmentForgingRsult
+	{
+		public int result;
+	}
+}

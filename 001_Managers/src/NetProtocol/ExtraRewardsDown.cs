@@ -1,0 +1,10 @@
+namespace NetProtocol
+{
+	/// <summary>
+	/// An extra reward of a shop row.
+	/// </summary>
+	public class ExtraRewardsDown
+	{
+		public int index, rewardsNum;
+	}
+}

@@ -1,0 +1,11 @@
+namespace NetProtocol
+{
+	/// <summary>
+	/// A backpack entry: goods and count.
+	/// </summary>
+	public class GoodsArray
+	{
+		public int goodsId;
+		public int goodsNum;
+	}
+}

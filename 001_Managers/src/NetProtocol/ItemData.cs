@@ -1,0 +1,10 @@
+namespace NetProtocol
+{
+	/// <summary>
+	/// The whole backpack.
+	/// </summary>
+	public class ItemData
+	{
+		public GoodsArray[] goodsArray;
+	}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+//成就表
+[System.Serializable]
+public class Tasklist
+{
+	public int award_exp;
+}
+
+public class TaskTpl : ScriptableObject
+{
+	public Tasklist[] tpls;
+}
