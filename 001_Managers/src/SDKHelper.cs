@@ -64,6 +64,7 @@ public class SDKHelper : MonoBehaviour
 				}
 				break;
 			case SDKParent.MSG_LOGIN_SUCCESS:
+				Engine.Instance.OnLogin();
 				break;
 			case SDKParent.MSG_LOGOUT:
 				_sdk.LogOutCallback();
