@@ -18,6 +18,11 @@ public class GameConfig
 	public const int FRAME_RATE = 30;
 
 	/// <summary>
+	/// Size the UI is designed for.
+	/// </summary>
+	public static Vector2 UISIZE = new Vector2(960, 640);
+
+	/// <summary>
 	/// Assets come from Resources rather than from downloaded bundles.
 	/// </summary>
 	public static bool USE_RESOURCES = true;

@@ -663,7 +663,7 @@ public class Panel : MonoBehaviour
     {
         _allPanels.Add(this);
         // Cross-multiplying compares aspect ratios without dividing.
-        tk2dButton.disableTouch = false;
+        tk2dButton.disableTouch = true;
     }
 
     // 移除弹窗队列中的Panel

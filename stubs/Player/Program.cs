@@ -1,7 +1,9 @@
 // Stand-in for the Unity player: makes the first scene's object holding Engine, then runs frames.
-// Commands on standard input: frames N, screen, quit (end of input quits too).
+// Commands on standard input: frames N, click <path>, input <path> <text>, screen, quit (end of
+// input quits too).
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 
 public static class Program
@@ -21,6 +23,11 @@ public static class Program
     /// <summary>Loads the first scene: one object holding Engine, then the first frame.</summary>
     public static GameObject Start()
     {
+        // Unity loads the script assembly and every plug-in before the scene, so views find their classes.
+        foreach (AssemblyName reference in typeof(Engine).Assembly.GetReferencedAssemblies())
+        {
+            Assembly.Load(reference);
+        }
         GameObject engine = new GameObject("Engine");
         engine.AddComponent<Engine>();
         Loop.Frame();
@@ -40,13 +47,30 @@ public static class Program
                     Loop.Frame();
                 }
                 return "frame " + Time.frameCount;
+            case "click":
+                GameObject target = _Find(words);
+                return target == null ? "no such object" : UICamera.Tap(target) ? "clicked" : "no touch reaches it";
+            case "input":
+                UIInput input = _Find(words)?.GetComponent<UIInput>();
+                if (input == null)
+                {
+                    return "no such input";
+                }
+                input.value = words.Length > 2 ? words[2] : "";
+                return "typed";
             case "screen":
                 return ScreenPrinter.Print();
             case "quit":
                 Application.Quit();
                 return "bye";
             default:
-                return "commands: frames N, screen, quit";
+                return "commands: frames N, click <path>, input <path> <text>, screen, quit";
         }
+    }
+
+    /// <summary>The active object at the path the command names, such as GUI_SCENE_Game/GUI_Alert/btnOK.</summary>
+    private static GameObject _Find(string[] words)
+    {
+        return words.Length > 1 ? GameObject.Find(words[1]) : null;
     }
 }

@@ -1,5 +1,5 @@
 // The player stand-in's screen: the active objects, one a line and indented by depth, with the
-// texts of their labels.
+// texts of their labels and the names of their sprites.
 using System.Text;
 using UnityEngine;
 
@@ -27,6 +27,13 @@ public static class ScreenPrinter
             if (label.enabled)
             {
                 text.Append(" \"").Append(label.text).Append('"');
+            }
+        }
+        foreach (UISprite sprite in go.GetComponents<UISprite>())
+        {
+            if (sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
+            {
+                text.Append(" [").Append(sprite.spriteName).Append(']');
             }
         }
         text.AppendLine();

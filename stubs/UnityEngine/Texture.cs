@@ -5,5 +5,6 @@ namespace UnityEngine
     {
         public int width { get; set; }
         public int height { get; set; }
+        public FilterMode filterMode { get; set; }
     }
 }

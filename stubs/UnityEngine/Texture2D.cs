@@ -12,5 +12,18 @@ namespace UnityEngine
             this.width = width;
             this.height = height;
         }
+
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height)
+        {
+        }
+
+        /// <summary>Reads the pixels of RenderTexture.active: nothing is drawn here.</summary>
+        public void ReadPixels(Rect source, int destX, int destY)
+        {
+        }
+
+        public void Apply()
+        {
+        }
     }
 }

@@ -15,4 +15,13 @@ public static class NGUITools
         }
         return null;
     }
+
+    /// <summary>A new child of parent, on its layer, holding a T.</summary>
+    public static T AddChild<T>(GameObject parent) where T : Component
+    {
+        GameObject go = new GameObject(typeof(T).Name);
+        go.layer = parent.layer;
+        go.transform.SetParent(parent.transform, false);
+        return go.AddComponent<T>();
+    }
 }

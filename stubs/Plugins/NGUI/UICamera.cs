@@ -1,7 +1,30 @@
-// Stand-in for NGUI's UICamera: while disableTouch is set, no touch reaches any widget.
+// Stand-in for NGUI's UICamera: a tap on an object's collider sends it OnPress and OnClick; while
+// disableTouch is set, no touch reaches any widget.
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
 {
     public static bool disableTouch;
+
+    public static void Notify(GameObject go, string funcName, object obj)
+    {
+        if (go && go.activeInHierarchy)
+        {
+            go.SendMessage(funcName, obj);
+        }
+    }
+
+    /// <summary>A press, release and click on the object; false when touch is off or it has no enabled collider.</summary>
+    public static bool Tap(GameObject go)
+    {
+        Collider collider = go.GetComponent<Collider>();
+        if (disableTouch || collider == null || !collider.enabled)
+        {
+            return false;
+        }
+        Notify(go, "OnPress", true);
+        Notify(go, "OnPress", false);
+        Notify(go, "OnClick", null);
+        return true;
+    }
 }

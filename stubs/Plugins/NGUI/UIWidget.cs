@@ -3,6 +3,19 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
+    public enum Pivot
+    {
+        TopLeft,
+        Top,
+        TopRight,
+        Left,
+        Center,
+        Right,
+        BottomLeft,
+        Bottom,
+        BottomRight
+    }
+
     [SerializeField]
     private Color _color = Color.white;
     [SerializeField]
@@ -40,5 +53,10 @@ public class UIWidget : MonoBehaviour
     {
         get { return _depth; }
         set { _depth = value; }
+    }
+
+    /// <summary>Snaps the widget to whole pixels at its art's size: art has no size here, so it keeps its own.</summary>
+    public virtual void MakePixelPerfect()
+    {
     }
 }

@@ -1,0 +1,29 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Helpers for the NGUI views.
+/// </summary>
+public static class UIUtil
+{
+    /// <summary>
+    /// The T of the object of that name in root's tree, or null.
+    /// </summary>
+    public static T GetChildByName<T>(GameObject root, string name, bool includeInactive = false) where T : Component
+    {
+        return GetComponentByName(root.GetComponentsInChildren<T>(includeInactive), name);
+    }
+
+    public static T GetComponentByName<T>(T[] components, string name) where T : Component
+    {
+        return Array.Find(components, it => it.name == name);
+    }
+
+    /// <summary>
+    /// A colour from its red, green, blue and alpha bytes.
+    /// </summary>
+    public static Color ChangeBytesToColor(byte[] rgba)
+    {
+        return new Color(rgba[0] / 255f, rgba[1] / 255f, rgba[2] / 255f, rgba[3] / 255f);
+    }
+}

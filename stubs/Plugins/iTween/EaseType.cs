@@ -1,0 +1,5 @@
+// Stand-in for iTween's EaseType.
+public enum EaseType
+{
+    easeInOutBack
+}
