@@ -1,5 +1,8 @@
+using System.Collections.Generic;
+using UnityEngine;
+
 /// <summary>
-/// The town camera's control.
+/// The main camera's control: where it stands for each kind of scene.
 /// </summary>
 public class CameraControl
 {
@@ -14,4 +17,14 @@ public class CameraControl
     /// Drags the town camera; none until the town has one.
     /// </summary>
     public CameraDragger dragger;
+
+    public List<CameraData> cameraData = new List<CameraData> { new CameraData { type = CameraData.Type.Town } };
+
+    /// <summary>
+    /// Puts the main camera where the kind of scene has it.
+    /// </summary>
+    public void Change(CameraData.Type type)
+    {
+        Camera.main.transform.position = cameraData.Find(it => it.type == type).position;
+    }
 }

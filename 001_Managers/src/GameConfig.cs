@@ -6,7 +6,8 @@ using UnityEngine;
 /// The game's settings. The launch profile is the PlatformDataAll entry that the GAME_PROFILE
 /// setting (environment) names, Debug_ZH_CN when unset; the language is the saved one, else the
 /// profile's. The server is at the GAME_SERVER_HOST and GAME_SERVER_PORT settings, else at
-/// 127.0.0.1 and the profile's port.
+/// 127.0.0.1 and the profile's port; its HTTP service at the GAME_HTTP_URL setting, else on the
+/// server's next port.
 /// </summary>
 public class GameConfig
 {
@@ -17,6 +18,11 @@ public class GameConfig
 	}
 
 	public const int FRAME_RATE = 30;
+
+	/// <summary>
+	/// A simulator build runs no UI and sends no requests of its own.
+	/// </summary>
+	public static bool ISSIMULATOR = false;
 
 	/// <summary>
 	/// Size the UI is designed for.
@@ -41,6 +47,12 @@ public class GameConfig
 	public static string CACHE_ASSETS_PATH;
 	public static string SERVER_HOST;
 	public static int SERVER_PORT;
+	public static string HTTP_URL;
+
+	/// <summary>
+	/// The client carries the Cyronex SDK.
+	/// </summary>
+	public bool hasCyronexSDK;
 
 	static GameConfig()
 	{
@@ -59,6 +71,7 @@ public class GameConfig
 		SERVER_HOST = Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? "127.0.0.1";
 		string port = Environment.GetEnvironmentVariable("GAME_SERVER_PORT");
 		SERVER_PORT = string.IsNullOrEmpty(port) ? platformData.port : int.Parse(port);
+		HTTP_URL = Environment.GetEnvironmentVariable("GAME_HTTP_URL") ?? "http://" + SERVER_HOST + ":" + (SERVER_PORT + 1) + "/";
 		int saved = GamePrefs.GetInt("jzLanguage");
 		LANGUAGE = Enum.IsDefined(typeof(Language), saved) ? (Language)saved : platformData.language;
 	}

@@ -5,6 +5,11 @@ using UnityEngine;
 /// </summary>
 public static class GamePrefs
 {
+	public static bool HasKey(string key)
+	{
+		return PlayerPrefs.HasKey(key);
+	}
+
 	public static string GetString(string key)
 	{
 		return PlayerPrefs.GetString(key);

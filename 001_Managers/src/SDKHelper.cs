@@ -9,7 +9,8 @@ public class SDKHelper : MonoBehaviour
 {
 	public enum MessageType
 	{
-		levelUp
+		levelUp,
+		enterGame
 	}
 
 	private static SDKHelper _instance;
@@ -70,6 +71,11 @@ public class SDKHelper : MonoBehaviour
 				_sdk.LogOutCallback();
 				break;
 		}
+	}
+
+	public void AfterEnterGame()
+	{
+		SendUserInfoToLJ(MessageType.enterGame);
 	}
 
 	/// <summary>

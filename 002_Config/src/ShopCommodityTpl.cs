@@ -10,6 +10,14 @@ public class ShopCommodity
 	public int price, discount;
 	public ExtraRewards[] extra_rewards;
 
+	public enum ShopType
+	{
+		s_SHIP_SHOP,
+		MYSTERY_REAL_ITEM_SHOP,
+		MYSTERY_FAIRY_CRYSTAL_SHOP,
+		TEAM_GUILD_SHOP,
+	}
+
 	[System.Serializable]
 	public class ExtraRewards
 	{

@@ -13,14 +13,19 @@ using System.Threading;
 /// Listens on a loopback port. A request with code C is answered by the file data/C.json,
 /// {"body": message, "errCode": n} (both optional), or by errCode 1 when there is no such file.
 /// A packet is a 4-byte big-endian length of the rest, the code, the error code, then the JSON.
+/// Its HTTP side (httpPort, the next port when one is given) answers GET /name by the file data/name.
 /// </summary>
 public class GameServer : IDisposable
 {
     public readonly int port;
     public readonly string data;
+    public readonly int httpPort;
     /// <summary>Called (on a server thread) with the code and message of each request.</summary>
     public Action<int, string> onRequest;
+    /// <summary>Called with the request line of each HTTP request.</summary>
+    public Action<string> onHttpRequest;
     private readonly TcpListener _listener;
+    private readonly TcpListener _http;
     private readonly List<Socket> _clients = new List<Socket>();
 
     /// <summary>Port 0 takes any free port.</summary>
@@ -31,6 +36,10 @@ public class GameServer : IDisposable
         _listener.Start();
         this.port = ((IPEndPoint)_listener.LocalEndpoint).Port;
         new Thread(_Accept) { IsBackground = true }.Start();
+        _http = new TcpListener(IPAddress.Loopback, port == 0 ? 0 : port + 1);
+        _http.Start();
+        httpPort = ((IPEndPoint)_http.LocalEndpoint).Port;
+        new Thread(_AcceptHttp) { IsBackground = true }.Start();
     }
 
     /// <summary>
@@ -41,7 +50,8 @@ public class GameServer : IDisposable
     {
         GameServer server = new GameServer(args.Length > 1 ? args[1] : "data", args.Length > 0 ? int.Parse(args[0]) : 7301);
         server.onRequest = (code, json) => Console.WriteLine("< " + code + " " + json);
-        Console.WriteLine("listening on 127.0.0.1:" + server.port);
+        server.onHttpRequest = line => Console.WriteLine("< " + line);
+        Console.WriteLine("listening on 127.0.0.1:" + server.port + ", HTTP " + server.httpPort);
         string line;
         while ((line = Console.ReadLine()) != null)
         {
@@ -73,6 +83,7 @@ public class GameServer : IDisposable
     public void Dispose()
     {
         _listener.Stop();
+        _http.Stop();
         lock (_clients)
         {
             _clients.ForEach(c => c.Close());
@@ -95,6 +106,37 @@ public class GameServer : IDisposable
         }
         catch (SocketException)
         {
+        }
+    }
+
+    private void _AcceptHttp()
+    {
+        while (true)
+        {
+            try
+            {
+                using TcpClient client = _http.AcceptTcpClient();
+                using NetworkStream stream = client.GetStream();
+                StreamReader reader = new StreamReader(stream);
+                string line = reader.ReadLine() ?? "";
+                while (!string.IsNullOrEmpty(reader.ReadLine()))
+                {
+                }
+                onHttpRequest?.Invoke(line);
+                string[] words = line.Split(' ');
+                string file = Path.Combine(data, words.Length > 1 ? words[1].Split('?')[0].TrimStart('/') : "");
+                bool found = File.Exists(file);
+                byte[] body = found ? File.ReadAllBytes(file) : new byte[0];
+                stream.Write(Encoding.ASCII.GetBytes((found ? "HTTP/1.0 200 OK" : "HTTP/1.0 404 Not Found") + "\r\nContent-Length: " + body.Length + "\r\n\r\n"));
+                stream.Write(body);
+            }
+            catch (IOException)
+            {
+            }
+            catch (Exception e) when (e is SocketException || e is ObjectDisposedException)
+            {
+                return;
+            }
         }
     }
 

@@ -14,6 +14,12 @@ namespace UnityEngine
             get { return true; }
         }
 
+        /// <summary>A scene is the prefab Resources/Scenes/name.json; loading it adds its objects, and those already there stay.</summary>
+        public static void LoadLevel(string name)
+        {
+            Object.Instantiate(Resources.Load<GameObject>("Scenes/" + name)).name = name;
+        }
+
         public static void Quit()
         {
             Loop.quitRequested = true;

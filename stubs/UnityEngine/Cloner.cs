@@ -1,5 +1,6 @@
 // Stand-in for Unity's Instantiate: copies a GameObject with its whole tree, the public and
-// SerializeField fields of each component, and re-points references inside the tree to the copies.
+// SerializeField fields of each component ([Serializable] records by value), and re-points
+// references inside the tree to the copies.
 // The copy is live: Awake and OnEnable run once the whole tree is copied.
 using System;
 using System.Collections;
@@ -98,6 +99,12 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>A [Serializable] class of the game, which Unity copies by value.</summary>
+        public static bool IsSerializable(Type type)
+        {
+            return type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && !type.FullName.StartsWith("System.");
+        }
+
         private static object _Map(object value, Dictionary<object, object> map)
         {
             if (value == null)
@@ -117,6 +124,12 @@ namespace UnityEngine
                     copy.SetValue(_Map(array.GetValue(i), map), i);
                 }
                 return copy;
+            }
+            if (IsSerializable(value.GetType()))
+            {
+                object record = Activator.CreateInstance(value.GetType());
+                _CopyFields(value, record, map);
+                return record;
             }
             if (value is IList list && value.GetType().IsGenericType)
             {

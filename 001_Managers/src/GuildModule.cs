@@ -1,0 +1,7 @@
+/// <summary>
+/// The guild, opened over the town.
+/// </summary>
+public class GuildModule : BaseModule
+{
+    public GuildModule() : base(null) { }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A list of messages laid out by Phalanx.
+/// </summary>
+public class PhalanxTeam : Phalanx
+{
+}

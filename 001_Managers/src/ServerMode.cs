@@ -1,0 +1,8 @@
+/// <summary>
+/// Kinds of game server.
+/// </summary>
+public enum ServerMode
+{
+    Normal,
+    Trial,
+}

@@ -1,0 +1,64 @@
+using System;
+using Basic.Managers;
+using NetProtocol;
+using UnityEngine;
+
+/// <summary>
+/// The town HUD of the phone clients: the web HUD's menu, red dots and chat, with the player's
+/// values on top and the top-right block. New chat messages are shown as they come.
+/// </summary>
+public class TownUI : WebTownUI
+{
+    public GameObject goRight;
+    public UILabel txtName, txtLevel, txtCoin, txtDiamond, txtPs;
+
+    protected override void _Init()
+    {
+        base._Init();
+        EventManager.AddListener<Action>(ChatManager.instance, ChatManager.UPDATE_NEWS, _OnNews);
+    }
+
+    protected override void _Dispose()
+    {
+        EventManager.RemoveListener<Action>(ChatManager.instance, ChatManager.UPDATE_NEWS, _OnNews);
+        base._Dispose();
+    }
+
+    private void _OnNews()
+    {
+        Pool.GetComponent<WebChatPanel>(chat).UpdateNews();
+    }
+
+    public void UpdateContent()
+    {
+        UpdatePlayerInfo();
+        UpdateRedbo();
+    }
+
+    public void UpdatePlayerInfo()
+    {
+        PlayerData me = PlayerManager.me;
+        txtName.text = me.playerName;
+        txtLevel.text = me.playerLevel.ToString();
+        txtCoin.text = me.playerCoin.ToString();
+        txtDiamond.text = me.playerDiamond.ToString();
+    }
+
+    public void UpdatePs()
+    {
+        txtPs.text = PlayerManager.me.playerPhysicalStrength + "/" + PlayerManager.me.playerMaxPhysicalStrength;
+    }
+
+    public void UpdateSignMonth()
+    {
+        goShowSign.SetActive(SignInManager.instance.isOperate);
+    }
+
+    /// <summary>
+    /// Opens the private chat with the player ChatProxy holds.
+    /// </summary>
+    public void ShowChat()
+    {
+        Pool.GetComponent<WebChatPanel>(chat).StartPrivateChat();
+    }
+}

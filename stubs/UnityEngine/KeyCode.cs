@@ -1,0 +1,8 @@
+// Stand-in for Unity's KeyCode.
+namespace UnityEngine
+{
+    public enum KeyCode
+    {
+        Return = 13
+    }
+}
