@@ -7,8 +7,10 @@ using UnityEngine;
 
 /// <summary>
 /// The game's start: the first scene holds this object. Awake reads the settings and starts the
-/// channel SDK; once the SDK reports the login, the game connects to its server. Update reconnects
-/// a closed connection, hands the received packets to their listeners and ticks the tick objects.
+/// channel SDK; Start loads the text of the language. Once the SDK reports the login, the game
+/// connects to its server and checks its config tables; once the tables the managers read are in,
+/// the managers start and the player's data is asked for. Update reconnects a closed connection,
+/// hands the received packets to their listeners and ticks the tick objects.
 /// </summary>
 public class Engine : MonoBehaviour
 {
@@ -30,6 +32,7 @@ public class Engine : MonoBehaviour
 	private float _connectTime;
 	private bool _isLogin;
 	private bool _isConnected;
+	private bool _isManagersInited;
 
 	public static void AddTickObject(ITickObject tickObject)
 	{
@@ -41,6 +44,11 @@ public class Engine : MonoBehaviour
 		_instance = this;
 		GameConfig.Init();
 		gameObject.AddComponent<SDKHelper>();
+	}
+
+	void Start()
+	{
+		OTManager.instance.LoadTplLanguage(GameConfig.LANGUAGE);
 	}
 
 	/// <summary>
@@ -59,6 +67,10 @@ public class Engine : MonoBehaviour
 			_Connect();
 		}
 		ProtocolManager.instance.Dispatch();
+		if (!_isManagersInited && TPLManager.instance.isVersionChecked && TPLManager.instance.openLimitTplItems != null && TPLManager.instance.heroToStoneTplItems != null)
+		{
+			_InitManagers();
+		}
 		foreach (ITickObject tickObject in _tickObjects.ToArray())
 		{
 			tickObject.Update();
@@ -68,6 +80,19 @@ public class Engine : MonoBehaviour
 	void OnDestroy()
 	{
 		SocketManager.instance.Close();
+		if (_isConnected)
+		{
+			TPLManager.instance.Clear();
+		}
+		if (_isManagersInited)
+		{
+			PlayerManager.instance.Clear();
+			ItemManager.instance.Clear();
+			HeroManager.instance.Clear();
+			PlayerPhysicalStrengthManager.Instance.Clear();
+			HornManager.instance.Clear();
+			InnerNoticesManager.instance.Clear();
+		}
 	}
 
 	private void _Connect()
@@ -77,7 +102,35 @@ public class Engine : MonoBehaviour
 		{
 			_isConnected = true;
 			AccountManager.instance.isOnline = true;
-			// First connection: the managers' Init go here.
+			TPLManager.instance.Init();
+			PingManager.instance.Init();
 		}
+	}
+
+	/// <summary>
+	/// Starts the managers, which read their tables at Init, then asks for the player's data and
+	/// backpack.
+	/// </summary>
+	private void _InitManagers()
+	{
+		_isManagersInited = true;
+		PlayerManager.instance.Init();
+		ItemManager.instance.Init();
+		HeroManager.instance.Init();
+		PlayerPhysicalStrengthManager.Instance.Init();
+		HornManager.instance.Init();
+		InnerNoticesManager.instance.Init();
+		HeroToStoneManager.Instance.Init();
+		EventManager.AddListener<System.Action>(PlayerManager.instance, PlayerManager.UPDATE_PLAYER, _OnPlayerArrived, false, true);
+		ProtocolManager.Send(13001);
+		ProtocolManager.Send((int)NetProtocol.PTID.PT_GetItem_info);
+	}
+
+	/// <summary>
+	/// The player's data comes after every table reply: the table versions can be saved.
+	/// </summary>
+	private void _OnPlayerArrived()
+	{
+		TPLManager.instance.SaveTplVersion();
 	}
 }

@@ -93,7 +93,7 @@ public class GameServer : IDisposable
                 new Thread(() => _Serve(client)) { IsBackground = true }.Start();
             }
         }
-        catch (SocketException)
+        catch (Exception e) when (e is SocketException || e is InvalidOperationException)
         {
         }
     }

@@ -42,9 +42,11 @@ public static class Program
         {
             case "frames":
                 int count = words.Length > 1 ? int.Parse(words[1]) : 1;
+                // Frames keep to real time, as a device's do, so the server's replies come in between.
                 for (int i = 0; i < count && !Loop.quitRequested; i++)
                 {
                     Loop.Frame();
+                    System.Threading.Thread.Sleep((int)(Time.step * 1000));
                 }
                 return "frame " + Time.frameCount;
             case "click":

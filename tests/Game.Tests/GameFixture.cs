@@ -1,21 +1,35 @@
 using System;
 using System.IO;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts the game as the player does, in an empty scene with its own data folder.
+/// Each test starts the game as the player does, in an empty scene with its own data folder,
+/// against a server stand-in answering from a copy of the shipped data folder (serverData, where a
+/// test may add or change replies).
 /// </summary>
 public abstract class GameFixture : IDisposable
 {
+    protected readonly GameServer server;
+    protected readonly string serverData;
     protected readonly GameObject engine;
 
     protected GameFixture()
     {
         Loop.Reset();
-        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+        string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+        Application.persistentDataPath = Path.Combine(dir, "data");
+        serverData = Path.Combine(dir, "server");
+        Directory.CreateDirectory(serverData);
+        foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "ServerData")))
+        {
+            File.Copy(file, Path.Combine(serverData, Path.GetFileName(file)));
+        }
+        server = new GameServer(serverData);
+        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.port.ToString());
         engine = Program.Start();
     }
 
@@ -27,8 +41,27 @@ public abstract class GameFixture : IDisposable
         }
     }
 
+    /// <summary>Runs frames, giving the server time to answer, until done (at most 300).</summary>
+    protected static void FramesUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++)
+        {
+            Thread.Sleep(5);
+            Loop.Frame();
+        }
+        Assert.True(done());
+    }
+
+    /// <summary>Runs the start until the player's data has arrived.</summary>
+    protected static void Enter()
+    {
+        FramesUntil(() => PlayerManager.me != null && PlayerManager.me.playerName != null);
+    }
+
     public virtual void Dispose()
     {
         Loop.Reset();
+        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
+        server.Dispose();
     }
 }

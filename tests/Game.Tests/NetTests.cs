@@ -16,28 +16,20 @@ public class NetTests : GameFixture
         public NoReplyCmd(int code) { _code = code; }
     }
 
-    // Runs before the base constructor, so the engine starts against this server.
-    private readonly GameServer _server = _Serve();
     private readonly List<string> _got = new List<string>();
     private readonly List<Action> _removes = new List<Action>();
 
-    private static GameServer _Serve()
+    public NetTests()
     {
-        string data = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(data);
-        File.WriteAllText(Path.Combine(data, "10006.json"), "{\"body\": {\"unixtime\": 1500000000}}");
-        File.WriteAllText(Path.Combine(data, "16002.json"), "{}");
-        GameServer server = new GameServer(data);
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.port.ToString());
-        return server;
+        File.WriteAllText(Path.Combine(serverData, "10006.json"), "{\"body\": {\"unixtime\": 1500000000}}");
+        File.WriteAllText(Path.Combine(serverData, "16007.json"), "{}");
+        Enter();
     }
 
     public override void Dispose()
     {
         _removes.ForEach(remove => remove());
         base.Dispose();
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
-        _server.Dispose();
     }
 
     private void _OnPing(int errCode, PingResult ping)
@@ -53,17 +45,8 @@ public class NetTests : GameFixture
 
     private void _FramesUntil(int count)
     {
-        _FramesUntil(() => _got.Count >= count);
+        FramesUntil(() => _got.Count >= count);
         Assert.Equal(count, _got.Count);
-    }
-
-    private static void _FramesUntil(Func<bool> done)
-    {
-        for (int i = 0; i < 300 && !done(); i++)
-        {
-            Thread.Sleep(5);
-            Frames(1);
-        }
     }
 
     [Fact]
@@ -87,14 +70,14 @@ public class NetTests : GameFixture
     [Fact]
     public void ErrorsComeWithNullDataAndSuccessfulArraysAreNeverNull()
     {
-        _Listen<SkillTplDown[]>(16001, (err, rows) => _got.Add(err + " " + (rows == null)));
-        _Listen<SkillTplDown[]>(16002, (err, rows) => _got.Add(err + " " + rows.Length));
+        _Listen<SkillTplDown[]>(16014, (err, rows) => _got.Add(err + " " + (rows == null)));
+        _Listen<SkillTplDown[]>(16007, (err, rows) => _got.Add(err + " " + rows.Length));
         _Listen<LogOutData>(10007, (err, down) => _got.Add(err + " " + down.reason));
-        ProtocolManager.Send(16001);
+        ProtocolManager.Send(16014);
         _FramesUntil(1);
-        ProtocolManager.Send(16002);
+        ProtocolManager.Send(16007);
         _FramesUntil(2);
-        _server.Push(10007, "{\"reason\": 1000014}");
+        server.Push(10007, "{\"reason\": 1000014}");
         _FramesUntil(3);
         Assert.Equal(new[] { "1 True", "0 0", "0 1000014" }, _got);
     }
@@ -107,12 +90,12 @@ public class NetTests : GameFixture
         SocketManager.instance.Close();
         Assert.Equal(0, SenderWatcher.instance.sendCount);
         // The engine tries again once RECONNECT_INTERVAL has passed since its last try.
-        _FramesUntil(() => SocketManager.instance.socket.Connected);
+        FramesUntil(() => SocketManager.instance.socket.Connected);
         Assert.True(SocketManager.instance.socket.Connected);
 
         // A command without result type waits for no answer.
         List<string> requests = new List<string>();
-        _server.onRequest = (code, json) => { lock (requests) { requests.Add(code + json); } };
+        server.onRequest = (code, json) => { lock (requests) { requests.Add(code + json); } };
         ProtocolManager.instance.AddCommand(new NoReplyCmd(66000));
         ProtocolManager.Send(66000, new ShowServerTipsDown { tips = "x" });
         Assert.Equal(0, SenderWatcher.instance.sendCount);
@@ -126,12 +109,12 @@ public class NetTests : GameFixture
     public void CachedTablesComeBackWithWhetherTheirVersionMatches()
     {
         bool isMarch;
-        Assert.Null(EasySerializer.DeserializeObjectFromFile<GoodsEntity>("data_goods", "3", out isMarch));
+        Assert.Null(EasySerializer.DeserializeObjectFromFile<GoodsEntity>("goods_copy", "3", out isMarch));
         GoodsSpec material = new GoodsSpec { goodsId = 8, num = 2 };
-        EasySerializer.SerializeObjectToFile(new[] { new GoodsEntity { id = 7, forgingMaterials = new[] { material } } }, "data_goods", "3");
-        Assert.Equal(8, EasySerializer.DeserializeObjectFromFile<GoodsEntity>("data_goods", "3", out isMarch)[0].forgingMaterials[0].goodsId);
+        EasySerializer.SerializeObjectToFile(new[] { new GoodsEntity { id = 7, forgingMaterials = new[] { material } } }, "goods_copy", "3");
+        Assert.Equal(8, EasySerializer.DeserializeObjectFromFile<GoodsEntity>("goods_copy", "3", out isMarch)[0].forgingMaterials[0].goodsId);
         Assert.True(isMarch);
-        Assert.Equal(7, EasySerializer.DeserializeObjectFromFile<GoodsEntity>(GameConfig.CACHE_ASSETS_PATH, "data_goods", "4", out isMarch)[0].id);
+        Assert.Equal(7, EasySerializer.DeserializeObjectFromFile<GoodsEntity>(GameConfig.CACHE_ASSETS_PATH, "goods_copy", "4", out isMarch)[0].id);
         Assert.False(isMarch);
     }
 }

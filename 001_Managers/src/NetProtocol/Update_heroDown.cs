@@ -5,6 +5,10 @@ namespace NetProtocol
 	/// </summary>
 	public class Update_heroDown
 	{
+		public int heroId;
 		public int level;
+		public int star;
+		public int grade;
+		public int exp;
 	}
 }

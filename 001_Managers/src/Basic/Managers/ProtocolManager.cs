@@ -45,6 +45,9 @@ namespace Basic.Managers
 			instance.SendMessage(code, up);
 		}
 
+		/// <summary>
+		/// Adds a listener of the code; one already there (same target and method) is not added twice.
+		/// </summary>
 		public void AddProtocolListent<T>(int code, T handler) where T : Delegate
 		{
 			List<Delegate> handlers;
@@ -53,7 +56,10 @@ namespace Basic.Managers
 				handlers = new List<Delegate>();
 				_listeners.Add(code, handlers);
 			}
-			handlers.Add(handler);
+			if (!handlers.Contains(handler))
+			{
+				handlers.Add(handler);
+			}
 		}
 
 		/// <summary>

@@ -1,0 +1,7 @@
+/// <summary>
+/// An equipment slot's changing values.
+/// </summary>
+public class EquipDynamicData
+{
+	public int grade;
+}
