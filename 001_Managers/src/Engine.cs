@@ -3,6 +3,7 @@ using Basic.Interfaces;
 using Basic.Managers;
 using Global;
 using Helper.Config;
+using PureMVC.Patterns;
 using UnityEngine;
 
 /// <summary>
@@ -92,6 +93,11 @@ public class Engine : MonoBehaviour
 			PlayerPhysicalStrengthManager.Instance.Clear();
 			HornManager.instance.Clear();
 			InnerNoticesManager.instance.Clear();
+			TaskManager.instance.Clear();
+			BookManager.instance.Clear();
+			GuildManager.instance.Clear();
+			ChatManager.instance.Clear();
+			NewActivityManager.instance.Clear();
 		}
 	}
 
@@ -121,16 +127,27 @@ public class Engine : MonoBehaviour
 		HornManager.instance.Init();
 		InnerNoticesManager.instance.Init();
 		HeroToStoneManager.Instance.Init();
+		TaskManager.instance.Init();
+		BookManager.instance.Init();
+		GuildManager.instance.Init();
+		ChatManager.instance.Init();
+		NewActivityManager.instance.Init();
+		Facade.Instance.RegisterProxy(new PlayerProxy());
+		Facade.Instance.RegisterProxy(new HeroProxy());
+		Facade.Instance.RegisterProxy(new TaskProxy());
+		Facade.Instance.RegisterProxy(new ChatProxy());
 		EventManager.AddListener<System.Action>(PlayerManager.instance, PlayerManager.UPDATE_PLAYER, _OnPlayerArrived, false, true);
 		ProtocolManager.Send(13001);
 		ProtocolManager.Send((int)NetProtocol.PTID.PT_GetItem_info);
 	}
 
 	/// <summary>
-	/// The player's data comes after every table reply: the table versions can be saved.
+	/// The player's data comes after every table reply: the table versions can be saved, and the
+	/// game enters the town.
 	/// </summary>
 	private void _OnPlayerArrived()
 	{
 		TPLManager.instance.SaveTplVersion();
+		ModuleManager.instance.ChangeModule(typeof(TownModule));
 	}
 }

@@ -16,6 +16,14 @@ public class HeroManager : IManager
 
 	public List<HeroData> heroes = new List<HeroData>();
 	public List<HeroData> mercenaries = new List<HeroData>();
+	/// <summary>
+	/// Heroes the player does not have yet and has the soul stones to call.
+	/// </summary>
+	public List<HeroData> canCallHeroes = new List<HeroData>();
+	/// <summary>
+	/// The saved teams' hero ids by kind (TeamSaveType).
+	/// </summary>
+	public Dictionary<int, List<int>> teams = new Dictionary<int, List<int>>();
 	private Dictionary<int, Update_heroDown> _heroInfos = new Dictionary<int, Update_heroDown>();
 
 	public void Init()
@@ -62,6 +70,20 @@ public class HeroManager : IManager
 	{
 		Update_heroDown info;
 		return _heroInfos.TryGetValue(heroId, out info) ? info : null;
+	}
+
+	/// <summary>
+	/// Whether the hero screens have something to do: a hero can be called.
+	/// </summary>
+	public bool CanOperate()
+	{
+		return canCallHeroes.Count > 0;
+	}
+
+	public List<int> GetTeamHeroIDs(int type)
+	{
+		List<int> ids;
+		return teams.TryGetValue(type, out ids) ? ids : new List<int>();
 	}
 
 	public EquipTplItem GetEquipTpl(int goodsId)

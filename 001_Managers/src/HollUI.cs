@@ -343,13 +343,13 @@ public class HollUI : MonoBehaviour
                 // Find returns null when cameraData has no town entry, and the assignment would
                 // then throw.
                 CameraControl.instance.cameraData.Find(
-                    p => (p.type == CameraData.Type.town)).position = afterOpenGuildCameraPos;
+                    p => (p.type == CameraData.Type.Town)).position = afterOpenGuildCameraPos;
             }
             else
             {
                 Camera.main.transform.position = beforeOpenGuildCameraPos;
                 CameraControl.instance.cameraData.Find(
-                    p => (p.type == CameraData.Type.town)).position = beforeOpenGuildCameraPos;
+                    p => (p.type == CameraData.Type.Town)).position = beforeOpenGuildCameraPos;
             }
         }
     }
@@ -518,15 +518,6 @@ public class HollUI : MonoBehaviour
             return;
         }
 
-        // This early return also skips the activity decision further down, which leaves
-        // _canEnterActivity and _canCountDown as they were before this call.
-        if (PlayerManager.me.playerLevel < PlayerManager.instance.showGuildExpeditionLevel)
-        {
-            _canGuildExpedition = false;
-            _canGuildExpeditionCountDown = false;
-            return;
-        }
-
         // For each activity entry matched to an Activity chapter, the chapter is skipped if it is
         // closed today or if its fight count has reached the first turn's maxTimes. Otherwise its
         // remain_time can lower the minimum. Example: remain times 300 and 45 give a countdown of
@@ -664,6 +655,12 @@ public class HollUI : MonoBehaviour
         {
             _canGuildExpedition = false;
             _canGuildExpeditionCountDown = true;
+        }
+
+        if (PlayerManager.me.playerLevel < PlayerManager.instance.showGuildExpeditionLevel)
+        {
+            _canGuildExpedition = false;
+            _canGuildExpeditionCountDown = false;
         }
     }
 

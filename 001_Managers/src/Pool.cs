@@ -8,6 +8,7 @@ using UnityEngine;
 public static class Pool
 {
     static Dictionary<string, List<GameObject>> _free = new Dictionary<string, List<GameObject>>();
+    static Dictionary<string, GameObject> _single = new Dictionary<string, GameObject>();
 
     public static GameObject GetUI(string prefabName)
     {
@@ -17,6 +18,19 @@ public static class Pool
     public static T GetUI<T>(string prefabName) where T : Component
     {
         return GetComponent<T>(GetUI(prefabName));
+    }
+
+    /// <summary>
+    /// A view shown once at most: while it is shown, the same one is handed out again.
+    /// </summary>
+    public static T GetUI<T>(string prefabName, bool isSingle) where T : Component
+    {
+        GameObject go;
+        if (!isSingle || !_single.TryGetValue(prefabName, out go) || go == null || !go.activeSelf)
+        {
+            go = _single[prefabName] = GetUI(prefabName);
+        }
+        return GetComponent<T>(go);
     }
 
     /// <summary>

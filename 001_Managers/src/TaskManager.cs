@@ -40,6 +40,14 @@ public class TaskManager : IManager
         return updateTask.Exists(task => task.id == id && task.status == (int)AchievementStatus.FINISHED);
     }
 
+    /// <summary>
+    /// The task's row of the achievement table, or null.
+    /// </summary>
+    public Tasklist GetTaskEntity(int id)
+    {
+        return System.Array.Find(TPLManager.instance.taskTplItems, task => task.id == id);
+    }
+
     public bool CanTaskOperate()
     {
         return _HasFinished(Layout_TaskPanel.ClassifyIndex.TASK_MAIN);

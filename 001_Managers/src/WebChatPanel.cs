@@ -154,7 +154,7 @@ public class WebChatPanel : MonoBehaviour
             int iTime = (int)TimeManager.instance.GetTimeInterval(_proxy.iLastSpeakTime);
             if (iTime < SPEAK_SPACING)
             {
-                ResetSpeak(SPEAK_SPACING - iTime);
+                ResetSpeak(iTime);
             }
             else
             {

@@ -67,6 +67,7 @@ public class WebTownUI : TownUIBase
         base._Init();
 
         // Sets the first icon from Audio.musicActive and keeps sfx in step with music.
+        m_bOpenSound = global::Audio.musicActive;
         if (global::Audio.musicActive)
         {
             m_spSound.spriteName = SOUND_OPEN;

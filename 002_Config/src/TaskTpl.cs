@@ -4,6 +4,7 @@ using UnityEngine;
 [System.Serializable]
 public class Tasklist
 {
+	public int id;
 	public int award_exp;
 }
 

@@ -133,7 +133,7 @@ public class GameServer : IDisposable
             catch (IOException)
             {
             }
-            catch (Exception e) when (e is SocketException || e is ObjectDisposedException)
+            catch (Exception e) when (e is SocketException || e is ObjectDisposedException || e is InvalidOperationException)
             {
                 return;
             }

@@ -1,5 +1,5 @@
 // The player stand-in's screen: the active objects, one a line and indented by depth, with the
-// texts of their labels and the names of their sprites.
+// texts of their labels and text meshes and the names of their sprites.
 using System.Text;
 using UnityEngine;
 
@@ -28,6 +28,10 @@ public static class ScreenPrinter
             {
                 text.Append(" \"").Append(label.text).Append('"');
             }
+        }
+        foreach (tk2dTextMesh mesh in go.GetComponents<tk2dTextMesh>())
+        {
+            text.Append(" \"").Append(mesh.text).Append('"');
         }
         foreach (UISprite sprite in go.GetComponents<UISprite>())
         {

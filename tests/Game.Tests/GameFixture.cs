@@ -30,6 +30,7 @@ public abstract class GameFixture : IDisposable
         }
         server = new GameServer(serverData);
         Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.port.ToString());
+        Environment.SetEnvironmentVariable("GAME_HTTP_URL", "http://127.0.0.1:" + server.httpPort + "/");
         engine = Program.Start();
     }
 

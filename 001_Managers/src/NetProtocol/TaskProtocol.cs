@@ -6,5 +6,6 @@ namespace NetProtocol
 	public enum TaskProtocol
 	{
 		GET_ACHIEVEMENT_LIST_UP = 21001,
+		GET_TASK_AWARD_UP = 21002,
 	}
 }

@@ -8,11 +8,29 @@ namespace Helper.Config
 	public class BundleLoader : IBundleLoader
 	{
 		public readonly string id;
+		private readonly VersionBundle _versionBundle;
 		private AssetBundle _bundle;
+		private bool _isLoadEnd;
 
-		public BundleLoader(string id)
+		public BundleLoader(VersionBundle versionBundle)
 		{
-			this.id = id;
+			id = versionBundle.id;
+			_versionBundle = versionBundle;
+		}
+
+		public VersionBundle versionBundle
+		{
+			get { return _versionBundle; }
+		}
+
+		public bool isLoadEnd
+		{
+			get { return _isLoadEnd; }
+		}
+
+		public float GetProgress()
+		{
+			return _isLoadEnd ? 1 : 0;
 		}
 
 		public bool isLoaded
@@ -23,6 +41,7 @@ namespace Helper.Config
 		public bool Load()
 		{
 			_bundle = AssetBundle.LoadFromFile(System.IO.Path.Combine(GameConfig.CACHE_ASSETS_PATH, "Bundles", id));
+			_isLoadEnd = true;
 			return isLoaded;
 		}
 

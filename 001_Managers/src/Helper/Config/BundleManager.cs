@@ -43,7 +43,7 @@ namespace Helper.Config
 			List<IBundleLoader> loaders = new List<IBundleLoader>();
 			foreach (VersionBundle bundle in bundles)
 			{
-				loaders.Add(Get(bundle.id) ?? new BundleLoader(bundle.id));
+				loaders.Add(Get(bundle.id) ?? new BundleLoader(bundle));
 			}
 			Engine.Instance.StartCoroutine(_Load(loaders, onDone, onFail));
 			return loaders;

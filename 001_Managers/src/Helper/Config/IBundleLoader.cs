@@ -1,9 +1,0 @@
-namespace Helper.Config
-{
-	/// <summary>
-	/// The loading of one asset bundle.
-	/// </summary>
-	public interface IBundleLoader
-	{
-	}
-}

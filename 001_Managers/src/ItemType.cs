@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds of reward items.
+/// </summary>
+public enum ItemType
+{
+    ROLE_GOLD = 1,
+}

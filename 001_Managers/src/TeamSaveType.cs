@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds of saved hero teams.
+/// </summary>
+public class TeamSaveType
+{
+    public const int PVP = 2;
+}
