@@ -10,7 +10,7 @@ public class Polymorphed : StateEffect
 {
 	public string fx;
 	public float lifeTime;
-	private bool isActive = false;
+	private bool isActive = true;
 	public string polymorphedAnimation;
 
 	protected override void _Start()
@@ -28,8 +28,6 @@ public class Polymorphed : StateEffect
 		}
 
 		StartCoroutine(Wake());
-		// isActive starts false, so this Change returns Idle unchanged and the hero is set to Idle
-		// here.
 		mHero.state = Change(HeroState.Idle);
 		mHero.SetAnimationSkeleton(polymorphedAnimation, actor);
 		// Turning the hero while it faces right, here and again on wake, keeps the swapped
@@ -48,8 +46,6 @@ public class Polymorphed : StateEffect
 
 	public override HeroState Change (HeroState state)
 	{
-		// isActive is never set true in the shown code, so as written this always passes the state
-		// through.
 		if(!isActive) return state;
 		if(state == HeroState.Cast || state == HeroState.Regen 
 			|| state == HeroState.Motion)

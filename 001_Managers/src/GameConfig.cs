@@ -15,6 +15,10 @@ public class GameConfig
 		get { return _instance; }
 	}
 
+	/// <summary>
+	/// Width of the battle field in world units.
+	/// </summary>
+	public const int BATTLE_WIDTH = 12;
 	public const int FRAME_RATE = 30;
 
 	/// <summary>

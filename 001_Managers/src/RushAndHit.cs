@@ -64,9 +64,7 @@ public class Rush : HeroAction
 			mHero.matchObject.position =myFinalPos;
 			//如果不是碰撞移动就让target停在正确位置ell
 			bool isPaBody = false;
-			// Immunity is read from target, not the confirmed tTarget, which may be a different
-			// hero.
-			List<ImunityArmor> ias=target.GetComponents<ImunityArmor>();
+			List<ImunityArmor> ias=tTarget.GetComponents<ImunityArmor>();
 			for(int i=0;i<ias.Count;i++)
 			{
 				isPaBody = isPaBody || ias[i].IsImunity(ImunityTypeExt.MoveInfluence);

@@ -1,0 +1,6 @@
+public enum FloatTextType
+{
+	Damage,
+	Special,
+	Heal
+}

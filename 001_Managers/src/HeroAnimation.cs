@@ -1,0 +1,10 @@
+/// <summary>
+/// Animations of a hero; layouts give them as ints.
+/// </summary>
+public enum HeroAnimation
+{
+	attack,
+	idle,
+	hitted,
+	die
+}

@@ -1,0 +1,5 @@
+public enum HeroProperty
+{
+	AttackSpeed,
+	EnergyCruiseGain
+}

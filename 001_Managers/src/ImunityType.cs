@@ -1,0 +1,6 @@
+public enum ImunityType
+{
+	Magic,
+	Phy,
+	NoDuration
+}

@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using PureMVC.Patterns;
+using UnityEngine;
+
+/// <summary>
+/// Starts a match and keeps its frames, the instructions its view plays.
+/// </summary>
+public class MatchManager
+{
+	private static MatchManager _instance = new MatchManager();
+	public static MatchManager instance
+	{
+		get { return _instance; }
+	}
+
+	public Match match;
+	public List<FrameData> frameData = new List<FrameData>();
+
+	public float deltaTime
+	{
+		get { return Time.deltaTime; }
+	}
+
+	/// <summary>
+	/// Keeps data as the next frame and gives its index, from 1.
+	/// </summary>
+	public int PushFrameData(FrameData data)
+	{
+		frameData.Add(data);
+		return frameData.Count;
+	}
+
+	public void AddMatchObject(MatchObject mo)
+	{
+		mo.transform.parent = match.transform;
+	}
+
+	/// <summary>
+	/// Starts a match of my heroes (team 0, on the left) against the opponent's (team 1), run frame
+	/// by frame until one side is dead.
+	/// </summary>
+	public Match StartMatch(List<HeroDynamicData> mine, List<HeroDynamicData> opp)
+	{
+		Facade.Instance.RegisterProxy(new DotaProxy());
+		Hero.allHeros.Clear();
+		frameData.Clear();
+		if (match != null)
+		{
+			UnityEngine.Object.Destroy(match.gameObject);
+		}
+		match = new GameObject("Match").AddComponent<Match>();
+		List<HeroDynamicData>[] teams = { mine, opp };
+		for (int team = 0; team < 2; team++)
+		{
+			for (int i = 0; i < teams[team].Count; i++)
+			{
+				HeroDynamicData data = teams[team][i];
+				Hero hero = new GameObject("hero" + data.tplID).AddComponent<Hero>();
+				hero.transform.parent = match.transform;
+				hero.teamID = team;
+				hero.dynamicData = data;
+				hero.health = data.health;
+				hero.matchObject.position = new Vector3((team * 2 - 1) * (i + 2), 0, 0);
+				((HeroAction)hero.gameObject.AddComponent(Type.GetType(data.action))).layout = new ActionLayout(data.layout);
+				Hero.allHeros.Add(hero);
+			}
+		}
+		return match;
+	}
+}
