@@ -5,7 +5,8 @@ using UnityEngine;
 
 /// <summary>
 /// Base of the actions of a hero, a component on its object configured by its layout. CoroutineDo
-/// picks the targets, plays the attack fx and runs Attack; afterAnyAttack follows each attack.
+/// picks the targets, plays the attack fx and runs Attack, then counts it on their LimitTimes and
+/// raises afterAnyAttack.
 /// </summary>
 public abstract class HeroAction : MatchBehavior
 {
@@ -90,12 +91,12 @@ public abstract class HeroAction : MatchBehavior
 		{
 			yield break;
 		}
+		StartCoroutine(_PlayAttackFX(targets));
+		yield return StartCoroutine(Attack(targets));
 		foreach (Hero target in targets)
 		{
 			target.GetComponents<LimitTimes>().ForEach(l => l.count += l.tplID == mHero.dynamicData.tplID ? 1 : 0);
 		}
-		StartCoroutine(_PlayAttackFX(targets));
-		yield return StartCoroutine(Attack(targets));
 		if (MatchManager.instance.match.pausingAction == this)
 		{
 			MatchManager.instance.match.pausingAction = null;

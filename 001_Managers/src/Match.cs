@@ -16,15 +16,15 @@ public class Match : MonoBehaviour
 	public HeroAction pausingAction;
 
 	/// <summary>
-	/// Hits the living targets with percent of the action's attack, through their armors; a dodge
-	/// (rolled from randomIndex) still goes through them as 0.
+	/// Hits the living targets not immune to its kind with percent of the action's attack, through
+	/// their armors; a dodge (rolled from randomIndex) still goes through them as 0.
 	/// </summary>
 	public void PushEffects(HeroAction action, List<Hero> targets, int percent, int randomIndex)
 	{
 		System.Random random = new System.Random(randomIndex);
 		foreach (Hero target in targets)
 		{
-			if (target.state != HeroState.Die)
+			if (target.state != HeroState.Die && !target.GetComponents<ImunityArmor>().Exists(a => a.isAliving && a.IsImunity(action.isMagic ? ImunityType.Magic : ImunityType.Phy)))
 			{
 				int damage = random.Next(10000) < target.dynamicData.dodge ? 0 : action.mHero.dynamicData.attack * percent / 100;
 				int delta = target.Armor(damage, action.mHero, action.isMagic);

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Base of the battle components. _Start runs at Start, after the adder has set the fields;
-/// _Destroy runs once, at Destroy or when the object goes.
+/// _Destroy runs once, when Destroy removes the component.
 /// </summary>
 public class MatchBehavior : MonoBehaviour
 {
@@ -12,20 +12,6 @@ public class MatchBehavior : MonoBehaviour
 	void Start()
 	{
 		_Start();
-	}
-
-	void OnDestroy()
-	{
-		_End();
-	}
-
-	private void _End()
-	{
-		if (!_isDestroyed)
-		{
-			_isDestroyed = true;
-			_Destroy();
-		}
 	}
 
 	protected virtual void _Start()
@@ -44,9 +30,10 @@ public class MatchBehavior : MonoBehaviour
 	public static new void Destroy(Object obj)
 	{
 		MatchBehavior behavior = obj as MatchBehavior;
-		if (behavior != null)
+		if (behavior != null && !behavior._isDestroyed)
 		{
-			behavior._End();
+			behavior._isDestroyed = true;
+			behavior._Destroy();
 		}
 		Object.Destroy(obj);
 	}

@@ -4,20 +4,255 @@ using Xunit;
 
 public class BattleTests : GameFixture
 {
-    private static HeroDynamicData H(int tplID, string action, string layout, int health = 100, int attack = 10)
+    private Match _match;
+    private Hero _mine { get { return Hero.allHeros[0]; } }
+    private Hero _opp { get { return Hero.allHeros[1]; } }
+
+    private static HeroDynamicData _Data(int tplID, string action, string layout, int health, int attack)
     {
         return new HeroDynamicData { tplID = tplID, action = action, layout = layout, health = health, attack = attack };
     }
 
-    [Fact]
-    public void Smoke()
+    /// <summary>My hero acts every 0.1 s with the action; the opponents never act and have 1000 health.</summary>
+    private void _Start(string action, string layout, int opponents = 1)
     {
-        Match match = MatchManager.instance.StartMatch(
-            new List<HeroDynamicData> { H(1, "ShootBall", "interval=50;projectile=ball;flySpeed=1000;fxDelay=10", 100, 30) },
-            new List<HeroDynamicData> { H(2, "ShootBall", "interval=100;projectile=ball;flySpeed=1000", 100, 10) });
-        for (int i = 0; i < 600 && match.winner < 0; i++) { Frames(1); }
-        foreach (Hero h in Hero.allHeros) System.Console.WriteLine(h.name + " " + h.health + " " + h.state);
-        System.Console.WriteLine(MatchManager.instance.frameData.Count + " frames " + Time.frameCount);
-        Assert.Equal(0, match.winner);
+        List<HeroDynamicData> opp = new List<HeroDynamicData>();
+        for (int i = 0; i < opponents; i++)
+        {
+            opp.Add(_Data(2 + i, "ShootBall", "interval=100000;projectile=ball;flySpeed=1000", 1000, 0));
+        }
+        _match = MatchManager.instance.StartMatch(new List<HeroDynamicData> { _Data(1, action, "interval=10;" + layout, 100, 10) }, opp);
+    }
+
+    [Fact]
+    public void AMatchRunsUntilOneSideIsDead()
+    {
+        _match = MatchManager.instance.StartMatch(
+            new List<HeroDynamicData> { _Data(1, "ShootBall", "interval=50;projectile=ball;flySpeed=1000", 100, 30) },
+            new List<HeroDynamicData> { _Data(2, "ShootBall", "interval=50;projectile=ball;flySpeed=1000", 100, 10) });
+        Frames(300);
+        Assert.Equal(0, _match.winner);
+        Assert.Equal(HeroState.Die, _opp.state);
+        Assert.True(_mine.health > 0 && _mine.health < 100);
+    }
+
+    [Theory]
+    [InlineData("Qigong", "maxJuqiTime=100;flySpeed=1000;projectile=ball", 10)]
+    [InlineData("Rush", "speed=100;separationDistance=100;accelerateLifeTime=100;accelerateVaule=50", 10)]
+    [InlineData("RushAndHit", "_fxDelay=10;_speed=100;_distance=100;_hitDistance=100;_rushTarget=5,0,0", 10)]
+    [InlineData("ShootBall", "projectile=ball;flySpeed=1000;fxOffset=1,1,0", 10)]
+    [InlineData("ShootBallExt", "projectile=ball;flySpeed=1000;magnify=300", 30)]
+    [InlineData("MoveAOE", "distance=400;moveSpeed=800;hitRadius=150;hitInterval=100", 10)]
+    [InlineData("RepelAction", "distance=1,1,0;moveTime=20;waitTime=10", 10)]
+    public void ActionsReachTheirTargetsAndHit(string action, string layout, int firstHit)
+    {
+        _Start(action, layout);
+        int frames = 0;
+        while (_opp.health == 1000 && frames++ < 150) { Frames(1); }
+        Assert.Equal(1000 - firstHit, _opp.health);
+    }
+
+    [Fact]
+    public void RushPullsItsTargetUnlessImmuneToMoving()
+    {
+        _Start("Rush", "speed=100;separationDistance=50;interval=100000");
+        _opp.matchObject.position = new Vector3(4, 0, 0);
+        _mine.StartCoroutine(_mine.mAction.CoroutineDo());
+        Frames(60);
+        Assert.Equal(1f, _opp.position.x - _mine.position.x, 3);
+        Assert.Equal(990, _opp.health);
+        _opp.AddEffect<ImunityArmor>().extImunity = new[] { (int)ImunityTypeExt.MoveInfluence };
+        Vector3 position = _opp.position;
+        _mine.matchObject.position = new Vector3(-2, 0, 0);
+        _mine.StartCoroutine(_mine.mAction.CoroutineDo());
+        Frames(60);
+        Assert.Equal(position, _opp.position);
+    }
+
+    [Fact]
+    public void AHitRunsThroughTheHerosArmors()
+    {
+        _Start("ShootBall", "interval=100000");
+        Hero hero = _opp;
+        System.Func<int, bool, int> hit = (damage, isMagic) => { int delta = hero.Armor(damage, _mine, isMagic); hero.health += delta; return delta; };
+        RateArmor rate = hero.AddEffect<RateArmor>();
+        rate.rate = 0.5f;
+        Assert.Equal(-5, hit(10, false));
+        Assert.Equal(-10, hero.Armor(10, null, false));
+        MatchBehavior.Destroy(rate);
+        InvincibleArmor invincible = hero.AddEffect<InvincibleArmor>();
+        Assert.Equal(0, hit(10, true));
+        Assert.Equal(-10, hit(10, false));
+        MatchBehavior.Destroy(invincible);
+        // Leech heals what it absorbs; once broken, the rest goes through.
+        LeechHurtArmor leech = hero.AddEffect<LeechHurtArmor>();
+        leech.armor = 20;
+        hero.health = 500;
+        hit(15, false);
+        Assert.Equal(515, hero.health);
+        hit(15, false);
+        Assert.Equal(515 + 5 - 10, hero.health);
+        Assert.False(leech.isAliving);
+        // The explosion on break hurts the enemies in reach.
+        ExplosionArmor explosion = hero.AddEffect<ExplosionArmor>();
+        explosion.armor = 10;
+        explosion.hurt = -7;
+        explosion.distance = 5;
+        Assert.Equal(-5, hit(15, false));
+        Assert.Equal(93, _mine.health);
+        // A dodged hit reaches the armors as 0 and gives energy.
+        DodgeAddProperty dodge = hero.AddEffect<DodgeAddProperty>();
+        dodge.addAmount = 30;
+        dodge.propertyType = HeroProperty.EnergyCruiseGain;
+        hero.dynamicData.dodge = 10000;
+        _match.PushEffects(_mine.mAction, new List<Hero> { hero }, 100, 1);
+        Assert.Equal(30, hero.energy);
+        Assert.Equal(505, hero.health);
+        // Immune heroes take no hit of that kind.
+        hero.AddEffect<ImunityArmor>().isPhy = true;
+        hero.dynamicData.dodge = 0;
+        _match.PushEffects(_mine.mAction, new List<Hero> { hero }, 100, 1);
+        Assert.Equal(505, hero.health);
+    }
+
+    [Fact]
+    public void StatesHoldTheHeroForTheirTimeOnePerActor()
+    {
+        _Start("ShootBall", "projectile=ball;flySpeed=1000;canBeSilended=true");
+        Hero hero = _mine;
+        Stunned stun = hero.AddEffect<Stunned>();
+        stun.actor = _opp;
+        stun.hideHero = true;
+        Frames(1);
+        Assert.Equal(HeroState.Idle, hero.state);
+        Assert.False(hero.isAnimationActive);
+        Stunned again = hero.AddEffect<Stunned>();
+        again.actor = _opp;
+        again.hideHero = true;
+        Frames(2);
+        Assert.Single(hero.GetComponents<Stunned>());
+        Frames(30);
+        Assert.Equal(HeroState.Regen, hero.state);
+        Assert.True(hero.isAnimationActive);
+
+        Polymorphed polymorph = hero.AddEffect<Polymorphed>();
+        polymorph.actor = _opp;
+        polymorph.lifeTime = 0.5f;
+        polymorph.polymorphedAnimation = "sheep";
+        Frames(1);
+        hero.SetState(HeroState.Cast);
+        Assert.Equal(HeroState.Idle, hero.state);
+        Assert.Equal("sheep", hero.skeleton);
+        Frames(16);
+        Assert.Null(hero.skeleton);
+        Assert.Equal(HeroState.Regen, hero.state);
+
+        int health = _opp.health;
+        hero.AddEffect<Silenced>().lifeTime = 1;
+        Frames(30);
+        Assert.Equal(health, _opp.health);
+        Frames(30);
+        Assert.True(_opp.health < health);
+
+        Senescence senescence = _opp.AddEffect<Senescence>();
+        senescence.color = Color.red;
+        senescence.lifeTime = 1;
+        Frames(1);
+        Assert.Equal(Color.red, _opp.color);
+        Assert.Equal(-20, _opp.Armor(10, hero, true));
+        Assert.True(hero.GetComponent<HeroAction>() is ShootBall && !new ActionTarget(hero, 1).IsLegalTarget(_opp));
+        Frames(31);
+        Assert.Equal(Color.white, _opp.color);
+        Assert.Equal(-10, _opp.Armor(10, hero, true));
+        Assert.True(new ActionTarget(hero, 1).IsLegalTarget(_opp));
+    }
+
+    [Fact]
+    public void OverTimeEffectsActEveryIntervalForTheirTime()
+    {
+        _Start("ShootBall", "interval=100000");
+        OnFire fire = _opp.AddEffect<OnFire>();
+        fire.actor = _mine;
+        fire.color = Color.red;
+        _opp.AddEffect<OnFrozen>().damage = 5;
+        _opp.AddEffect<OnCure>().cure = 3;
+        _opp.AddEffect<RateArmor>().influentPhy = false;
+        Frames(1);
+        Assert.Equal(1000 - 0 - 5 + 3, _opp.health);
+        Assert.Equal(Color.red, _opp.color);
+        Frames(40);
+        Assert.Equal(1000 - 5 * 5 + 5 * 3, _opp.health);
+        Assert.Equal(Color.white, _opp.color);
+        Assert.Empty(_opp.GetComponents<DurationEffect>());
+    }
+
+    [Fact]
+    public void TargetEffectsDecideWhoMayBeAttacked()
+    {
+        _Start("ShootBall", "projectile=ball;flySpeed=1000", 2);
+        Hero summon = Hero.allHeros[2];
+        Summoned summoned = summon.AddEffect<Summoned>();
+        summoned.actor = _opp;
+        summoned.isDefenseMode = true;
+        _opp.AddEffect<Unreachable>();
+        Frames(40);
+        Assert.Equal(HeroState.Motion, summon.state);
+        Assert.Equal(1000, _opp.health);
+        Assert.Equal(1000, summon.health);
+        MatchBehavior.Destroy(_opp.GetComponent<Unreachable>());
+        LimitTimes limit = _opp.AddEffect<LimitTimes>();
+        limit.tplID = 1;
+        limit.maxCount = 2;
+        Frames(120);
+        Assert.Equal(980, _opp.health);
+        MatchBehavior.Destroy(limit);
+        _mine.AddEffect<CannotAction>();
+        Frames(40);
+        Assert.Equal(980, _opp.health);
+        _opp.health = 0;
+        Assert.Equal(HeroState.Die, summon.state);
+    }
+
+    [Fact]
+    public void DeathRunsThePreDieActionThenResurrectionByChance()
+    {
+        _Start("ShootBall", "projectile=ball;flySpeed=1000;interval=100000");
+        _opp.dynamicData.attack = 5;
+        _opp.AddEffect<OnPreDieDoAction>().action = _opp.mAction;
+        OnDieResurrect resurrect = _opp.AddEffect<OnDieResurrect>();
+        resurrect.probability = 10000;
+        resurrect.health = 50;
+        resurrect.delay = 50;
+        Frames(1);
+        _opp.health = 0;
+        Assert.Equal(HeroState.Alive, _opp.state);
+        Frames(40);
+        Assert.Equal(95, _mine.health);
+        Assert.Equal(HeroState.Die, _opp.state);
+        Frames(50);
+        Assert.Equal(HeroState.Alive, _opp.state);
+        Assert.Equal(50, _opp.health);
+        Assert.False(resurrect.isAliving);
+        Assert.Equal(-1, _match.winner);
+        // No luck: my hero stays dead, and its side loses.
+        _mine.AddEffect<OnDieResurrect>().probability = 0;
+        Frames(1);
+        _mine.health = 0;
+        Frames(90);
+        Assert.Equal(HeroState.Die, _mine.state);
+        Assert.Equal(1, _match.winner);
+    }
+
+    [Fact]
+    public void ActionWatchKillsItsHeroAfterMaxCountUses()
+    {
+        _Start("ShootBall", "projectile=ball;flySpeed=1000");
+        ActionWatch watch = _mine.AddEffect<ActionWatch>();
+        watch.maxCount = 2;
+        Frames(40);
+        Assert.NotEqual(HeroState.Die, _mine.state);
+        Frames(40);
+        Assert.Equal(HeroState.Die, _mine.state);
+        Assert.Equal(980, _opp.health);
     }
 }
