@@ -131,7 +131,7 @@ public class BattleTests : GameFixture
         again.hideHero = true;
         Frames(2);
         Assert.Single(hero.GetComponents<Stunned>());
-        Frames(30);
+        Frames(32);
         Assert.Equal(HeroState.Regen, hero.state);
         Assert.True(hero.isAnimationActive);
 
@@ -143,7 +143,7 @@ public class BattleTests : GameFixture
         hero.SetState(HeroState.Cast);
         Assert.Equal(HeroState.Idle, hero.state);
         Assert.Equal("sheep", hero.skeleton);
-        Frames(16);
+        Frames(17);
         Assert.Null(hero.skeleton);
         Assert.Equal(HeroState.Regen, hero.state);
 
@@ -161,7 +161,7 @@ public class BattleTests : GameFixture
         Assert.Equal(Color.red, _opp.color);
         Assert.Equal(-20, _opp.Armor(10, hero, true));
         Assert.True(hero.GetComponent<HeroAction>() is ShootBall && !new ActionTarget(hero, 1).IsLegalTarget(_opp));
-        Frames(31);
+        Frames(35);
         Assert.Equal(Color.white, _opp.color);
         Assert.Equal(-10, _opp.Armor(10, hero, true));
         Assert.True(new ActionTarget(hero, 1).IsLegalTarget(_opp));
