@@ -135,8 +135,7 @@ public class NormalArmor : DefendEffect
             if (isMagic)//魔法伤害
             {
 				// Damage strictly below the pool is fully absorbed and shows absorb text.
-				// Otherwise the pool value is subtracted from the damage and the bar shows 0, but
-				// the pool field itself is not reduced.
+				// Otherwise the pool value is subtracted from the damage and the pool is spent.
 				if(magicArmor > -deltaHealth)
 				{
 					magicArmor += deltaHealth;
@@ -151,6 +150,7 @@ public class NormalArmor : DefendEffect
 				else
 				{
 					deltaHealth += magicArmor;
+					magicArmor = 0;
 					if(armorBar!=null)armorBar.Refrssh(0, true, true);
                     if (magicChangeEffect != null) magicChangeEffect.OnDestroy();
 				}
@@ -171,6 +171,7 @@ public class NormalArmor : DefendEffect
 					else
 					{
 						deltaHealth += physicArmor;
+						physicArmor = 0;
                         if (armorBar != null) armorBar.Refrssh(0, true, false);
                      	if(phyChangeEffect!=null)phyChangeEffect.OnDestroy();
 					}

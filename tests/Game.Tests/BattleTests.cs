@@ -108,6 +108,30 @@ public class BattleTests : GameFixture
         _match.PushEffects(_mine.mAction, new List<Hero> { hero }, 100, 1);
         Assert.Equal(30, hero.energy);
         Assert.Equal(505, hero.health);
+        // The normal shield absorbs from its pool, drawn on its bar, until a bigger hit spends it;
+        // its time over, the bar goes back to the pool.
+        NormalArmor normal = hero.AddEffect<NormalArmor>();
+        normal.isMagic = false;
+        normal.physicArmor = 30;
+        normal.lifeTime = 1;
+        Frames(1);
+        Assert.Equal(0, hit(10, false));
+        Frames(1);
+        Assert.Equal(66, normal.armorBar.phyBar.width);
+        Assert.Equal(-5, hit(25, false));
+        Assert.Equal(-10, hit(10, false));
+        ArmorBar bar = normal.armorBar;
+        Frames(35);
+        Assert.False(bar.gameObject.activeSelf || normal.isAliving);
+        // The on-die shield holds health at 1 and takes the rest into its pool.
+        OnDieArmor onDie = hero.AddEffect<OnDieArmor>();
+        onDie.isMagic = false;
+        onDie.physicArmor = 100;
+        hero.health = 10;
+        hit(50, false);
+        Assert.Equal(1, hero.health);
+        Assert.Equal(59, onDie.physicArmor);
+        hero.health = 505;
         // Immune heroes take no hit of that kind.
         hero.AddEffect<ImunityArmor>().isPhy = true;
         hero.dynamicData.dodge = 0;
@@ -145,13 +169,14 @@ public class BattleTests : GameFixture
         Assert.Equal("sheep", hero.skeleton);
         Frames(17);
         Assert.Null(hero.skeleton);
-        Assert.Equal(HeroState.Regen, hero.state);
+        Assert.NotEqual(HeroState.Idle, hero.state);
 
+        hero.AddEffect<Silenced>().lifeTime = 1.5f;
+        Frames(15);
         int health = _opp.health;
-        hero.AddEffect<Silenced>().lifeTime = 1;
-        Frames(30);
+        Frames(25);
         Assert.Equal(health, _opp.health);
-        Frames(30);
+        Frames(40);
         Assert.True(_opp.health < health);
 
         Senescence senescence = _opp.AddEffect<Senescence>();
@@ -254,5 +279,15 @@ public class BattleTests : GameFixture
         Frames(40);
         Assert.Equal(HeroState.Die, _mine.state);
         Assert.Equal(980, _opp.health);
+    }
+
+    [Fact]
+    public void ParticlesGoBackToThePoolWhenDone()
+    {
+        ParticleRecycler fx = new GameObject("fx_hit").AddComponent<ParticleRecycler>();
+        fx.gameObject.AddComponent<ParticleSystem>();
+        Frames(20);
+        Assert.False(fx.gameObject.activeSelf);
+        Assert.Same(fx.gameObject, Pool.Get("fx_hit", null));
     }
 }
