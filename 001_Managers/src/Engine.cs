@@ -7,8 +7,8 @@ using UnityEngine;
 
 /// <summary>
 /// The game's start: the first scene holds this object. Awake reads the settings and starts the
-/// channel SDK; Start connects to the server. Update reconnects a closed connection, hands the
-/// received packets to their listeners and ticks the tick objects.
+/// channel SDK; once the SDK reports the login, the game connects to its server. Update reconnects
+/// a closed connection, hands the received packets to their listeners and ticks the tick objects.
 /// </summary>
 public class Engine : MonoBehaviour
 {
@@ -28,6 +28,7 @@ public class Engine : MonoBehaviour
 
 	private List<ITickObject> _tickObjects = new List<ITickObject>();
 	private float _connectTime;
+	private bool _isLogin;
 	private bool _isConnected;
 
 	public static void AddTickObject(ITickObject tickObject)
@@ -42,14 +43,18 @@ public class Engine : MonoBehaviour
 		gameObject.AddComponent<SDKHelper>();
 	}
 
-	void Start()
+	/// <summary>
+	/// The channel's login is done: the game goes on to its server.
+	/// </summary>
+	public void OnLogin()
 	{
+		_isLogin = true;
 		_Connect();
 	}
 
 	void Update()
 	{
-		if (!SocketManager.instance.socket.Connected && Time.realtimeSinceStartup >= _connectTime + RECONNECT_INTERVAL)
+		if (_isLogin && !SocketManager.instance.socket.Connected && Time.realtimeSinceStartup >= _connectTime + RECONNECT_INTERVAL)
 		{
 			_Connect();
 		}
