@@ -2,7 +2,8 @@ using System;
 using PureMVC.Patterns;
 
 /// <summary>
-/// The battle's data: the end of the current order, quitting, replay, and the picked-up totals.
+/// The battle's data: its rewards, the end of the current order, quitting, replay, and the
+/// picked-up totals.
 /// </summary>
 public class DotaProxy : Proxy
 {
@@ -13,6 +14,7 @@ public class DotaProxy : Proxy
 	public bool isReplay;
 	public int pickupedItem;
 	public int pickupedCoin;
+	public DotaData data = new DotaData();
 
 	public DotaProxy() : base(NAME)
 	{

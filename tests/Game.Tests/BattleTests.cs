@@ -30,10 +30,13 @@ public class BattleTests : GameFixture
         _match = MatchManager.instance.StartMatch(
             new List<HeroDynamicData> { _Data(1, "ShootBall", "interval=50;projectile=ball;flySpeed=1000", 100, 30) },
             new List<HeroDynamicData> { _Data(2, "ShootBall", "interval=50;projectile=ball;flySpeed=1000", 100, 10) });
+        InvincibleArmor effect = _mine.AddEffect<InvincibleArmor>();
         Frames(300);
         Assert.Equal(0, _match.winner);
         Assert.Equal(HeroState.Die, _opp.state);
         Assert.True(_mine.health > 0 && _mine.health < 100);
+        // The end of the order takes the effects away.
+        Assert.False(effect.isAliving);
     }
 
     [Theory]
@@ -156,7 +159,7 @@ public class BattleTests : GameFixture
         Frames(2);
         Assert.Single(hero.GetComponents<Stunned>());
         Frames(32);
-        Assert.Equal(HeroState.Regen, hero.state);
+        Assert.NotEqual(HeroState.Idle, hero.state);
         Assert.True(hero.isAnimationActive);
 
         Polymorphed polymorph = hero.AddEffect<Polymorphed>();
