@@ -25,6 +25,10 @@ public class OnFire : DurationEffect
     protected override void _DoEffect()
     {
         if(mHero.state != HeroState.Die)
-        mHero.health += mHero.Armor(damage,actor,true);
+        {
+            // Armors may write health themselves (leech, on-die), so it is read after them.
+            int delta = mHero.Armor(damage,actor,true);
+            mHero.health += delta;
+        }
     }
 }
