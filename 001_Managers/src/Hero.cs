@@ -7,7 +7,8 @@ using UnityEngine;
 /// <summary>
 /// A unit of the match. Its effects and its action are components on its object. Health at 0 or
 /// below kills it: pre-die effects first, then the die event, then the on-die effects. While it
-/// may act (Alive, Regen, Motion), its action starts every interval.
+/// may act (Alive, Regen, Motion; no CannotAction, no Silenced for a silenceable action), its
+/// action starts every interval.
 /// </summary>
 [RequireComponent(typeof(MatchObject))]
 public class Hero : MatchBehavior
