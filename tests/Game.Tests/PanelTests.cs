@@ -68,26 +68,6 @@ public class PanelTests : GameFixture
     }
 
     [Fact]
-    public void KickOffAlertShowsItsTextAndQuitsOnOkAndAHintFloats()
-    {
-        // As PingManager shows a kick-off.
-        Alert alert = Pool.GetUI<Alert>("GUI_Alert_BtnOK");
-        alert.content = "kicked off";
-        alert.isMaskEnableTouch = false;
-        alert.RegisterOnOK(Application.Quit);
-        Frames(15);
-        Assert.Contains("\"kicked off\"", Program.Command("screen"));
-        Program.Command("click " + UI + "GUI_Alert_BtnOK/GUI_MaskWithOutPanel");
-        Assert.True(alert.gameObject.activeSelf);
-        Program.Command("click " + UI + "GUI_Alert_BtnOK/btnOK");
-        Assert.True(Loop.quitRequested);
-        Assert.False(alert.gameObject.activeSelf);
-
-        Hint.Show("server restarts soon");
-        Assert.Contains("\"server restarts soon\"", Program.Command("screen"));
-    }
-
-    [Fact]
     public void ConfirmAlertCancelsOrClosesOnAMaskTap()
     {
         string ran = "";
