@@ -25,12 +25,15 @@ public class SDKHelper : MonoBehaviour
 	void Awake()
 	{
 		_instance = this;
-		_sdk = (SDKParent)gameObject.AddComponent(_GetSDKType(GameConfig.platformData.platform));
+		_sdk = (SDKParent)gameObject.AddComponent(_GetSDKType(GameConfig.platformData));
 	}
 
-	private static Type _GetSDKType(SDKPlatform platform)
+	/// <summary>
+	/// The platform's own helper, else the Android or iOS one of the profile's device.
+	/// </summary>
+	private static Type _GetSDKType(PlatformData profile)
 	{
-		switch (platform)
+		switch (profile.platform)
 		{
 			case SDKPlatform.zalmerio:
 				return typeof(ZALMERIO_SDKHelper);
@@ -39,7 +42,8 @@ public class SDKHelper : MonoBehaviour
 			case SDKPlatform.jaltelin_haima:
 				return typeof(Jaltelin_HaiMa_IOSSDKHelper);
 			default:
-				return typeof(SDKParent);
+				string id = profile.id.ToString();
+				return id.Contains("_android_") ? typeof(AndriodSDKParent) : id.Contains("_ios_") ? typeof(IOSSDKParent) : typeof(SDKParent);
 		}
 	}
 

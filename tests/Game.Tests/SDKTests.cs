@@ -4,11 +4,13 @@ using Xunit;
 
 public class SDKTests : IDisposable
 {
-    private void _Start(string profile)
+    private GameObject _Start(string profile)
     {
         Loop.Reset();
         Environment.SetEnvironmentVariable("GAME_PROFILE", profile);
-        Program.Start();
+        GameObject engine = Program.Start();
+        Loop.Frame();
+        return engine;
     }
 
     public void Dispose()
@@ -18,15 +20,13 @@ public class SDKTests : IDisposable
     }
 
     [Fact]
-    public void TheProfilesPlatformPicksTheChannelSDK()
+    public void TheProfilePicksTheChannelSDK()
     {
-        _Start(null);
-        Assert.NotNull(GameObject.Find("Engine").GetComponent<ZALMERIO_SDKHelper>());
+        Assert.NotNull(_Start(null).GetComponent<ZALMERIO_SDKHelper>());
         // The iOS helper's start reaches its native library, which this machine has not: it is
         // logged and the game goes on.
-        _Start("jaltelin_haima_ios_release");
-        Assert.NotNull(GameObject.Find("Engine").GetComponent<Jaltelin_HaiMa_IOSSDKHelper>());
-        _Start("pcl_facebook_android_release");
-        Assert.Equal(typeof(SDKParent), GameObject.Find("Engine").GetComponent<SDKParent>().GetType());
+        Assert.NotNull(_Start("jaltelin_haima_ios_release").GetComponent<Jaltelin_HaiMa_IOSSDKHelper>());
+        Assert.Equal(typeof(IOSSDKParent), _Start("pcl_facebook_ios_release").GetComponent<SDKParent>().GetType());
+        Assert.Equal(typeof(SDKParent), _Start("pcl_facebook_web_release").GetComponent<SDKParent>().GetType());
     }
 }
