@@ -53,10 +53,10 @@ public abstract class GameFixture : IDisposable
         Assert.True(done());
     }
 
-    /// <summary>Runs the start until the player's data has arrived.</summary>
+    /// <summary>Runs the start until the player's data has arrived and no request waits.</summary>
     protected static void Enter()
     {
-        FramesUntil(() => PlayerManager.me != null && PlayerManager.me.playerName != null);
+        FramesUntil(() => PlayerManager.me != null && PlayerManager.me.playerName != null && Global.SenderWatcher.instance.sendCount == 0);
     }
 
     public virtual void Dispose()
