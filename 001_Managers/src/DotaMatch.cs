@@ -3,8 +3,9 @@ using PureMVC.Patterns;
 using UnityEngine;
 
 /// <summary>
-/// A running match of two teams. It deals the actions' hits and ends the order when a team has
-/// no hero left that lives or may come back.
+/// A running match of two teams. It deals the actions' hits, drops the rewards where opponents
+/// fall, and ends the order when a team has no hero left that lives or may come back; the drops
+/// left are then picked up.
 /// </summary>
 public class DotaMatch : MonoBehaviour
 {
@@ -14,6 +15,7 @@ public class DotaMatch : MonoBehaviour
 	/// The super action that pauses the others, if any.
 	/// </summary>
 	public HeroAction pausingAction;
+	private int _drops;
 
 	/// <summary>
 	/// Hits the living targets not immune to its kind with percent of the action's attack, through
@@ -42,8 +44,38 @@ public class DotaMatch : MonoBehaviour
 			{
 				winner = 1 - team;
 				pausingAction = null;
+				ItemRewardDroper.PickUpAll();
 				Log.Debug("Match over: team " + winner + " wins");
 				(Facade.Instance.RetrieveProxy(DotaProxy.NAME) as DotaProxy).CurrentOrderOver();
+			}
+		}
+	}
+
+	/// <summary>
+	/// Drops the next reward where the opponent fell, the last one all those left: an item (type
+	/// 3) one drop for each, coins in one drop.
+	/// </summary>
+	public void Drop(Hero hero)
+	{
+		DotaReward[] rewards = (Facade.Instance.RetrieveProxy(DotaProxy.NAME) as DotaProxy).data.rewards;
+		bool isLast = !Hero.allHeros.Exists(h => h.teamID == hero.teamID && h.state != HeroState.Die);
+		while (_drops < rewards.Length)
+		{
+			DotaReward reward = rewards[_drops++];
+			for (int i = 0; i < (reward.type == 3 ? reward.count : 1); i++)
+			{
+				ItemRewardDroper droper = Pool.GetUI<ItemRewardDroper>(reward.type == 3 ? ResConfig.DOTA_GOODREWARD : ResConfig.DOTA_COINREWARD);
+				droper.type = reward.type == 3 ? PickUpType.Goods : PickUpType.Gold;
+				droper.rewardCount = reward.count;
+				droper.transform.localPosition = new Vector3(hero.position.x * 100, 0, 0);
+				droper.transform.localScale = Vector3.one;
+				droper.pickupedPos = new Vector3(400, 280, 0);
+				droper.rightBorderX = 400;
+				droper.Drop();
+			}
+			if (!isLast)
+			{
+				break;
 			}
 		}
 	}

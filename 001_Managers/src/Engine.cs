@@ -114,8 +114,8 @@ public class Engine : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Starts the managers, which read their tables at Init, then asks for the player's data and
-	/// backpack.
+	/// Starts the managers, which read their tables at Init, then asks for the player's data,
+	/// backpack and heroes.
 	/// </summary>
 	private void _InitManagers()
 	{
@@ -136,9 +136,12 @@ public class Engine : MonoBehaviour
 		Facade.Instance.RegisterProxy(new HeroProxy());
 		Facade.Instance.RegisterProxy(new TaskProxy());
 		Facade.Instance.RegisterProxy(new ChatProxy());
+		Facade.Instance.RegisterProxy(new FormationProxy());
+		Facade.Instance.RegisterProxy(new GuildProxy());
 		EventManager.AddListener<System.Action>(PlayerManager.instance, PlayerManager.UPDATE_PLAYER, _OnPlayerArrived, false, true);
 		ProtocolManager.Send(13001);
 		ProtocolManager.Send((int)NetProtocol.PTID.PT_GetItem_info);
+		ProtocolManager.Send((int)NetProtocol.PTID.PT_GetHero_info);
 	}
 
 	/// <summary>

@@ -4,7 +4,7 @@ using NetProtocol;
 
 /// <summary>
 /// The player's guild, from the guild data reply; a change of its appliers is the event
-/// "GUILD_APPLIER_NUM_UPDATED".
+/// "GUILD_APPLIER_NUM_UPDATED". A formation the server pushes (a guild defence) opens at once.
 /// </summary>
 public class GuildManager : IManager
 {
@@ -30,15 +30,26 @@ public class GuildManager : IManager
 
     public bool isHaveGuild;
     public int appliersNum;
+    public int mercenaryMaxAmount;
 
     public void Init()
     {
         ProtocolManager.AddListener<PtAction<Get_mine_guild_dataDown>>((int)GuildProtocols.GET_MINE_GUILD_DATA_UP, _OnGuildData);
+        ProtocolManager.AddListener<PtAction<FormationData>>((int)PacketEnum.TYPE_FORMATION, _OnFormation);
     }
 
     public void Clear()
     {
         ProtocolManager.RemoveListener<PtAction<Get_mine_guild_dataDown>>((int)GuildProtocols.GET_MINE_GUILD_DATA_UP, _OnGuildData);
+        ProtocolManager.RemoveListener<PtAction<FormationData>>((int)PacketEnum.TYPE_FORMATION, _OnFormation);
+    }
+
+    /// <summary>
+    /// An enemy team may be fought while one of its heroes lives.
+    /// </summary>
+    public bool IsTeamAvailable(EnemyTeam team)
+    {
+        return System.Array.Exists(team.heros, hero => hero.hp > 0);
     }
 
     private void _OnGuildData(int errCode, Get_mine_guild_dataDown down)
@@ -47,7 +58,16 @@ public class GuildManager : IManager
         {
             isHaveGuild = down.guildId != 0;
             appliersNum = down.appliersNum;
+            mercenaryMaxAmount = down.mercenaryMaxAmount;
             EventManager.Dispatch(this, "GUILD_APPLIER_NUM_UPDATED");
+        }
+    }
+
+    private void _OnFormation(int errCode, FormationData down)
+    {
+        if (errCode == (int)SocketErrorCode.SUCCESSFUL)
+        {
+            FormationModule.EnterIn(down.type, down);
         }
     }
 }

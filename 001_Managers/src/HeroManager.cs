@@ -1,10 +1,13 @@
+using System;
 using System.Collections.Generic;
 using Basic.Managers;
 using Basic.Net.Protocol;
 using NetProtocol;
+using UnityEngine;
 
 /// <summary>
-/// The player's heroes and hired mercenaries, with each hero's server state (PT_Update_hero).
+/// The player's heroes and hired mercenaries, with each hero's server state (PT_Update_hero, all
+/// of them in reply to PT_GetHero_info), and the hero table.
 /// </summary>
 public class HeroManager : IManager
 {
@@ -24,16 +27,41 @@ public class HeroManager : IManager
 	/// The saved teams' hero ids by kind (TeamSaveType).
 	/// </summary>
 	public Dictionary<int, List<int>> teams = new Dictionary<int, List<int>>();
+	/// <summary>
+	/// The colours of the exp bar of a hero card: full (at the level cap) or not.
+	/// </summary>
+	public Color fullExpColor = new Color(1, 0.8f, 0, 1);
+	public Color notFullExpColor = new Color(0, 1, 0, 1);
 	private Dictionary<int, Update_heroDown> _heroInfos = new Dictionary<int, Update_heroDown>();
+	private HeroTplItem[] _heroTpls;
 
 	public void Init()
 	{
+		_heroTpls = Resourcer.Get<HeroTpl>("HeroTpl").tpls;
 		ProtocolManager.AddListener<PtAction<Update_heroDown>>((int)PTID.PT_Update_hero, _OnUpdateHero);
+		ProtocolManager.AddListener<PtAction<Update_heroDown[]>>((int)PTID.PT_GetHero_info, _OnHeroes);
 	}
 
 	public void Clear()
 	{
 		ProtocolManager.RemoveListener<PtAction<Update_heroDown>>((int)PTID.PT_Update_hero, _OnUpdateHero);
+		ProtocolManager.RemoveListener<PtAction<Update_heroDown[]>>((int)PTID.PT_GetHero_info, _OnHeroes);
+	}
+
+	/// <summary>
+	/// The total exp at the end of each hero level, from the level table.
+	/// </summary>
+	public List<int> experienceLevel
+	{
+		get { return new List<PlayerLevelUpTplItem>(TPLManager.instance.playerLevelUpTplItems).ConvertAll(it => it.hero_exp); }
+	}
+
+	private void _OnHeroes(int errCode, Update_heroDown[] down)
+	{
+		foreach (Update_heroDown hero in down)
+		{
+			_OnUpdateHero(errCode, hero);
+		}
 	}
 
 	private void _OnUpdateHero(int errCode, Update_heroDown down)
@@ -46,14 +74,57 @@ public class HeroManager : IManager
 		HeroData hero = GetHeroByPetid(down.heroId);
 		if (hero == null)
 		{
-			hero = new HeroData { tplID = down.heroId };
+			hero = new HeroData();
 			heroes.Add(hero);
 		}
-		hero.dynamicData.tplID = down.heroId;
-		hero.dynamicData.level = down.level;
-		hero.dynamicData.star = down.star;
-		hero.dynamicData.grade = down.grade;
-		hero.dynamicData.exp = down.exp;
+		UpdateData(down, hero);
+	}
+
+	/// <summary>
+	/// Fills the hero (a new one when none is given) from its template and its server state.
+	/// </summary>
+	public HeroData UpdateData(Update_heroDown info, HeroData hero = null)
+	{
+		hero = hero ?? new HeroData();
+		HeroTplItem tpl = Array.Find(_heroTpls, it => it.id == info.heroId);
+		hero.tplID = info.heroId;
+		hero.name = tpl.name;
+		hero.icon = tpl.icon;
+		hero.type = (HeroType)tpl.type;
+		hero.location = tpl.location;
+		hero.power = info.power;
+		if (info.equips != null)
+		{
+			hero.equips = info.equips;
+		}
+		HeroDynamicData data = hero.dynamicData;
+		data.tplID = info.heroId;
+		data.level = info.level;
+		data.star = info.star;
+		data.grade = info.grade;
+		data.gradeIndex = info.gradeIndex;
+		data.exp = info.exp;
+		data.health = tpl.health;
+		data.attack = tpl.attack;
+		data.action = tpl.action;
+		data.layout = tpl.layout;
+		return hero;
+	}
+
+	/// <summary>
+	/// The player's hero of the template, or the template's hero when the player has none.
+	/// </summary>
+	public HeroData GetAllHeroByPetid(int petId)
+	{
+		return GetHeroByPetid(petId) ?? UpdateData(new Update_heroDown { heroId = petId });
+	}
+
+	/// <summary>
+	/// The colour of a grade's frame ("bg_hNN"): grades and frame colours are numbered alike.
+	/// </summary>
+	public int GetHeroGradeColor(int grade)
+	{
+		return grade;
 	}
 
 	public HeroData GetHeroByPetid(int petId)

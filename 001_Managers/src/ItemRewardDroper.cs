@@ -323,6 +323,7 @@ public class ItemRewardDroper : MonoBehaviour
 			proxy1.pickupedCoin += this.rewardCount;
 			break;
 		}
+		_allDroper.Remove(this);
 		Pool.Recycle(gameObject);
 	}
 	

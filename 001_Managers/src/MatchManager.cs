@@ -38,13 +38,14 @@ public class MatchManager
 
 	/// <summary>
 	/// Starts a match of my heroes (team 0, on the left) against the opponent's (team 1), run frame
-	/// by frame until one side is dead.
+	/// by frame until one side is dead; a falling opponent drops rewards.
 	/// </summary>
 	public DotaMatch StartMatch(List<HeroDynamicData> mine, List<HeroDynamicData> opp)
 	{
 		Facade.Instance.RegisterProxy(new DotaProxy());
 		Hero.allHeros.Clear();
 		frameData.Clear();
+		ItemRewardDroper.RemoveAll();
 		if (match != null)
 		{
 			UnityEngine.Object.Destroy(match.gameObject);
@@ -64,6 +65,10 @@ public class MatchManager
 				hero.matchObject.position = new Vector3((team * 2 - 1) * (i + 2), 0, 0);
 				((HeroAction)hero.gameObject.AddComponent(Type.GetType(data.action))).layout = new ActionLayout(data.layout);
 				Hero.allHeros.Add(hero);
+				if (team == 1)
+				{
+					hero.die += () => match.Drop(hero);
+				}
 			}
 		}
 		return match;

@@ -11,6 +11,14 @@ public class Phalanx : MonoBehaviour
     public float width, height;
     public List<GameObject> items = new List<GameObject>();
 
+    /// <summary>
+    /// The distance between two items of a row.
+    /// </summary>
+    public float spacing
+    {
+        get { return width; }
+    }
+
     public void Reset(int rows, int cols, int count)
     {
         count = Mathf.Min(count, rows * cols);

@@ -25,4 +25,5 @@ public enum ToturialType
     Finish_Ten_Turn,
     Set_PVP_Team,
     Get_New_Hero,
+    UP_LEVEL_MAX,
 }

@@ -7,6 +7,14 @@ using UnityEngine;
 public static class UIUtil
 {
     /// <summary>
+    /// The colour of what may not be used.
+    /// </summary>
+    public static Color GrayColor
+    {
+        get { return new Color(0.5f, 0.5f, 0.5f, 1); }
+    }
+
+    /// <summary>
     /// The T of the object of that name in root's tree, or null.
     /// </summary>
     public static T GetChildByName<T>(GameObject root, string name, bool includeInactive = false) where T : Component
@@ -25,5 +33,27 @@ public static class UIUtil
     public static Color ChangeBytesToColor(byte[] rgba)
     {
         return new Color(rgba[0] / 255f, rgba[1] / 255f, rgba[2] / 255f, rgba[3] / 255f);
+    }
+
+    /// <summary>
+    /// The sprite of the button's art, on its object.
+    /// </summary>
+    public static void SetButtonSpriteName(UIButton button, string spriteName)
+    {
+        button.GetComponent<UISprite>().spriteName = spriteName;
+    }
+
+    public static void SetButtonColor(UIButton button, Color color)
+    {
+        button.GetComponent<UISprite>().color = color;
+    }
+
+    /// <summary>
+    /// The icon of a chip (a part of an item) and its frame, the chip frame of the quality.
+    /// </summary>
+    public static void SetChipSprite(UISprite icon, UISprite frame, string iconName, int quality)
+    {
+        icon.spriteName = iconName;
+        frame.spriteName = "chip_" + ItemManager.instance.GetGradeFrame(quality);
     }
 }

@@ -5,6 +5,10 @@ using UnityEngine;
 public class PlayerLevelUpTplItem
 {
 	public int hero_max_lv;
+	/// <summary>
+	/// The total exp a hero has at the end of level N.
+	/// </summary>
+	public int hero_exp;
 }
 
 public class PlayerLevelUpTpl : ScriptableObject

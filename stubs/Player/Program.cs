@@ -1,6 +1,6 @@
 // Stand-in for the Unity player: makes the first scene's object holding Engine, then runs frames.
-// Commands on standard input: frames N, click <path>, input <path> <text>, screen, quit (end of
-// input quits too).
+// Commands on standard input: frames N, click <path>, press <path>, release <path>,
+// input <path> <text>, screen, quit (end of input quits too).
 using System;
 using System.IO;
 using System.Reflection;
@@ -52,6 +52,10 @@ public static class Program
             case "click":
                 GameObject target = _Find(words);
                 return target == null ? "no such object" : UICamera.Tap(target) ? "clicked" : "no touch reaches it";
+            case "press":
+            case "release":
+                GameObject pressed = _Find(words);
+                return pressed == null ? "no such object" : UICamera.Press(pressed, words[0] == "press") ? words[0].TrimEnd('e') + "ed" : "no touch reaches it";
             case "input":
                 UIInput input = _Find(words)?.GetComponent<UIInput>();
                 if (input == null)
@@ -66,7 +70,7 @@ public static class Program
                 Application.Quit();
                 return "bye";
             default:
-                return "commands: frames N, click <path>, input <path> <text>, screen, quit";
+                return "commands: frames N, click <path>, press <path>, release <path>, input <path> <text>, screen, quit";
         }
     }
 

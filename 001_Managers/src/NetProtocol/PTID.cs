@@ -10,6 +10,7 @@ namespace NetProtocol
 		PT_GetItem_info = 14001,
 		PT_BackPackChange = 14002,
 		PT_Forging = 14003,
+		PT_GetHero_info = 15000,
 		PT_Update_hero = 15001,
 	}
 }

@@ -1,7 +1,8 @@
 namespace NetProtocol
 {
 	/// <summary>
-	/// A hero's state.
+	/// A hero's state: its level, stars, grade (and its index into the equipment's grades), total
+	/// exp, power and equipment (when sent).
 	/// </summary>
 	public class Update_heroDown
 	{
@@ -9,6 +10,9 @@ namespace NetProtocol
 		public int level;
 		public int star;
 		public int grade;
+		public int gradeIndex;
 		public int exp;
+		public int power;
+		public EquipData[] equips;
 	}
 }

@@ -14,15 +14,25 @@ public class UICamera : MonoBehaviour
         }
     }
 
-    /// <summary>A press, release and click on the object; false when touch is off or it has no enabled collider.</summary>
-    public static bool Tap(GameObject go)
+    /// <summary>A press or a release on the object; false when touch is off or it has no enabled collider.</summary>
+    public static bool Press(GameObject go, bool isPressed)
     {
         Collider collider = go.GetComponent<Collider>();
         if (disableTouch || collider == null || !collider.enabled)
         {
             return false;
         }
-        Notify(go, "OnPress", true);
+        Notify(go, "OnPress", isPressed);
+        return true;
+    }
+
+    /// <summary>A press, release and click on the object; false when no touch reaches it.</summary>
+    public static bool Tap(GameObject go)
+    {
+        if (!Press(go, true))
+        {
+            return false;
+        }
         Notify(go, "OnPress", false);
         Notify(go, "OnClick", null);
         return true;

@@ -1,0 +1,28 @@
+using PureMVC.Patterns;
+
+/// <summary>
+/// The team formation, opened over the current module for a type of FormationType.
+/// </summary>
+public class FormationModule : BaseModule
+{
+	public FormationModule() : base(null) { }
+
+	/// <summary>
+	/// Opens the formation of the type with its saved team, or with the teams and enemies given.
+	/// </summary>
+	public static void EnterIn(int type, NetProtocol.FormationData data = null)
+	{
+		(Facade.Instance.RetrieveProxy(FormationProxy.NAME) as FormationProxy).Prepare(type, data);
+		ModuleManager.instance.AddAdditionalModule(typeof(FormationModule));
+	}
+
+	protected override void _Start()
+	{
+		facade.RegisterMediator(new FormationMediator());
+	}
+
+	protected override void _Dispose()
+	{
+		facade.RemoveMediator(FormationMediator.NAME);
+	}
+}

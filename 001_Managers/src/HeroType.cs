@@ -1,0 +1,9 @@
+/// <summary>
+/// A hero's main attribute.
+/// </summary>
+public enum HeroType
+{
+	STRENGTH,
+	AGILITY,
+	INTELLIGENCE,
+}

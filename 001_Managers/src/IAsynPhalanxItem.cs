@@ -1,0 +1,7 @@
+/// <summary>
+/// An item of an AsynPhalanx: it shows the data it is given.
+/// </summary>
+public interface IAsynPhalanxItem<T>
+{
+    T data { get; set; }
+}
