@@ -5,10 +5,15 @@ using UnityEngine;
 /// <summary>
 /// A running match of two teams. It deals the actions' hits, drops the rewards where opponents
 /// fall, and ends the order when a team has no hero left that lives or may come back; the drops
-/// left are then picked up.
+/// left are picked up soon after.
 /// </summary>
 public class DotaMatch : MonoBehaviour
 {
+	/// <summary>
+	/// Seconds from the end to picking up the drops left, time for the last ones to land.
+	/// </summary>
+	public const float PICK_ALL_TIME = 1.5f;
+
 	public bool isQtePause;
 	public int winner = -1;
 	/// <summary>
@@ -44,11 +49,16 @@ public class DotaMatch : MonoBehaviour
 			{
 				winner = 1 - team;
 				pausingAction = null;
-				ItemRewardDroper.PickUpAll();
+				Invoke("_PickUpAll", PICK_ALL_TIME);
 				Log.Debug("Match over: team " + winner + " wins");
 				(Facade.Instance.RetrieveProxy(DotaProxy.NAME) as DotaProxy).CurrentOrderOver();
 			}
 		}
+	}
+
+	private void _PickUpAll()
+	{
+		ItemRewardDroper.PickUpAll();
 	}
 
 	/// <summary>

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// A grid of copies of its item, width by height apart: Reset lays out count of them, at most rows
-/// by cols, keeping the copies it already has.
+/// A grid of copies of its item, width by height apart, named by their index: Reset lays out count
+/// of them, at most rows by cols, keeping the copies it already has.
 /// </summary>
 public class Phalanx : MonoBehaviour
 {
@@ -30,6 +30,7 @@ public class Phalanx : MonoBehaviour
         while (items.Count < count)
         {
             GameObject copy = Instantiate(item);
+            copy.name = item.name + items.Count;
             copy.transform.SetParent(transform, false);
             copy.SetActive(true);
             items.Add(copy);

@@ -15,9 +15,10 @@ public static class UIUtil
     }
 
     /// <summary>
-    /// The T of the object of that name in root's tree, or null.
+    /// The T of the object of that name in root's tree, or null. Hidden objects are found too: the
+    /// callers look up again what they hid (FormationPanel's dead markers).
     /// </summary>
-    public static T GetChildByName<T>(GameObject root, string name, bool includeInactive = false) where T : Component
+    public static T GetChildByName<T>(GameObject root, string name, bool includeInactive = true) where T : Component
     {
         return GetComponentByName(root.GetComponentsInChildren<T>(includeInactive), name);
     }
