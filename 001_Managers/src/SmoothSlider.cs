@@ -4,8 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// Moves its slider's value to a target over a time. A target past 1 fills the bar once per whole
-/// number, calling onFull each time and starting again from empty, unless keepValue shows the
-/// value as it is.
+/// number it passes, calling onFull each time and starting again from empty (a whole number
+/// reached at the end leaves it full), unless keepValue shows the value as it is.
 /// </summary>
 public class SmoothSlider : MonoBehaviour
 {
@@ -25,7 +25,7 @@ public class SmoothSlider : MonoBehaviour
             yield return null;
             time += Time.deltaTime;
             float value = Mathf.Lerp(from, target, time / second);
-            for (; filled < (int)value; filled++)
+            for (; filled < Mathf.CeilToInt(value) - 1; filled++)
             {
                 if (onFull != null)
                 {
