@@ -1,5 +1,5 @@
 /// <summary>
-/// An item of an AsynPhalanx: it shows the data it is given.
+/// An item of an AsynPhalanx, drawn from its data.
 /// </summary>
 public interface IAsynPhalanxItem<T>
 {
