@@ -5,12 +5,6 @@ using UnityEngine;
 /// </summary>
 public class OpenLimitFunctionPanel : Panel
 {
-	protected override void _PreStart()
-	{
-		isPopup = true;
-		hasMask = true;
-	}
-
 	protected override void _Init()
 	{
 		Pool.GetComponent<UIEventListener>(Mask).onClick += _OnClose;
