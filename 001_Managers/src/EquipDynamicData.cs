@@ -4,4 +4,5 @@
 public class EquipDynamicData
 {
 	public int grade;
+	public bool isEnabled;
 }

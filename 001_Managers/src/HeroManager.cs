@@ -15,7 +15,11 @@ public class HeroManager : IManager
 	}
 
 	public List<HeroData> heroes = new List<HeroData>();
-	public List<HeroData> mercenaries = new List<HeroData>();
+	public List<HeroData> _mercenaries = new List<HeroData>();
+	public List<HeroData> mercenaries
+	{
+		get { return _mercenaries; }
+	}
 	private Dictionary<int, Update_heroDown> _heroInfos = new Dictionary<int, Update_heroDown>();
 
 	public void Init()

@@ -517,10 +517,9 @@ public class ItemManager : IManager
             }
             else
             {
-                if (idCanForgingMaterialsCount != num)
+                if (idCanForgingMaterialsCount != num * entity.forgingMaterials[i].num)
                 {
-                    // Held units go toward this need. Writing 0 also adds the id when it was not
-                    // held.
+                    // Held units go toward this need.
                     idAndNumDict[entity.forgingMaterials[i].goodsId] = 0;
                 }
                 // Recurse for the shortfall count of this material, sharing the same dictionary.

@@ -26,4 +26,14 @@ public static class UIUtil
     {
         return new Color(rgba[0] / 255f, rgba[1] / 255f, rgba[2] / 255f, rgba[3] / 255f);
     }
+
+    /// <summary>
+    /// A chip item: its icon drawn whole in the chip frame of its grade.
+    /// </summary>
+    public static void SetChipSprite(UISprite icon, UISprite frame, string iconName, int quality)
+    {
+        icon.type = UISprite.Type.Simple;
+        icon.spriteName = iconName;
+        frame.spriteName = ItemManager.instance.GetGradeFrame(quality) + "_chip";
+    }
 }

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UICamera: a tap on an object's collider sends it OnPress and OnClick; while
+// Stand-in for NGUI's UICamera: a tap on an object's collider sends it OnPress and OnClick and ends the touch; while
 // disableTouch is set, no touch reaches any widget.
 using UnityEngine;
 
@@ -24,6 +24,7 @@ public class UICamera : MonoBehaviour
         }
         Notify(go, "OnPress", true);
         Notify(go, "OnPress", false);
+        Input.ReleaseMouseButton();
         Notify(go, "OnClick", null);
         return true;
     }

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Layout_ImageIcon : MonoBehaviour
+{
+	public UISprite imgIcon;
+	public UILabel txtCount;
+	public UISprite imgGrade;
+	public UISprite imgPart;
+	public UISprite isCan;
+}
