@@ -1,5 +1,5 @@
-// Stand-in for NGUI's UICamera: a tap on an object's collider sends it OnPress and OnClick and ends the touch; while
-// disableTouch is set, no touch reaches any widget.
+// Stand-in for NGUI's UICamera: a tap on an object's collider sends it OnPress and OnClick and
+// ends the touch; while disableTouch is set, no touch reaches any widget.
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
