@@ -67,7 +67,7 @@ public class Engine : MonoBehaviour
 			_Connect();
 		}
 		ProtocolManager.instance.Dispatch();
-		if (!_isManagersInited && TPLManager.instance.isVersionChecked && TPLManager.instance.openLimitTplItems != null && TPLManager.instance.heroToStoneTplItems != null)
+		if (_isConnected && !_isManagersInited && TPLManager.instance.isVersionChecked && TPLManager.instance.openLimitTplItems != null && TPLManager.instance.heroToStoneTplItems != null)
 		{
 			_InitManagers();
 		}

@@ -4,7 +4,7 @@ using Basic.Net.Protocol;
 using NetProtocol;
 
 /// <summary>
-/// The player's heroes and hired mercenaries, with each hero's server state (PT_Update_hero).
+/// The player's heroes (mercenaries), with each hero's server state (PT_Update_hero).
 /// </summary>
 public class HeroManager : IManager
 {
@@ -14,7 +14,6 @@ public class HeroManager : IManager
 		get { return _instance; }
 	}
 
-	public List<HeroData> heroes = new List<HeroData>();
 	public List<HeroData> _mercenaries = new List<HeroData>();
 	public List<HeroData> mercenaries
 	{
@@ -30,6 +29,8 @@ public class HeroManager : IManager
 	public void Clear()
 	{
 		ProtocolManager.RemoveListener<PtAction<Update_heroDown>>((int)PTID.PT_Update_hero, _OnUpdateHero);
+		_mercenaries.Clear();
+		_heroInfos.Clear();
 	}
 
 	private void _OnUpdateHero(int errCode, Update_heroDown down)
@@ -43,7 +44,7 @@ public class HeroManager : IManager
 		if (hero == null)
 		{
 			hero = new HeroData { tplID = down.heroId };
-			heroes.Add(hero);
+			_mercenaries.Add(hero);
 		}
 		hero.dynamicData.tplID = down.heroId;
 		hero.dynamicData.level = down.level;
@@ -54,7 +55,7 @@ public class HeroManager : IManager
 
 	public HeroData GetHeroByPetid(int petId)
 	{
-		return heroes.Find(hero => hero.tplID == petId);
+		return _mercenaries.Find(hero => hero.tplID == petId);
 	}
 
 	public EquipData GetEquipData(int heroId, int pos)

@@ -28,9 +28,15 @@ public abstract class GameFixture : IDisposable
         {
             File.Copy(file, Path.Combine(serverData, Path.GetFileName(file)));
         }
+        WriteServerData();
         server = new GameServer(serverData);
         Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.port.ToString());
         engine = Program.Start();
+    }
+
+    /// <summary>Where a test class changes the server's replies before the game starts.</summary>
+    protected virtual void WriteServerData()
+    {
     }
 
     protected static void Frames(int count)

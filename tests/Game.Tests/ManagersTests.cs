@@ -27,20 +27,22 @@ public class ManagersTests : GameFixture
 
     public ManagersTests()
     {
+        Enter();
+    }
+
+    protected override void WriteServerData()
+    {
         // 3002 is forged from two 3101 and one 3102; 3102 from one 3101; 3101 from one 99.
         File.WriteAllText(Path.Combine(serverData, "16006.json"), "{\"body\": [{\"id\": 99, \"type\": 1, \"icon\": \"goods_99\", \"quality\": 1, \"sell_price\": 10, \"forgingMaterials\": []}," +
             "{\"id\": 2001, \"type\": 2, \"subtype\": 1, \"icon\": \"hero_1\", \"part\": \"part_chip\", \"quality\": 2, \"forgingMaterials\": [], \"equipments\": [3001]}," +
             "{\"id\": 3001, \"type\": 7, \"icon\": \"equip_3001\", \"quality\": 1, \"sell_price\": 100, \"forgingCost\": 100, \"forgingMaterials\": [{\"goodsId\": 99, \"num\": 1}]}," +
             "{\"id\": 3101, \"type\": 1, \"forgingMaterials\": [{\"goodsId\": 99, \"num\": 1}]}, {\"id\": 3102, \"type\": 1, \"forgingMaterials\": [{\"goodsId\": 3101, \"num\": 1}]}," +
             "{\"id\": 3002, \"type\": 7, \"forgingCost\": 9000, \"forgingMaterials\": [{\"goodsId\": 3101, \"num\": 2}, {\"goodsId\": 3102, \"num\": 1}]}]}");
-        Enter();
     }
 
     public override void Dispose()
     {
         _removes.ForEach(remove => remove());
-        HeroManager.instance.heroes.Clear();
-        HeroManager.instance.mercenaries.Clear();
         base.Dispose();
     }
 
@@ -155,7 +157,6 @@ public class ManagersTests : GameFixture
         HeroData hero = HeroManager.instance.GetHeroByPetid(1);
         // The slot holds 3002 now; its next grade is the 3001 row of the equipment table (level 1).
         hero.equips = new[] { new EquipData { baseEquipID = new[] { 3002, 3001 } } };
-        HeroManager.instance.mercenaries.Add(hero);
 
         Assert.True(items.IsForgingAble(1, 0));
         Assert.False(items.IsForgingAble(items.GetGoodsEntity(99)));

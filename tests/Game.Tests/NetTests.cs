@@ -21,9 +21,13 @@ public class NetTests : GameFixture
 
     public NetTests()
     {
+        Enter();
+    }
+
+    protected override void WriteServerData()
+    {
         File.WriteAllText(Path.Combine(serverData, "10006.json"), "{\"body\": {\"unixtime\": 1500000000}}");
         File.WriteAllText(Path.Combine(serverData, "16007.json"), "{}");
-        Enter();
     }
 
     public override void Dispose()

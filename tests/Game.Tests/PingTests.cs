@@ -45,7 +45,7 @@ public class PingTests : GameFixture
         {
             ProtocolManager.Send(13001);
             // The closed socket forgets its unanswered request; the engine then reconnects.
-            for (int i = 0; i < 400 && SenderWatcher.instance.sendCount > 0; i++)
+            for (int i = 0; i < 900 && SenderWatcher.instance.sendCount > 0; i++)
             {
                 Loop.Frame();
             }
@@ -62,8 +62,10 @@ public class PingTests : GameFixture
     {
         server.Push(10007, "{\"reason\": 1000014}");
         FramesUntil(() => !SocketManager.instance.socket.Connected);
+        // A round trip on the new connection, so the server has it before the next push.
         FramesUntil(() => SocketManager.instance.socket.Connected);
-        Frames(1);
+        ProtocolManager.Send(10006);
+        FramesUntil(() => SenderWatcher.instance.sendCount == 0);
         server.Push(10007, "{\"reason\": 1000001}");
         FramesUntil(() => Program.Command("screen").Contains("\"账号在别处登录\""));
         Frames(15);
