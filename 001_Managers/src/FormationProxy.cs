@@ -83,7 +83,7 @@ public class FormationProxy : Proxy
 
 	public List<HeroData> GetFilterHeroes(FilterType filter)
 	{
-		return GetFilterMercenaries(filter, HeroManager.instance.heroes);
+		return GetFilterMercenaries(filter, HeroManager.instance.mercenaries);
 	}
 
 	public List<HeroData> AdjustMercenaries()

@@ -6,8 +6,8 @@ using NetProtocol;
 using UnityEngine;
 
 /// <summary>
-/// The player's heroes and hired mercenaries, with each hero's server state (PT_Update_hero, all
-/// of them in reply to PT_GetHero_info), and the hero table.
+/// The player's heroes (mercenaries), with each hero's server state (PT_Update_hero, all of them
+/// in reply to PT_GetHero_info), and the hero table.
 /// </summary>
 public class HeroManager : IManager
 {
@@ -17,8 +17,11 @@ public class HeroManager : IManager
 		get { return _instance; }
 	}
 
-	public List<HeroData> heroes = new List<HeroData>();
-	public List<HeroData> mercenaries = new List<HeroData>();
+	public List<HeroData> _mercenaries = new List<HeroData>();
+	public List<HeroData> mercenaries
+	{
+		get { return _mercenaries; }
+	}
 	/// <summary>
 	/// Heroes the player does not have yet and has the soul stones to call.
 	/// </summary>
@@ -46,6 +49,8 @@ public class HeroManager : IManager
 	{
 		ProtocolManager.RemoveListener<PtAction<Update_heroDown>>((int)PTID.PT_Update_hero, _OnUpdateHero);
 		ProtocolManager.RemoveListener<PtAction<Update_heroDown[]>>((int)PTID.PT_GetHero_info, _OnHeroes);
+		_mercenaries.Clear();
+		_heroInfos.Clear();
 	}
 
 	/// <summary>
@@ -75,7 +80,7 @@ public class HeroManager : IManager
 		if (hero == null)
 		{
 			hero = new HeroData();
-			heroes.Add(hero);
+			_mercenaries.Add(hero);
 		}
 		UpdateData(down, hero);
 	}
@@ -129,7 +134,7 @@ public class HeroManager : IManager
 
 	public HeroData GetHeroByPetid(int petId)
 	{
-		return heroes.Find(hero => hero.tplID == petId);
+		return _mercenaries.Find(hero => hero.tplID == petId);
 	}
 
 	public EquipData GetEquipData(int heroId, int pos)

@@ -50,11 +50,12 @@ public static class UIUtil
     }
 
     /// <summary>
-    /// The icon of a chip (a part of an item) and its frame, the chip frame of the quality.
+    /// A chip item: its icon drawn whole in the chip frame of its grade.
     /// </summary>
     public static void SetChipSprite(UISprite icon, UISprite frame, string iconName, int quality)
     {
+        icon.type = UISprite.Type.Simple;
         icon.spriteName = iconName;
-        frame.spriteName = "chip_" + ItemManager.instance.GetGradeFrame(quality);
+        frame.spriteName = ItemManager.instance.GetGradeFrame(quality) + "_chip";
     }
 }

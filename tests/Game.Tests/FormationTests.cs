@@ -60,7 +60,7 @@ public class FormationTests : GameFixture
     private static void _Town()
     {
         Enter();
-        FramesUntil(() => GameObject.Find("Game/town") != null && HeroManager.instance.heroes.Count == 4 && !AutoFade.Fading && !UICamera.disableTouch);
+        FramesUntil(() => GameObject.Find("Game/town") != null && HeroManager.instance.mercenaries.Count == 4 && !AutoFade.Fading && !UICamera.disableTouch);
     }
 
     private static void _Click(string path)

@@ -1,5 +1,5 @@
-// Stand-in for NGUI's UICamera: a tap on an object's collider sends it OnPress and OnClick; while
-// disableTouch is set, no touch reaches any widget.
+// Stand-in for NGUI's UICamera: a tap on an object's collider sends it OnPress and OnClick and
+// ends the touch; while disableTouch is set, no touch reaches any widget.
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -23,6 +23,10 @@ public class UICamera : MonoBehaviour
             return false;
         }
         Notify(go, "OnPress", isPressed);
+        if (!isPressed)
+        {
+            Input.ReleaseMouseButton();
+        }
         return true;
     }
 
@@ -33,7 +37,7 @@ public class UICamera : MonoBehaviour
         {
             return false;
         }
-        Notify(go, "OnPress", false);
+        Press(go, false);
         Notify(go, "OnClick", null);
         return true;
     }
