@@ -102,7 +102,7 @@ public class FormationTests : GameFixture
         _Click(UI + "GUI_Alert/btnOK");
         FramesUntil(() => GameObject.Find(UI + "GUI_DotaUI/enemy1") != null);
         Frames(1);
-        Assert.True(_Sent("31006{\"type\":0,\"teams\":[[1,2]],\"enemy\":[]}"));
+        Assert.True(_Sent("32006{\"type\":0,\"teams\":[[1,2]],\"enemy\":[]}"));
         Assert.Null(GameObject.Find(F));
     }
 
@@ -195,7 +195,7 @@ public class FormationTests : GameFixture
     public void GuildTeamsHaveTheirButtonsAndAreSavedUnlessAllEmpty()
     {
         _Town();
-        server.Push(31004, "{\"type\": 4, \"teams\": [[], []]}");
+        server.Push(32004, "{\"type\": 4, \"teams\": [[], []]}");
         _Open(F + "teamBtns/phx/team1");
         Assert.Equal(new[] { "gh11", "gh12", OTManager.Get("guild_team_2"), "0/5" }, new[] { _Sprite(F + "teamBtns/phx/team0"), _Sprite(F + "teamBtns/phx/team1"), _Text(F + "teamBtns/phx/team1/teamNum"), _Text(F + "teamBtns/phx/team1/num") });
         Assert.Null(GameObject.Find(F + "btnFight/imgFight"));
@@ -207,14 +207,14 @@ public class FormationTests : GameFixture
         Assert.Equal("1/5", _Text(F + "teamBtns/phx/team1/num"));
         _Click(F + "btnGuildTeamSave");
         Assert.Null(GameObject.Find(F));
-        FramesUntil(() => _Sent("31005{\"type\":4,\"teams\":[[],[3]],\"enemy\":[]}"));
+        FramesUntil(() => _Sent("32005{\"type\":4,\"teams\":[[],[3]],\"enemy\":[]}"));
     }
 
     [Fact]
     public void APvpDefenceIsConfirmedAndSavedAsThePvpTeam()
     {
         _Town();
-        server.Push(31004, "{\"type\": 2, \"teams\": [[]]}");
+        server.Push(32004, "{\"type\": 2, \"teams\": [[]]}");
         _Open(F + "btnFight/imgConfirm");
         Assert.Null(GameObject.Find(F + "btnFight/imgFight"));
         Assert.True(GameObject.Find(F + "btnFight/txtfight").GetComponent<UILabel>().enabled);
@@ -234,7 +234,7 @@ public class FormationTests : GameFixture
     public void AGuildDefenceShowsTheEnemyTeamsAndQuitsWhenItsTimeIsUp()
     {
         _Town();
-        server.Push(31004);
+        server.Push(32004);
         _Open(F + "time/phx/enemy1");
         Assert.Equal("500", _Text(F + "time/atkValue"));
         Assert.Null(GameObject.Find(F + "time/phx/enemy0/txtdead"));

@@ -1,7 +1,7 @@
 namespace NetProtocol
 {
 	/// <summary>
-	/// Reply 31003: a mercenary with its owner's name, icon, level and frame (goods id).
+	/// Reply 32003: a mercenary with its owner's name, icon, level and frame (goods id).
 	/// </summary>
 	public class GuildMercenaryDetailInfoDown
 	{

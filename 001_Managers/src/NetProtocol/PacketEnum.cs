@@ -5,17 +5,17 @@ namespace NetProtocol
 	/// </summary>
 	public enum PacketEnum
 	{
-		TYPE_REFRSH_EXPLOIT_HIRE_LIST = 31001,
-		TYPE_GET_ALL_MERCENARIES = 31002,
-		TYPE_GET_MERCENARY_DETAIL = 31003,
+		TYPE_REFRSH_EXPLOIT_HIRE_LIST = 32001,
+		TYPE_GET_ALL_MERCENARIES = 32002,
+		TYPE_GET_MERCENARY_DETAIL = 32003,
 		/// <summary>
 		/// Pushed: a formation to set, such as the guild's defence against an expedition.
 		/// </summary>
-		TYPE_FORMATION = 31004,
-		TYPE_SAVE_TEAM = 31005,
+		TYPE_FORMATION = 32004,
+		TYPE_SAVE_TEAM = 32005,
 		/// <summary>
 		/// The team goes to fight; the reply is the fight (DotaData).
 		/// </summary>
-		TYPE_FIGHT = 31006,
+		TYPE_FIGHT = 32006,
 	}
 }
