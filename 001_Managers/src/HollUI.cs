@@ -661,6 +661,7 @@ public class HollUI : MonoBehaviour
         {
             _canGuildExpedition = false;
             _canGuildExpeditionCountDown = false;
+            _guildExpeditionRemainTime = MAX_ACTIVITY_INTERVAL;
         }
     }
 

@@ -28,6 +28,15 @@ public class TownUIBase : Panel
         get { return true; }
     }
 
+    /// <summary>
+    /// The HUD's listeners go with it.
+    /// </summary>
+    protected override void OnDestroy()
+    {
+        _Dispose();
+        base.OnDestroy();
+    }
+
     public virtual void PushState(State state)
     {
         _depths.Add(AdjustPanelDepth());

@@ -20,6 +20,9 @@ public abstract class GameFixture : IDisposable
     protected GameFixture()
     {
         Loop.Reset();
+        // The windows of the last test went with its scene.
+        Panel.allPanels.Clear();
+        tk2dButton.disableTouch = false;
         string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
         Application.persistentDataPath = Path.Combine(dir, "data");
         serverData = Path.Combine(dir, "server");

@@ -23,12 +23,16 @@ public class NetTests : GameFixture
     {
         File.WriteAllText(Path.Combine(serverData, "10006.json"), "{\"body\": {\"unixtime\": 1500000000}}");
         File.WriteAllText(Path.Combine(serverData, "16007.json"), "{}");
+        // As the simulator build, the town sends no requests of its own.
+        GameConfig.ISSIMULATOR = true;
         Enter();
+        FramesUntil(() => SenderWatcher.instance.sendCount == 0);
     }
 
     public override void Dispose()
     {
         _removes.ForEach(remove => remove());
+        GameConfig.ISSIMULATOR = false;
         base.Dispose();
     }
 
