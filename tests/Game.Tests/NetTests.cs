@@ -21,7 +21,10 @@ public class NetTests : GameFixture
 
     public NetTests()
     {
+        // As the simulator build, the town sends no requests of its own.
+        GameConfig.ISSIMULATOR = true;
         Enter();
+        FramesUntil(() => SenderWatcher.instance.sendCount == 0);
     }
 
     protected override void WriteServerData()
@@ -33,6 +36,7 @@ public class NetTests : GameFixture
     public override void Dispose()
     {
         _removes.ForEach(remove => remove());
+        GameConfig.ISSIMULATOR = false;
         base.Dispose();
     }
 
