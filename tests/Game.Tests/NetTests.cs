@@ -21,12 +21,15 @@ public class NetTests : GameFixture
 
     public NetTests()
     {
-        File.WriteAllText(Path.Combine(serverData, "10006.json"), "{\"body\": {\"unixtime\": 1500000000}}");
-        File.WriteAllText(Path.Combine(serverData, "16007.json"), "{}");
         // As the simulator build, the town sends no requests of its own.
         GameConfig.ISSIMULATOR = true;
         Enter();
-        FramesUntil(() => SenderWatcher.instance.sendCount == 0);
+    }
+
+    protected override void WriteServerData()
+    {
+        File.WriteAllText(Path.Combine(serverData, "10006.json"), "{\"body\": {\"unixtime\": 1500000000}}");
+        File.WriteAllText(Path.Combine(serverData, "16007.json"), "{}");
     }
 
     public override void Dispose()

@@ -199,7 +199,7 @@ public class TownTests : GameFixture
         _EnterTown();
         _notes.Clear();
         _Click(TOWN + "btnEnchant");
-        Assert.Equal("19级开启", _Hint());
+        Assert.Equal(PlayerManager.instance.showEnchantingLevel + "级开启", _Hint());
         _Click(TOWN + "btnProphesy");
         Assert.Equal("预言55级开启", _Hint());
         _Click(TOWN + "btnShop");
