@@ -21,7 +21,8 @@ public static class Pool
     }
 
     /// <summary>
-    /// A view shown once at most: while it is shown, the same one is handed out again.
+    /// With isSingle the view is shown once at most: while the last one handed out is shown, it is
+    /// handed out again.
     /// </summary>
     public static T GetUI<T>(string prefabName, bool isSingle) where T : Component
     {
