@@ -51,10 +51,12 @@ public abstract class GameFixture : IDisposable
         }
     }
 
-    /// <summary>Runs frames, giving the server time to answer, until done (at most 300).</summary>
+    /// <summary>Runs frames, giving the server time to answer, until done.</summary>
     protected static void FramesUntil(Func<bool> done)
     {
-        for (int i = 0; i < 300 && !done(); i++)
+        // At least 300 frames, and on a busy machine as many more as 10 s of waiting take.
+        DateTime until = DateTime.Now.AddSeconds(10);
+        for (int i = 0; (i < 300 || DateTime.Now < until) && !done(); i++)
         {
             Thread.Sleep(5);
             Loop.Frame();
