@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Basic.Managers;
 
 /// <summary>
 /// A message box: its text, an OK button and, on GUI_Alert, a Cancel button. A button runs its
@@ -41,6 +42,14 @@ public class Alert : Panel
         content = text;
         _onOK = onOK;
         _onCancel = onCancel;
+    }
+
+    /// <summary>
+    /// Tells that the diamonds are too few: the given text, else the usual one.
+    /// </summary>
+    public void ShowDiamondNotEnough(string text)
+    {
+        SetAlertInfo(string.IsNullOrEmpty(text) ? OTManager.Get("diamond_not_enough") : text, null);
     }
 
     protected override void _Init()

@@ -8,7 +8,7 @@ using UnityEngine;
 
 /// <summary>
 /// The game's start: the first scene holds this object. Awake reads the settings and starts the
-/// channel SDK; Start loads the text of the language. Once the SDK reports the login, the game
+/// channel SDK; Start checks the asset bundles against the CDN and loads the text of the language. Once the SDK reports the login, the game
 /// connects to its server and checks its config tables; once the tables the managers read are in,
 /// the managers start and the player's data is asked for. Update reconnects a closed connection,
 /// hands the received packets to their listeners and ticks the tick objects.
@@ -49,6 +49,7 @@ public class Engine : MonoBehaviour
 
 	void Start()
 	{
+		versionManager.Check();
 		OTManager.instance.LoadTplLanguage(GameConfig.LANGUAGE);
 	}
 
@@ -98,6 +99,9 @@ public class Engine : MonoBehaviour
 			GuildManager.instance.Clear();
 			ChatManager.instance.Clear();
 			NewActivityManager.instance.Clear();
+			ShopGoodsManager.instance.Clear();
+			MysteryShopTimeManager.Instance.Clear();
+			Facade.Instance.RemoveMediator(ShopMediator.NAME);
 		}
 	}
 
@@ -132,10 +136,13 @@ public class Engine : MonoBehaviour
 		GuildManager.instance.Init();
 		ChatManager.instance.Init();
 		NewActivityManager.instance.Init();
+		ShopGoodsManager.instance.Init();
+		MysteryShopTimeManager.Instance.Init();
 		Facade.Instance.RegisterProxy(new PlayerProxy());
 		Facade.Instance.RegisterProxy(new HeroProxy());
 		Facade.Instance.RegisterProxy(new TaskProxy());
 		Facade.Instance.RegisterProxy(new ChatProxy());
+		Facade.Instance.RegisterMediator(new ShopMediator());
 		EventManager.AddListener<System.Action>(PlayerManager.instance, PlayerManager.UPDATE_PLAYER, _OnPlayerArrived, false, true);
 		ProtocolManager.Send(13001);
 		ProtocolManager.Send((int)NetProtocol.PTID.PT_GetItem_info);

@@ -7,7 +7,8 @@ using UnityEngine;
 /// setting (environment) names, Debug_ZH_CN when unset; the language is the saved one, else the
 /// profile's. The server is at the GAME_SERVER_HOST and GAME_SERVER_PORT settings, else at
 /// 127.0.0.1 and the profile's port; its HTTP service at the GAME_HTTP_URL setting, else on the
-/// server's next port.
+/// server's next port; its CDN at the GAME_CDN_URL setting, else at the HTTP service. GAME_USE_RESOURCES=0
+/// takes assets from the downloaded bundles.
 /// </summary>
 public class GameConfig
 {
@@ -52,6 +53,10 @@ public class GameConfig
 	public static string SERVER_HOST;
 	public static int SERVER_PORT;
 	public static string HTTP_URL;
+	/// <summary>
+	/// Address of the asset bundles and their version list.
+	/// </summary>
+	public static string CDN_URL;
 
 	/// <summary>
 	/// The client carries the Cyronex SDK.
@@ -76,6 +81,8 @@ public class GameConfig
 		string port = Environment.GetEnvironmentVariable("GAME_SERVER_PORT");
 		SERVER_PORT = string.IsNullOrEmpty(port) ? platformData.port : int.Parse(port);
 		HTTP_URL = Environment.GetEnvironmentVariable("GAME_HTTP_URL") ?? "http://" + SERVER_HOST + ":" + (SERVER_PORT + 1) + "/";
+		CDN_URL = Environment.GetEnvironmentVariable("GAME_CDN_URL") ?? HTTP_URL;
+		USE_RESOURCES = Environment.GetEnvironmentVariable("GAME_USE_RESOURCES") != "0";
 		int saved = GamePrefs.GetInt("jzLanguage");
 		LANGUAGE = Enum.IsDefined(typeof(Language), saved) ? (Language)saved : platformData.language;
 	}

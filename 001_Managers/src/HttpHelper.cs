@@ -6,10 +6,10 @@ using System.Net.Http;
 /// </summary>
 public static class HttpHelper
 {
-    private static HttpClient _client = new HttpClient();
+    public static readonly HttpClient client = new HttpClient();
 
     public static void HttpRequest(short comType, string action)
     {
-        _client.GetAsync(GameConfig.HTTP_URL + action + "?comType=" + comType + "&playerId=" + PlayerManager.instance.playerId);
+        client.GetAsync(GameConfig.HTTP_URL + action + "?comType=" + comType + "&playerId=" + PlayerManager.instance.playerId);
     }
 }

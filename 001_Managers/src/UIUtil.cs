@@ -6,6 +6,9 @@ using UnityEngine;
 /// </summary>
 public static class UIUtil
 {
+    public static Color BtnWrite = Color.white;
+    public static Color GrayColor = new Color(0.5f, 0.5f, 0.5f, 1f);
+
     /// <summary>
     /// The T of the object of that name in root's tree, or null.
     /// </summary>

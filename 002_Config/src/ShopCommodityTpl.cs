@@ -10,12 +10,31 @@ public class ShopCommodity
 	public int price, discount;
 	public ExtraRewards[] extra_rewards;
 
+	/// <summary>
+	/// The server's shop codes; the town's names are the same shops.
+	/// </summary>
 	public enum ShopType
 	{
-		s_SHIP_SHOP,
-		MYSTERY_REAL_ITEM_SHOP,
-		MYSTERY_FAIRY_CRYSTAL_SHOP,
-		TEAM_GUILD_SHOP,
+		SHOP_TYPE_NONE,
+		SHOP_TYPE_NORMAL,
+		SHOP_TYPE_PVP,
+		SHOP_TYPE_EXPEDITION,
+		SHOP_TYPE_GUILD,
+		SHOP_TYPE_MYSTERY,
+		SHOP_TYPE_BLACK,
+		SHOP_TYPE_INTERSTELLAR_LOTTERY,
+		s_SHIP_SHOP = SHOP_TYPE_NORMAL,
+		MYSTERY_REAL_ITEM_SHOP = SHOP_TYPE_MYSTERY,
+		MYSTERY_FAIRY_CRYSTAL_SHOP = SHOP_TYPE_BLACK,
+		TEAM_GUILD_SHOP = SHOP_TYPE_GUILD,
+	}
+
+	public enum CurrencyType
+	{
+		CURRENCY_TYPE_DIAMOND = 1,
+		CURRENCY_TYPE_CONTRIBUTE,
+		CURRENCY_TYPE_PVP_POINTS,
+		CURRENCY_TYPE_EXPEDITION_POINTS,
 	}
 
 	[System.Serializable]

@@ -31,5 +31,21 @@ namespace Basic.Managers
 		{
 			return _systemTime + (long)(Time.realtimeSinceStartup - _syncTime) - sinceUnixTime;
 		}
+
+		/// <summary>
+		/// The server's local time now.
+		/// </summary>
+		public DateTime GetNowTime()
+		{
+			return DateTimeOffset.FromUnixTimeSeconds(GetTimeInterval(0)).LocalDateTime;
+		}
+
+		/// <summary>
+		/// A span of seconds as hh:mm:ss.
+		/// </summary>
+		public string ChangeTimeToString(int seconds)
+		{
+			return TimeSpan.FromSeconds(seconds).ToString(@"hh\:mm\:ss");
+		}
 	}
 }

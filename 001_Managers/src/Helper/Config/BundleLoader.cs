@@ -1,15 +1,22 @@
+using System.Collections;
+using System.IO;
+using System.Net.Http;
+using System.Threading.Tasks;
 using UnityEngine;
 
 namespace Helper.Config
 {
 	/// <summary>
-	/// One asset bundle, opened from the cache folder.
+	/// One asset bundle: downloaded from the CDN into the cache unless the cache holds its version,
+	/// then opened.
 	/// </summary>
 	public class BundleLoader : IBundleLoader
 	{
 		public readonly string id;
 		private readonly VersionBundle _versionBundle;
 		private AssetBundle _bundle;
+		private Task _download;
+		private long _received;
 		private bool _isLoadEnd;
 
 		public BundleLoader(VersionBundle versionBundle)
@@ -28,9 +35,12 @@ namespace Helper.Config
 			get { return _isLoadEnd; }
 		}
 
+		/// <summary>
+		/// The share downloaded, by the bundle's listed size.
+		/// </summary>
 		public float GetProgress()
 		{
-			return _isLoadEnd ? 1 : 0;
+			return _isLoadEnd ? 1 : _versionBundle.size > 0 ? Mathf.Min(1f, (float)_received / _versionBundle.size) : 0;
 		}
 
 		public bool isLoaded
@@ -38,11 +48,56 @@ namespace Helper.Config
 			get { return _bundle != null; }
 		}
 
-		public bool Load()
+		/// <summary>
+		/// Runs until the bundle is open or has failed; a second caller waits for the same download.
+		/// </summary>
+		public IEnumerator Load()
 		{
-			_bundle = AssetBundle.LoadFromFile(System.IO.Path.Combine(GameConfig.CACHE_ASSETS_PATH, "Bundles", id));
+			if (_download == null)
+			{
+				_isLoadEnd = false;
+				_received = 0;
+				_download = _versionBundle.isCached ? Task.CompletedTask : _Download();
+			}
+			Task download = _download;
+			while (!download.IsCompleted)
+			{
+				yield return null;
+			}
+			if (_bundle == null && download.IsCompletedSuccessfully)
+			{
+				_bundle = AssetBundle.LoadFromFile(Path.Combine(VersionManager.cachePath, id));
+			}
+			if (_bundle != null && !_versionBundle.isCached)
+			{
+				_versionBundle.isCached = true;
+				Engine.Instance.versionManager.SaveCached();
+			}
+			if (_bundle == null)
+			{
+				_download = null;
+			}
 			_isLoadEnd = true;
-			return isLoaded;
+		}
+
+		private async Task _Download()
+		{
+			Directory.CreateDirectory(VersionManager.cachePath);
+			using (HttpResponseMessage response = await HttpHelper.client.GetAsync(GameConfig.CDN_URL + id, HttpCompletionOption.ResponseHeadersRead))
+			{
+				response.EnsureSuccessStatusCode();
+				using (Stream from = await response.Content.ReadAsStreamAsync())
+				using (FileStream to = File.Create(Path.Combine(VersionManager.cachePath, id)))
+				{
+					byte[] buffer = new byte[4096];
+					int read;
+					while ((read = await from.ReadAsync(buffer, 0, buffer.Length)) > 0)
+					{
+						await to.WriteAsync(buffer, 0, read);
+						_received += read;
+					}
+				}
+			}
 		}
 
 		public object GetAsset(string name, System.Type type)

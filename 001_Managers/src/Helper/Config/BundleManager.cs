@@ -6,12 +6,12 @@ using UnityEngine;
 namespace Helper.Config
 {
 	/// <summary>
-	/// The loaded asset bundles, by id. Loads opens the asked bundles from the cache over the next
-	/// frame, then calls back.
+	/// The asset bundles, by id. Loads downloads and opens the asked bundles one after another, then
+	/// calls back.
 	/// </summary>
 	public class BundleManager
 	{
-		private Dictionary<string, BundleLoader> _loaded = new Dictionary<string, BundleLoader>();
+		private Dictionary<string, BundleLoader> _loaders = new Dictionary<string, BundleLoader>();
 
 		/// <summary>
 		/// The loaded bundle of that id, or null.
@@ -19,7 +19,7 @@ namespace Helper.Config
 		public BundleLoader Get(string bundleId)
 		{
 			BundleLoader loader;
-			return _loaded.TryGetValue(bundleId, out loader) ? loader : null;
+			return _loaders.TryGetValue(bundleId, out loader) && loader.isLoaded ? loader : null;
 		}
 
 		/// <summary>
@@ -27,9 +27,9 @@ namespace Helper.Config
 		/// </summary>
 		public T GetAsset<T>(string name)
 		{
-			foreach (BundleLoader loader in _loaded.Values)
+			foreach (BundleLoader loader in _loaders.Values)
 			{
-				object asset = loader.GetAsset(name, typeof(T));
+				object asset = loader.isLoaded ? loader.GetAsset(name, typeof(T)) : null;
 				if (asset != null)
 				{
 					return (T)asset;
@@ -43,7 +43,12 @@ namespace Helper.Config
 			List<IBundleLoader> loaders = new List<IBundleLoader>();
 			foreach (VersionBundle bundle in bundles)
 			{
-				loaders.Add(Get(bundle.id) ?? new BundleLoader(bundle));
+				BundleLoader loader;
+				if (!_loaders.TryGetValue(bundle.id, out loader))
+				{
+					loader = _loaders[bundle.id] = new BundleLoader(bundle);
+				}
+				loaders.Add(loader);
 			}
 			Engine.Instance.StartCoroutine(_Load(loaders, onDone, onFail));
 			return loaders;
@@ -51,18 +56,11 @@ namespace Helper.Config
 
 		private IEnumerator _Load(List<IBundleLoader> loaders, Action onDone, Action onFail)
 		{
-			yield return null;
 			bool failed = false;
 			foreach (BundleLoader loader in loaders)
 			{
-				if (loader.isLoaded || loader.Load())
-				{
-					_loaded[loader.id] = loader;
-				}
-				else
-				{
-					failed = true;
-				}
+				yield return Engine.Instance.StartCoroutine(loader.Load());
+				failed |= !loader.isLoaded;
 			}
 			if (failed)
 			{

@@ -1,0 +1,7 @@
+/// <summary>
+/// An item of an AsynPhalanx, drawn from its data.
+/// </summary>
+public interface IAsynPhalanxItem<T>
+{
+    T data { get; set; }
+}

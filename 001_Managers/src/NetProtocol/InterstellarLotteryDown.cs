@@ -1,0 +1,9 @@
+namespace NetProtocol
+{
+	/// <summary>
+	/// The interstellar lottery's data.
+	/// </summary>
+	public class InterstellarLotteryDown
+	{
+	}
+}
