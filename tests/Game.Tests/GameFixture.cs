@@ -20,6 +20,11 @@ public abstract class GameFixture : IDisposable
     protected GameFixture()
     {
         Loop.Reset();
+        // The game's statics of the windows open in an earlier test.
+        Panel.allPanels.Clear();
+        Panel.allPanelsWithFixDepth.Clear();
+        Panel.showingPanelsList.Clear();
+        tk2dButton.disableTouch = UICamera.disableTouch = false;
         string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
         Application.persistentDataPath = Path.Combine(dir, "data");
         serverData = Path.Combine(dir, "server");
