@@ -33,10 +33,16 @@ public abstract class GameFixture : IDisposable
         {
             File.Copy(file, Path.Combine(serverData, Path.GetFileName(file)));
         }
+        WriteServerData();
         server = new GameServer(serverData);
         Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.port.ToString());
         Environment.SetEnvironmentVariable("GAME_HTTP_URL", "http://127.0.0.1:" + server.httpPort + "/");
         engine = Program.Start();
+    }
+
+    /// <summary>Where a test class changes the server's replies before the game starts.</summary>
+    protected virtual void WriteServerData()
+    {
     }
 
     protected static void Frames(int count)
