@@ -22,7 +22,6 @@ public class BundleTests : GameFixture
         server.onRequest = (code, json) => { lock (_requests) { _requests.Add(code + json); } };
         server.onHttpRequest = line => { if (line.Contains("HEROCARD")) { _gate.Wait(); } };
         Enter();
-        FramesUntil(() => GameObject.Find("GUI_SCENE_Game/GUI_TownUIBar") != null);
         GameConfig.USE_RESOURCES = false;
     }
 

@@ -64,10 +64,11 @@ public abstract class GameFixture : IDisposable
         Assert.True(done());
     }
 
-    /// <summary>Runs the start until the player's data has arrived and no request waits.</summary>
+    /// <summary>Runs the start until the player's data has arrived, the town is in and no request waits.</summary>
     protected static void Enter()
     {
-        FramesUntil(() => PlayerManager.me != null && PlayerManager.me.playerName != null && Global.SenderWatcher.instance.sendCount == 0);
+        FramesUntil(() => PlayerManager.me != null && PlayerManager.me.playerName != null && GameObject.Find("GUI_SCENE_Game/GUI_TownUIBar") != null
+            && !UICamera.disableTouch && Global.SenderWatcher.instance.sendCount == 0);
     }
 
     public virtual void Dispose()

@@ -14,7 +14,6 @@ public class ShopTests : GameFixture
     {
         server.onRequest = (code, json) => { lock (_requests) { _requests.Add(code + json); } };
         Enter();
-        FramesUntil(() => GameObject.Find("GUI_SCENE_Game/GUI_TownUIBar") != null && !UICamera.disableTouch);
     }
 
     private bool _Requested(string request)
