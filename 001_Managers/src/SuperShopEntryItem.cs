@@ -186,6 +186,9 @@ public class SuperShopEntryItem : MonoBehaviour,IAsynPhalanxItem<SuperShopTplIte
 			_txtShopTime.text = OTManager.Get("shop_perpetual_open");
 			_imgBg.color = UIUtil.BtnWrite;
 			_imgTitleBg.color = UIUtil.BtnWrite;
+			_imgIcon.color = UIUtil.BtnWrite;
+			_imgIconBg.color = UIUtil.BtnWrite;
+			_imgTimeBg.color = UIUtil.BtnWrite;
 		}
 		else if (isCanOpen)
 		{

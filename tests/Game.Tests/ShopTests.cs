@@ -143,8 +143,12 @@ public class ShopTests : GameFixture
         _Click("GUI_SCENE_Game/GUI_SuperShopEntry/btnClose");
         Assert.Null(GameObject.Find("GUI_SCENE_Game/GUI_SuperShopEntry"));
         _OpenShop(7, 15);
+        PlayerManager.me.playerVipLevel = 11;
         _Click("Game/town/btnHideShop");
         Assert.StartsWith("剩余00:59:4", Text(2, "txtShopTime"));
+        // The black market, drawn closed before, is drawn open for good at this VIP level.
+        Assert.Equal("永久开放", Text(1, "txtShopTime"));
+        Assert.Equal(UIUtil.BtnWrite, UIUtil.GetChildByName<UISprite>(items[1].gameObject, "imgIcon").color);
         LotteryWatcher watcher = new LotteryWatcher();
         Facade.Instance.RegisterMediator(watcher);
         UICamera.Tap(UIUtil.GetChildByName<UISprite>(items[2].gameObject, "imgItemBg01").gameObject);
