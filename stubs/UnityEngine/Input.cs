@@ -1,15 +1,10 @@
-// Stand-in for Unity's Input: the player has no keyboard, so no key is ever held; the mouse button
-// comes up when a touch ends, seen in the next frame.
+// Stand-in for Unity's Input: the mouse button comes up when a touch ends, seen in the next frame;
+// the player has no keyboard, so no key is ever held.
 namespace UnityEngine
 {
     public static class Input
     {
         private static int _upFrame = -1;
-
-        public static bool GetKey(KeyCode key)
-        {
-            return false;
-        }
 
         public static bool GetMouseButtonUp(int button)
         {
@@ -20,6 +15,11 @@ namespace UnityEngine
         public static void ReleaseMouseButton()
         {
             _upFrame = Time.frameCount + 1;
+        }
+
+        public static bool GetKey(KeyCode key)
+        {
+            return false;
         }
     }
 }

@@ -22,6 +22,7 @@ public class BundleTests : GameFixture
         server.onRequest = (code, json) => { lock (_requests) { _requests.Add(code + json); } };
         server.onHttpRequest = line => { if (line.Contains("HEROCARD")) { _gate.Wait(); } };
         Enter();
+        FramesUntil(() => GameObject.Find("GUI_SCENE_Game/GUI_TownUIBar") != null && !UICamera.disableTouch);
         GameConfig.USE_RESOURCES = false;
     }
 
@@ -79,7 +80,7 @@ public class BundleTests : GameFixture
         TaskManager.instance.updateTask.Find(it => it.id == 10000).status = (int)NetProtocol.AchievementStatus.All_FINISHED;
         _requests.Clear();
         _ShowGift();
-        Assert.Empty(_requests);
+        Assert.False(_Requested("21002{\"ids\":[10000]}"));
         Assert.Contains("txtContent \"礼包已经领取过了\"", Program.Command("screen"));
     }
 

@@ -20,11 +20,9 @@ public abstract class GameFixture : IDisposable
     protected GameFixture()
     {
         Loop.Reset();
-        // The game's statics of the windows open in an earlier test.
+        // The windows of the last test went with its scene.
         Panel.allPanels.Clear();
-        Panel.allPanelsWithFixDepth.Clear();
-        Panel.showingPanelsList.Clear();
-        tk2dButton.disableTouch = UICamera.disableTouch = false;
+        tk2dButton.disableTouch = false;
         string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
         Application.persistentDataPath = Path.Combine(dir, "data");
         serverData = Path.Combine(dir, "server");
@@ -64,11 +62,10 @@ public abstract class GameFixture : IDisposable
         Assert.True(done());
     }
 
-    /// <summary>Runs the start until the player's data has arrived, the town is in and no request waits.</summary>
+    /// <summary>Runs the start until the player's data has arrived and no request waits.</summary>
     protected static void Enter()
     {
-        FramesUntil(() => PlayerManager.me != null && PlayerManager.me.playerName != null && GameObject.Find("GUI_SCENE_Game/GUI_TownUIBar") != null
-            && !UICamera.disableTouch && Global.SenderWatcher.instance.sendCount == 0);
+        FramesUntil(() => PlayerManager.me != null && PlayerManager.me.playerName != null && Global.SenderWatcher.instance.sendCount == 0);
     }
 
     public virtual void Dispose()

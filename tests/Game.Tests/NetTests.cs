@@ -21,6 +21,8 @@ public class NetTests : GameFixture
 
     public NetTests()
     {
+        // As the simulator build, the town sends no requests of its own.
+        GameConfig.ISSIMULATOR = true;
         Enter();
     }
 
@@ -33,6 +35,7 @@ public class NetTests : GameFixture
     public override void Dispose()
     {
         _removes.ForEach(remove => remove());
+        GameConfig.ISSIMULATOR = false;
         base.Dispose();
     }
 

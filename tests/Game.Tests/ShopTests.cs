@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using Basic.Managers;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
@@ -14,6 +15,7 @@ public class ShopTests : GameFixture
     {
         server.onRequest = (code, json) => { lock (_requests) { _requests.Add(code + json); } };
         Enter();
+        FramesUntil(() => GameObject.Find("GUI_SCENE_Game/GUI_TownUIBar") != null && !UICamera.disableTouch);
     }
 
     private bool _Requested(string request)
@@ -29,6 +31,12 @@ public class ShopTests : GameFixture
         string result = Program.Command("click " + path);
         Frames(15);
         return result;
+    }
+
+    /// <summary>No ping reply moves the server's clock under the shops' hours.</summary>
+    protected override void WriteServerData()
+    {
+        File.Delete(Path.Combine(serverData, "10006.json"));
     }
 
     /// <summary>The server tells that a timed shop appeared seconds ago.</summary>
