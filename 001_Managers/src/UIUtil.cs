@@ -6,13 +6,27 @@ using UnityEngine;
 /// </summary>
 public static class UIUtil
 {
-    public static Color BtnWrite = Color.white;
-    public static Color GrayColor = new Color(0.5f, 0.5f, 0.5f, 1f);
+    /// <summary>
+    /// The colour of what may be used.
+    /// </summary>
+    public static Color BtnWrite
+    {
+        get { return Color.white; }
+    }
 
     /// <summary>
-    /// The T of the object of that name in root's tree, or null.
+    /// The colour of what may not be used.
     /// </summary>
-    public static T GetChildByName<T>(GameObject root, string name, bool includeInactive = false) where T : Component
+    public static Color GrayColor
+    {
+        get { return new Color(0.5f, 0.5f, 0.5f, 1); }
+    }
+
+    /// <summary>
+    /// The T of the object of that name in root's tree, or null. Hidden objects are found too: the
+    /// callers look up again what they hid (FormationPanel's dead markers).
+    /// </summary>
+    public static T GetChildByName<T>(GameObject root, string name, bool includeInactive = true) where T : Component
     {
         return GetComponentByName(root.GetComponentsInChildren<T>(includeInactive), name);
     }
@@ -28,6 +42,19 @@ public static class UIUtil
     public static Color ChangeBytesToColor(byte[] rgba)
     {
         return new Color(rgba[0] / 255f, rgba[1] / 255f, rgba[2] / 255f, rgba[3] / 255f);
+    }
+
+    /// <summary>
+    /// The sprite of the button's art, on its object.
+    /// </summary>
+    public static void SetButtonSpriteName(UIButton button, string spriteName)
+    {
+        button.GetComponent<UISprite>().spriteName = spriteName;
+    }
+
+    public static void SetButtonColor(UIButton button, Color color)
+    {
+        button.GetComponent<UISprite>().color = color;
     }
 
     /// <summary>

@@ -38,6 +38,8 @@ public class ManagersTests : GameFixture
             "{\"id\": 3001, \"type\": 7, \"icon\": \"equip_3001\", \"quality\": 1, \"sell_price\": 100, \"forgingCost\": 100, \"forgingMaterials\": [{\"goodsId\": 99, \"num\": 1}]}," +
             "{\"id\": 3101, \"type\": 1, \"forgingMaterials\": [{\"goodsId\": 99, \"num\": 1}]}, {\"id\": 3102, \"type\": 1, \"forgingMaterials\": [{\"goodsId\": 3101, \"num\": 1}]}," +
             "{\"id\": 3002, \"type\": 7, \"forgingCost\": 9000, \"forgingMaterials\": [{\"goodsId\": 3101, \"num\": 2}, {\"goodsId\": 3102, \"num\": 1}]}]}");
+        // The player has no heroes but those a test gives.
+        File.WriteAllText(Path.Combine(serverData, "15000.json"), "{}");
     }
 
     public override void Dispose()

@@ -24,6 +24,7 @@ public class NetTests : GameFixture
         // As the simulator build, the town sends no requests of its own.
         GameConfig.ISSIMULATOR = true;
         Enter();
+        FramesUntil(() => SenderWatcher.instance.sendCount == 0);
     }
 
     protected override void WriteServerData()

@@ -163,7 +163,7 @@ public class ShopTests : GameFixture
         Facade.Instance.RemoveMediator(watcher.MediatorName);
         Assert.Equal(1, watcher.shows);
 
-        _Click("GUI_SCENE_Game/GUI_SuperShopEntry/Container/item(Clone)/imgItemBg01");
+        Assert.Equal("clicked", _Click("GUI_SCENE_Game/GUI_SuperShopEntry/Container/item0/imgItemBg01"));
         FramesUntil(() => Program.Command("screen").Contains("m_lapShopName \"神秘商店\""));
         Assert.Contains("txtSpeak \"尊贵的客人，我一直为你开门\"", Program.Command("screen"));
     }
