@@ -7,6 +7,14 @@ using UnityEngine;
 public static class UIUtil
 {
     /// <summary>
+    /// The colour of what may be used.
+    /// </summary>
+    public static Color BtnWrite
+    {
+        get { return Color.white; }
+    }
+
+    /// <summary>
     /// The colour of what may not be used.
     /// </summary>
     public static Color GrayColor

@@ -44,7 +44,6 @@ public class TownTests : GameFixture
         Facade.Instance.RemoveMediator("Recorder");
         PVPManager.instance.isOperate = false;
         LotteryGoodsManager.Instance.freeTime.Clear();
-        MysteryShopTimeManager.Instance.closeTime.Clear();
         base.Dispose();
     }
 
@@ -202,9 +201,9 @@ public class TownTests : GameFixture
         Assert.Equal(PlayerManager.instance.showEnchantingLevel + "级开启", _Hint());
         _Click(TOWN + "btnProphesy");
         Assert.Equal("预言55级开启", _Hint());
-        _Click(TOWN + "btnShop");
         _Click(TOWN + "btnBattle");
-        Assert.Equal(new[] { "HIDE_TOWNUI_RIGHT_BAR", "SHOW_SHOP s_SHIP_SHOP", "HIDE_TOWNUI_RIGHT_BAR", "SHOW_BATTLE_PANEL Normal" }, _notes);
+        _Click(TOWN + "btnShop");
+        Assert.Equal(new[] { "HIDE_TOWNUI_RIGHT_BAR", "SHOW_BATTLE_PANEL Normal", "HIDE_TOWNUI_RIGHT_BAR", "SHOW_SHOP " + ShopCommodity.ShopType.s_SHIP_SHOP }, _notes);
     }
 
     [Fact]
@@ -226,9 +225,8 @@ public class TownTests : GameFixture
         PVPManager.instance.isOperate = true;
         LotteryGoodsManager.Instance.freeTime[LotteryId.NORMAL] = (int)TimeManager.instance.GetTimeInterval(0);
         Assert.False(holl.btnSuperShop.goBtn.activeSelf);
-        MysteryShopTimeManager.Instance.closeTime[ShopCommodity.ShopType.TEAM_GUILD_SHOP] = (int)TimeManager.instance.GetTimeInterval(0) + 60;
-        EventManager.Dispatch(MysteryShopTimeManager.Instance, "UPDATE_SUPER_SHOP_TIME");
-        Assert.True(holl.btnSuperShop.goBtn.activeSelf);
+        server.Push(24003, "{\"shopType\": " + (int)ShopCommodity.ShopType.TEAM_GUILD_SHOP + ", \"showTime\": " + TimeManager.instance.GetTimeInterval(0) + "}");
+        FramesUntil(() => holl.btnSuperShop.goBtn.activeSelf);
         Frames(31);
         Assert.True(holl.goPvpShow.activeSelf && holl.goRewardShow.activeSelf);
     }
