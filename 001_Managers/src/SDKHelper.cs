@@ -38,6 +38,8 @@ public class SDKHelper : MonoBehaviour
 		{
 			case SDKPlatform.zalmerio:
 				return typeof(ZALMERIO_SDKHelper);
+			case SDKPlatform.jaltelin_4399:
+				return typeof(Jaltelin_4399_AndroidSDKHelper);
 			case SDKPlatform.jaltelin_onesdk:
 				return typeof(Jaltelin_AppStore_IOSSDKHelper);
 			case SDKPlatform.jaltelin_haima:

@@ -17,12 +17,27 @@ public class SDKParent : MonoBehaviour
 	protected virtual bool _useJPush { get { return false; } }
 
 	/// <summary>
-	/// Runs once the native callback is registered: initializes the SDK and asks for the device info.
+	/// Runs once the native callback is registered: starts the services the channel uses,
+	/// initializes the SDK and asks for the device info.
 	/// </summary>
 	protected virtual void Start()
 	{
+		_StartService("Chartboost", _useChartboost);
+		_StartService("Facebook help", _useFacebookHelp);
+		_StartService("JPush", _useJPush);
 		Init(gameObject.name);
 		StartGetDevicesInfo();
+	}
+
+	/// <summary>
+	/// The ad, help and push services are not reached from here: starting one goes to the log.
+	/// </summary>
+	private void _StartService(string service, bool isUsed)
+	{
+		if (isUsed)
+		{
+			Log.Debug("SDK service: " + service);
+		}
 	}
 
 	public virtual void Init(string callBackObjectName)
