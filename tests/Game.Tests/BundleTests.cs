@@ -14,12 +14,10 @@ using Xunit;
 public class BundleTests : GameFixture
 {
     private const string GIFT = "GUI_SCENE_Game/GUI_Moregift/";
-    private readonly List<string> _requests = new List<string>();
     private readonly ManualResetEventSlim _gate = new ManualResetEventSlim(true);
 
     public BundleTests()
     {
-        server.onRequest = (code, json) => { lock (_requests) { _requests.Add(code + json); } };
         server.onHttpRequest = line => { if (line.Contains("HEROCARD")) { _gate.Wait(); } };
         Enter();
         FramesUntil(() => GameObject.Find("GUI_SCENE_Game/GUI_TownUIBar") != null && !UICamera.disableTouch);
@@ -30,14 +28,6 @@ public class BundleTests : GameFixture
     {
         _gate.Set();
         base.Dispose();
-    }
-
-    private bool _Requested(string request)
-    {
-        lock (_requests)
-        {
-            return _requests.Contains(request);
-        }
     }
 
     private static void _ShowGift()
@@ -64,7 +54,7 @@ public class BundleTests : GameFixture
         FramesUntil(() => gift._goldBoxOpen.gameObject.activeSelf);
         Assert.False(gift.progressBar.gameObject.activeSelf);
         Assert.True(VersionHelper.instance.IsFinishDownloadGift());
-        FramesUntil(() => _Requested("21002{\"ids\":[10000]}"));
+        FramesUntil(() => Sent("21002{\"ids\":[10000]}"));
         TaskProxy proxy = (TaskProxy)Facade.Instance.RetrieveProxy(TaskProxy.NAME);
         Assert.Equal(new KeyValuePair<int, int>((int)ItemType.ROLE_GOLD, 500), proxy.awardList[0]);
         Assert.True(File.Exists(Path.Combine(VersionManager.cachePath, "HEROCARD_3005")));
@@ -72,15 +62,15 @@ public class BundleTests : GameFixture
         Assert.Null(GameObject.Find(GIFT));
 
         // Finished before opening: claimed at once; once the task is claimed, an alert tells so.
-        _requests.Clear();
+        requests.Clear();
         _ShowGift();
-        FramesUntil(() => _Requested("21002{\"ids\":[10000]}"));
+        FramesUntil(() => Sent("21002{\"ids\":[10000]}"));
         Assert.True(gift._goldBoxOpen.gameObject.activeSelf);
         Program.Command("click " + GIFT + "_btnClose");
         TaskManager.instance.updateTask.Find(it => it.id == 10000).status = (int)NetProtocol.AchievementStatus.All_FINISHED;
-        _requests.Clear();
+        requests.Clear();
         _ShowGift();
-        Assert.False(_Requested("21002{\"ids\":[10000]}"));
+        Assert.False(Sent("21002{\"ids\":[10000]}"));
         Assert.Contains("txtContent \"礼包已经领取过了\"", Program.Command("screen"));
     }
 

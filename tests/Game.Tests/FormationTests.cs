@@ -9,7 +9,6 @@ public class FormationTests : GameFixture
 {
     private const string UI = "GUI_SCENE_Game/", F = UI + "GUI_FormationPanel/", G = UI + "GUI_GuildMercenaryPanel/", I = UI + "GUI_MercenaryInfoPanel/heroInfoItem/";
     private readonly List<string> _notes = new List<string>();
-    private readonly List<string> _requests = new List<string>();
 
     /// <summary>Takes the notifications whose screens are not in the game.</summary>
     private class Recorder : Mediator
@@ -31,7 +30,6 @@ public class FormationTests : GameFixture
 
     public FormationTests()
     {
-        server.onRequest = (code, json) => { lock (_requests) { _requests.Add(code + json); } };
         Facade.Instance.RegisterMediator(new Recorder(_notes));
         // Windows that earlier tests left open would keep the town's buildings from touches.
         Panel.allPanels.Clear();
@@ -47,14 +45,6 @@ public class FormationTests : GameFixture
         }
         HeroManager.instance.teams.Clear();
         base.Dispose();
-    }
-
-    private bool _Sent(string request)
-    {
-        lock (_requests)
-        {
-            return _requests.Contains(request);
-        }
     }
 
     private static void _Town()
@@ -102,7 +92,7 @@ public class FormationTests : GameFixture
         _Click(UI + "GUI_Alert/btnOK");
         FramesUntil(() => GameObject.Find(UI + "GUI_DotaUI/enemy1") != null);
         Frames(1);
-        Assert.True(_Sent("32006{\"type\":0,\"teams\":[[1,2]],\"enemy\":[]}"));
+        Assert.True(Sent("32006{\"type\":0,\"teams\":[[1,2]],\"enemy\":[]}"));
         Assert.Null(GameObject.Find(F));
     }
 
@@ -207,7 +197,7 @@ public class FormationTests : GameFixture
         Assert.Equal("1/5", _Text(F + "teamBtns/phx/team1/num"));
         _Click(F + "btnGuildTeamSave");
         Assert.Null(GameObject.Find(F));
-        FramesUntil(() => _Sent("32005{\"type\":4,\"teams\":[[],[3]],\"enemy\":[]}"));
+        FramesUntil(() => Sent("32005{\"type\":4,\"teams\":[[],[3]],\"enemy\":[]}"));
     }
 
     [Fact]

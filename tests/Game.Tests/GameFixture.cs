@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using UnityEngine;
@@ -16,6 +17,8 @@ public abstract class GameFixture : IDisposable
     protected readonly GameServer server;
     protected readonly string serverData;
     protected readonly GameObject engine;
+    /// <summary>The server's requests, as code and message.</summary>
+    protected readonly List<string> requests = new List<string>();
 
     protected GameFixture()
     {
@@ -33,6 +36,7 @@ public abstract class GameFixture : IDisposable
         }
         WriteServerData();
         server = new GameServer(serverData);
+        server.onRequest = (code, json) => { lock (requests) { requests.Add(code + json); } };
         Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.port.ToString());
         Environment.SetEnvironmentVariable("GAME_HTTP_URL", "http://127.0.0.1:" + server.httpPort + "/");
         engine = Program.Start();
@@ -41,6 +45,14 @@ public abstract class GameFixture : IDisposable
     /// <summary>Where a test class changes the server's replies before the game starts.</summary>
     protected virtual void WriteServerData()
     {
+    }
+
+    protected bool Sent(string request)
+    {
+        lock (requests)
+        {
+            return requests.Contains(request);
+        }
     }
 
     protected static void Frames(int count)

@@ -7,31 +7,21 @@ using Xunit;
 
 public class PingTests : GameFixture
 {
-    private readonly List<string> _requests = new List<string>();
 
     public PingTests()
     {
         Enter();
-        server.onRequest = (code, json) => { lock (_requests) { _requests.Add(code + json); } };
-    }
-
-    private bool _Sent(string request)
-    {
-        lock (_requests)
-        {
-            return _requests.Contains(request);
-        }
     }
 
     [Fact]
     public void AfterFiftySecondsOnlineAPingGoesOutAndItsReplySetsTheServerClock()
     {
-        for (int i = 0; i < 1600 && !_Sent("10006"); i++)
+        for (int i = 0; i < 1600 && !Sent("10006"); i++)
         {
             Loop.Frame();
             Thread.Sleep(i % 30 == 0 ? 1 : 0);
         }
-        Assert.True(_Sent("10006"));
+        Assert.True(Sent("10006"));
         FramesUntil(() => SenderWatcher.instance.sendCount == 0);
         Assert.InRange(TimeManager.instance.GetTimeInterval(1500000000), 0, 2);
     }
@@ -88,7 +78,7 @@ public class PingTests : GameFixture
         }
         Log.Error(log);
         string sent = "66000{\"log\":\"" + new string('x', 2500) + "\"}";
-        FramesUntil(() => { lock (_requests) { return _requests.FindAll(r => r == sent).Count == 2; } });
-        Assert.True(_Sent("66000{\"log\":\"error 4\"}"));
+        FramesUntil(() => { lock (requests) { return requests.FindAll(r => r == sent).Count == 2; } });
+        Assert.True(Sent("66000{\"log\":\"error 4\"}"));
     }
 }

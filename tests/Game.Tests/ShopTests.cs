@@ -9,21 +9,11 @@ using Xunit;
 public class ShopTests : GameFixture
 {
     private const string SHOP = "GUI_SCENE_Game/GUI_Shop/";
-    private readonly List<string> _requests = new List<string>();
 
     public ShopTests()
     {
-        server.onRequest = (code, json) => { lock (_requests) { _requests.Add(code + json); } };
         Enter();
         FramesUntil(() => GameObject.Find("GUI_SCENE_Game/GUI_TownUIBar") != null && !UICamera.disableTouch);
-    }
-
-    private bool _Requested(string request)
-    {
-        lock (_requests)
-        {
-            return _requests.Contains(request);
-        }
     }
 
     private static string _Click(string path)
@@ -86,7 +76,7 @@ public class ShopTests : GameFixture
         _Click(SHOP + "RefreshBtn");
         Assert.Contains("花费60钻石刷新商品？今天已刷新1次", Program.Command("screen"));
         _Click("GUI_SCENE_Game/GUI_Alert/btnOK");
-        FramesUntil(() => _Requested("24002{\"shopType\":1}"));
+        FramesUntil(() => Sent("24002{\"shopType\":1}"));
         FramesUntil(() => shop.m_PhalanxBox.items.Count == 1);
         PlayerManager.me.playerDiamond = 69;
         _Click(SHOP + "RefreshBtn");

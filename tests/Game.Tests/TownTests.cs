@@ -11,7 +11,6 @@ public class TownTests : GameFixture
 {
     private const string UI = "GUI_SCENE_Game/", HUD = UI + "GUI_TownUIBar/", TOWN = "Game/town/";
     private readonly List<string> _notes = new List<string>();
-    private readonly List<string> _requests = new List<string>();
 
     /// <summary>Takes the notifications that no screen of the game handles here.</summary>
     private class Recorder : Mediator
@@ -34,8 +33,7 @@ public class TownTests : GameFixture
 
     public TownTests()
     {
-        server.onRequest = (code, json) => { lock (_requests) { _requests.Add(code + json); } };
-        server.onHttpRequest = line => { lock (_requests) { _requests.Add(line); } };
+        server.onHttpRequest = line => { lock (requests) { requests.Add(line); } };
         Facade.Instance.RegisterMediator(new Recorder(_notes));
     }
 
@@ -45,14 +43,6 @@ public class TownTests : GameFixture
         PVPManager.instance.isOperate = false;
         LotteryGoodsManager.Instance.freeTime.Clear();
         base.Dispose();
-    }
-
-    private bool _Sent(string request)
-    {
-        lock (_requests)
-        {
-            return _requests.Contains(request);
-        }
     }
 
     private static TownUI _EnterTown(int level = 12)
@@ -92,14 +82,14 @@ public class TownTests : GameFixture
         Assert.NotNull(GameObject.Find(TOWN + "btnPVP"));
         Assert.IsType<TownMediator>(Facade.Instance.RetrieveMediator(TownMediator.NAME));
         Assert.Contains("HIDE_SELECT_PANEL", _notes);
-        FramesUntil(() => _Sent("22002{\"type_id\":2}") && _Sent("GET /log_player_action?comType=1&playerId=0 HTTP/1.1"));
+        FramesUntil(() => Sent("22002{\"type_id\":2}") && Sent("GET /log_player_action?comType=1&playerId=0 HTTP/1.1"));
         foreach (string request in new[] { "17001", "18001", "19001", "18002", "19002", "20001", "21001", "22001", "18003", "13020", "30001", "31001" })
         {
-            Assert.True(_Sent(request), request);
+            Assert.True(Sent(request), request);
         }
         // One request per activity chapter at 14, none for the prophecy's before 55.
-        Assert.True(_Sent("22002{\"type_id\":1}") && _Sent("22002{\"type_id\":2}"));
-        Assert.False(_Sent("22002{\"type_id\":6}"));
+        Assert.True(Sent("22002{\"type_id\":1}") && Sent("22002{\"type_id\":2}"));
+        Assert.False(Sent("22002{\"type_id\":6}"));
     }
 
     [Fact]
@@ -137,7 +127,7 @@ public class TownTests : GameFixture
         Frames(15);
         // Downloading the gift claims its task.
         _Click(UI + "GUI_Moregift/_btnDownload");
-        FramesUntil(() => _Sent("21002{\"ids\":[10000]}"));
+        FramesUntil(() => Sent("21002{\"ids\":[10000]}"));
         _Click(UI + "GUI_Moregift/_btnClose");
         Assert.Null(GameObject.Find(UI + "GUI_Moregift"));
         _Send(TownNotes.FACEBOOK_BIND);
@@ -217,9 +207,9 @@ public class TownTests : GameFixture
         Assert.False(holl.goActivityShow.activeSelf);
         FramesUntil(() => holl.goActivityShow.activeSelf);
         Assert.False(holl.goProphesyRedDot.activeSelf);
-        lock (_requests)
+        lock (requests)
         {
-            Assert.Single(_requests, "30030{}");
+            Assert.Single(requests, "30030{}");
         }
 
         PVPManager.instance.isOperate = true;
@@ -260,10 +250,10 @@ public class TownTests : GameFixture
         Program.Command("input " + HUD + "chat/input again");
         _Click(HUD + "chat/send");
         Assert.Equal("发言太快了，请稍后", _Hint());
-        FramesUntil(() => _Sent("23001{\"type\":1,\"kind\":1,\"content\":\"hi\",\"targetId\":0}"));
+        FramesUntil(() => Sent("23001{\"type\":1,\"kind\":1,\"content\":\"hi\",\"targetId\":0}"));
         Frames(310);
         _Click(HUD + "chat/send");
-        FramesUntil(() => _Sent("23001{\"type\":1,\"kind\":1,\"content\":\"again\",\"targetId\":0}"));
+        FramesUntil(() => Sent("23001{\"type\":1,\"kind\":1,\"content\":\"again\",\"targetId\":0}"));
 
         _Click(HUD + "chat/guild");
         Assert.Equal("请先加入公会", _Hint());
