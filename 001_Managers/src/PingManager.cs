@@ -63,7 +63,7 @@ public class PingManager : ITickObject
     {
         if (_instance != null)
         {
-            throw new UnityException("Error: Please use instance to get TimeManager.");
+            throw new UnityException("Error: Please use instance to get PingManager.");
         }
     }
 

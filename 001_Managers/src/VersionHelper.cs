@@ -9,7 +9,7 @@ class VersionHelper {
 
     public VersionHelper() {
         if (_instance != null) {
-            Log.Error("请使用instance获取Resourcer");
+            Log.Error("请使用instance获取VersionHelper");
         }
     }
 
