@@ -8,10 +8,12 @@ public class FormationModule : BaseModule
 	public FormationModule() : base(null) { }
 
 	/// <summary>
-	/// Opens the formation of the type with its saved team, or with the teams and enemies given.
+	/// Opens the formation of the type with its saved team, or with the teams and enemies given,
+	/// in place of one already open.
 	/// </summary>
 	public static void EnterIn(int type, NetProtocol.FormationData data = null)
 	{
+		ModuleManager.instance.RemoveAdditionalModule(typeof(FormationModule));
 		(Facade.Instance.RetrieveProxy(FormationProxy.NAME) as FormationProxy).Prepare(type, data);
 		ModuleManager.instance.AddAdditionalModule(typeof(FormationModule));
 	}

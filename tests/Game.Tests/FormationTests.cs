@@ -236,6 +236,18 @@ public class FormationTests : GameFixture
     }
 
     [Fact]
+    public void AFormationPushedOverAnOpenOneTakesItsPlace()
+    {
+        _Town();
+        _Click("Game/town/btnBattle");
+        _Open(F + "scroll/third/hero0");
+        server.Push(32004);
+        _Open(F + "time/phx/enemy1");
+        _Click(F + "scroll/third/hero0");
+        Assert.Equal("2/5", _Text(F + "teamBtns/phx/team0/num"));
+    }
+
+    [Fact]
     public void AHiredMercenaryAsksForItsCostBeforeTheCountOfHeroes()
     {
         _Town();
