@@ -65,7 +65,8 @@ public class FormationProxy : Proxy
 	}
 
 	/// <summary>
-	/// Sets up a formation of the type: its saved team, or the teams and enemies the server gave.
+	/// Sets up a formation of the type: its saved team, or the teams and enemies the server gave,
+	/// without the heroes the player does not own.
 	/// </summary>
 	public void Prepare(int type, FormationData data = null)
 	{
@@ -77,7 +78,7 @@ public class FormationProxy : Proxy
 		guildTeam.Clear();
 		for (int i = 0; i < teams.Length; i++)
 		{
-			guildTeam[i + 1] = new List<int>(teams[i]).ConvertAll<HeroData>(HeroManager.instance.GetHeroByPetid);
+			guildTeam[i + 1] = new List<int>(teams[i]).ConvertAll<HeroData>(HeroManager.instance.GetHeroByPetid).FindAll(hero => hero != null);
 		}
 	}
 
@@ -128,8 +129,8 @@ public class FormationProxy : Proxy
 	}
 
 	/// <summary>
-	/// Saves the teams. A fight's team goes to fight, and the formation closes once the fight
-	/// starts; any other formation closes now.
+	/// Saves the teams, the player's own heroes of the team kept as its saved team. A fight's team
+	/// goes to fight, and the formation closes once the fight starts; any other formation closes now.
 	/// </summary>
 	public void SaveAndQuit()
 	{
@@ -138,7 +139,7 @@ public class FormationProxy : Proxy
 		{
 			data.teams[i] = guildTeam[i + 1].ConvertAll(hero => hero.tplID).ToArray();
 		}
-		HeroManager.instance.teams[type] = new List<int>(data.teams[currentTeamNum - 1]);
+		HeroManager.instance.teams[type] = team.FindAll(hero => !(hero is GuildMercenaryData)).ConvertAll(hero => hero.tplID);
 		bool isFight = type == (int)FormationType.FT_FIGHTING_LEVEL || type == (int)FormationType.FT_EXPEDITION || type == (int)FormationType.FT_SHOP_TEAM;
 		ProtocolManager.Send((int)(isFight ? PacketEnum.TYPE_FIGHT : PacketEnum.TYPE_SAVE_TEAM), data);
 		if (!isFight)

@@ -248,11 +248,14 @@ public class FormationTests : GameFixture
     }
 
     [Fact]
-    public void AHiredMercenaryAsksForItsCostBeforeTheCountOfHeroes()
+    public void AHiredMercenaryAsksForItsCostBeforeTheCountOfHeroesAndIsNotSavedInTheTeam()
     {
         _Town();
+        // A saved hero the player does not own is left out.
+        HeroManager.instance.teams[0] = new List<int> { 9 };
         _Click("Game/town/btnBattle");
         _Open(F + "btnAllGuildMercenaries");
+        Assert.Equal("0", _Text(F + "txtPower"));
         _Click(F + "btnAllGuildMercenaries");
         _Open(F + "scroll/secondMercenary/hero0");
         Assert.Null(GameObject.Find(F + "scroll/first"));
@@ -264,6 +267,8 @@ public class FormationTests : GameFixture
         _Click(UI + "GUI_Alert/btnOK");
         Frames(15);
         Assert.Equal(OTManager.Get("dota_no_five_hero"), _Text(UI + "GUI_Alert/txtContent"));
+        _Click(UI + "GUI_Alert/btnOK");
+        Assert.Empty(HeroManager.instance.GetTeamHeroIDs(0));
     }
 
     [Fact]
