@@ -62,7 +62,9 @@ public class FormationMediator : Mediator
 	{
 		if (errCode == (int)SocketErrorCode.SUCCESSFUL)
 		{
-			_proxy.mercenaries = new List<HeroData>(Array.ConvertAll<GuildMercenaryDown, HeroData>(down, it => new GuildMercenaryData(it)));
+			// The mercenary in the team stays the same object while the reply names its owner and hero.
+			GuildMercenaryData picked = _proxy.mercenaryInTeam;
+			_proxy.mercenaries = new List<HeroData>(Array.ConvertAll<GuildMercenaryDown, HeroData>(down, it => picked != null && picked.mercenaryData.playerName == it.playerName && picked.mercenaryData.heroInfo.heroId == it.heroInfo.heroId ? picked : new GuildMercenaryData(it)));
 			if (_proxy.isClickBtnGuildMercenary)
 			{
 				_proxy.isClickBtnGuildMercenary = false;

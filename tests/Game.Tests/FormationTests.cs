@@ -272,6 +272,22 @@ public class FormationTests : GameFixture
     }
 
     [Fact]
+    public void APickedMercenaryIsTakenOutAfterTheHireListIsAskedAgain()
+    {
+        _Town();
+        _Click("Game/town/btnBattle");
+        _Open(F + "btnAllGuildMercenaries");
+        _Click(F + "btnAllGuildMercenaries");
+        _Open(F + "scroll/secondMercenary/hero0");
+        _Click(F + "scroll/secondMercenary/hero0");
+        _Click(F + "btnAllMyHeroes");
+        _Click(F + "btnAllGuildMercenaries");
+        _Open(F + "scroll/secondMercenary/hero0/selected");
+        _Click(F + "scroll/secondMercenary/hero0");
+        Assert.Equal("0", _Text(F + "txtPower"));
+    }
+
+    [Fact]
     public void GuildMercenariesShowAllAndMineAndDispatchWhileAPlaceIsFree()
     {
         _Town();
