@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// A hero's changing values: template, level, stars, grade and experience, and what the match
 /// needs of it: its stats, and its action with the action's layout ("key=value;...", ints in
@@ -20,4 +22,9 @@ public class HeroDynamicData
 	public float animationLength = 1;
 	public string action;
 	public string layout;
+	/// <summary>
+	/// The effects it carries into a match: each the effect's class ("type") and values of its
+	/// public fields by name; a field of a component type names an action class.
+	/// </summary>
+	public List<Dictionary<string, object>> effects = new List<Dictionary<string, object>>();
 }

@@ -113,6 +113,7 @@ public class HeroManager : IManager
 		data.attack = tpl.attack;
 		data.action = tpl.action;
 		data.layout = tpl.layout;
+		data.effects = tpl.effects;
 		return hero;
 	}
 

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using JsonFx.Json;
 using PureMVC.Patterns;
 using UnityEngine;
 
@@ -64,6 +66,7 @@ public class MatchManager
 				hero.health = data.health;
 				hero.matchObject.position = new Vector3((team * 2 - 1) * (i + 2), 0, 0);
 				((HeroAction)hero.gameObject.AddComponent(Type.GetType(data.action))).layout = new ActionLayout(data.layout);
+				_AddEffects(hero);
 				Hero.allHeros.Add(hero);
 				if (team == 1)
 				{
@@ -72,5 +75,46 @@ public class MatchManager
 			}
 		}
 		return match;
+	}
+
+	/// <summary>
+	/// Puts the effects of the hero's data on it, with the hero as actor; an action that a field
+	/// names is added to the hero with the hero's layout.
+	/// </summary>
+	private void _AddEffects(Hero hero)
+	{
+		foreach (Dictionary<string, object> data in hero.dynamicData.effects)
+		{
+			Type type = Type.GetType((string)data["type"]);
+			if (type == null)
+			{
+				Log.Error("No effect class " + data["type"]);
+				continue;
+			}
+			object effect = typeof(Hero).GetMethod("AddEffect").MakeGenericMethod(type).Invoke(hero, null);
+			foreach (FieldInfo field in type.GetFields())
+			{
+				object value;
+				if (field.FieldType == typeof(Hero))
+				{
+					value = hero;
+				}
+				else if (!data.TryGetValue(field.Name, out value))
+				{
+					continue;
+				}
+				else if (typeof(Component).IsAssignableFrom(field.FieldType))
+				{
+					HeroAction action = (HeroAction)hero.gameObject.AddComponent(Type.GetType((string)value));
+					action.layout = new ActionLayout(hero.dynamicData.layout);
+					value = action;
+				}
+				else
+				{
+					value = JsonReader.Deserialize(JsonWriter.Serialize(value), 0, field.FieldType);
+				}
+				field.SetValue(effect, value);
+			}
+		}
 	}
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 //英雄表
@@ -15,6 +16,10 @@ public class HeroTplItem
 	/// The class of the hero's action in a fight, and its layout ("key=value;...").
 	/// </summary>
 	public string action, layout;
+	/// <summary>
+	/// The effects the hero carries into a fight, as HeroDynamicData.effects.
+	/// </summary>
+	public List<Dictionary<string, object>> effects = new List<Dictionary<string, object>>();
 }
 
 public class HeroTpl : ScriptableObject

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using JsonFx.Json;
 using UnityEngine;
 using Xunit;
 
@@ -8,29 +9,30 @@ public class BattleTests : GameFixture
     private Hero _mine { get { return Hero.allHeros[0]; } }
     private Hero _opp { get { return Hero.allHeros[1]; } }
 
-    private static HeroDynamicData _Data(int tplID, string action, string layout, int health, int attack)
+    /// <summary>The effects are the JSON of HeroDynamicData.effects.</summary>
+    private static HeroDynamicData _Data(int tplID, string action, string layout, int health, int attack, string effects = "[]")
     {
-        return new HeroDynamicData { tplID = tplID, action = action, layout = layout, health = health, attack = attack };
+        return new HeroDynamicData { tplID = tplID, action = action, layout = layout, health = health, attack = attack, effects = JsonReader.Deserialize<List<Dictionary<string, object>>>(effects) };
     }
 
     /// <summary>My hero acts every 0.1 s with the action; the opponents never act and have 1000 health.</summary>
-    private void _Start(string action, string layout, int opponents = 1)
+    private void _Start(string action, string layout, int opponents = 1, string mine = "[]", string opp = "[]")
     {
-        List<HeroDynamicData> opp = new List<HeroDynamicData>();
+        List<HeroDynamicData> opps = new List<HeroDynamicData>();
         for (int i = 0; i < opponents; i++)
         {
-            opp.Add(_Data(2 + i, "ShootBall", "interval=100000;projectile=ball;flySpeed=1000", 1000, 0));
+            opps.Add(_Data(2 + i, "ShootBall", "interval=100000;projectile=ball;flySpeed=1000", 1000, 0, opp));
         }
-        _match = MatchManager.instance.StartMatch(new List<HeroDynamicData> { _Data(1, action, "interval=10;" + layout, 100, 10) }, opp);
+        _match = MatchManager.instance.StartMatch(new List<HeroDynamicData> { _Data(1, action, "interval=10;" + layout, 100, 10, mine) }, opps);
     }
 
     [Fact]
     public void AMatchRunsUntilOneSideIsDead()
     {
         _match = MatchManager.instance.StartMatch(
-            new List<HeroDynamicData> { _Data(1, "ShootBall", "interval=50;projectile=ball;flySpeed=1000", 100, 30) },
+            new List<HeroDynamicData> { _Data(1, "ShootBall", "interval=50;projectile=ball;flySpeed=1000", 100, 30, """[{"type": "NoSuchEffect"}, {"type": "InvincibleArmor"}]""") },
             new List<HeroDynamicData> { _Data(2, "ShootBall", "interval=50;projectile=ball;flySpeed=1000", 100, 10) });
-        InvincibleArmor effect = _mine.AddEffect<InvincibleArmor>();
+        InvincibleArmor effect = _mine.GetComponent<InvincibleArmor>();
         Frames(300);
         Assert.Equal(0, _match.winner);
         Assert.Equal(HeroState.Die, _opp.state);
@@ -198,13 +200,7 @@ public class BattleTests : GameFixture
     [Fact]
     public void OverTimeEffectsActEveryIntervalForTheirTime()
     {
-        _Start("ShootBall", "interval=100000");
-        OnFire fire = _opp.AddEffect<OnFire>();
-        fire.actor = _mine;
-        fire.color = Color.red;
-        _opp.AddEffect<OnFrozen>().damage = 5;
-        _opp.AddEffect<OnCure>().cure = 3;
-        _opp.AddEffect<RateArmor>().influentPhy = false;
+        _Start("ShootBall", "interval=100000", opp: """[{"type": "OnFire", "color": {"r": 1, "a": 1}}, {"type": "OnFrozen", "damage": 5}, {"type": "OnCure", "cure": 3}, {"type": "RateArmor", "influentPhy": false}]""");
         Frames(1);
         Assert.Equal(1000 - 0 - 5 + 3, _opp.health);
         Assert.Equal(Color.red, _opp.color);
@@ -244,13 +240,10 @@ public class BattleTests : GameFixture
     [Fact]
     public void DeathRunsThePreDieActionThenResurrectionByChance()
     {
-        _Start("ShootBall", "projectile=ball;flySpeed=1000;interval=100000");
+        _Start("ShootBall", "projectile=ball;flySpeed=1000;interval=100000", 1, """[{"type": "OnDieResurrect"}]""",
+            """[{"type": "OnPreDieDoAction", "action": "ShootBall"}, {"type": "OnDieResurrect", "probability": 10000, "health": 50, "delay": 50}]""");
         _opp.dynamicData.attack = 5;
-        _opp.AddEffect<OnPreDieDoAction>().action = _opp.mAction;
-        OnDieResurrect resurrect = _opp.AddEffect<OnDieResurrect>();
-        resurrect.probability = 10000;
-        resurrect.health = 50;
-        resurrect.delay = 50;
+        OnDieResurrect resurrect = _opp.GetComponent<OnDieResurrect>();
         Frames(1);
         _opp.health = 0;
         Assert.Equal(HeroState.Alive, _opp.state);
@@ -263,8 +256,6 @@ public class BattleTests : GameFixture
         Assert.False(resurrect.isAliving);
         Assert.Equal(-1, _match.winner);
         // No luck: my hero stays dead, and its side loses.
-        _mine.AddEffect<OnDieResurrect>().probability = 0;
-        Frames(1);
         _mine.health = 0;
         Frames(90);
         Assert.Equal(HeroState.Die, _mine.state);
@@ -274,9 +265,7 @@ public class BattleTests : GameFixture
     [Fact]
     public void ActionWatchKillsItsHeroAfterMaxCountUses()
     {
-        _Start("ShootBall", "projectile=ball;flySpeed=1000");
-        ActionWatch watch = _mine.AddEffect<ActionWatch>();
-        watch.maxCount = 2;
+        _Start("ShootBall", "projectile=ball;flySpeed=1000", mine: """[{"type": "ActionWatch", "maxCount": 2}]""");
         Frames(40);
         Assert.NotEqual(HeroState.Die, _mine.state);
         Frames(40);
