@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Knocks the target along an arc of height to a point at speed (at the attacker's pace); it can
-/// be knocked again once it lands. The other numbers are for the view.
+/// be knocked again once it has landed and the attacker's dash (its Cast) is over. The other numbers
+/// are for the view.
 /// </summary>
 public class Ballistic : MatchBehavior
 {
@@ -35,7 +36,7 @@ public class Ballistic : MatchBehavior
 		Vector3 position = Vector3.Lerp(_from, _to, t);
 		position.y += Mathf.Sin(Mathf.Clamp01(t) * 3.1415927f) * _height;
 		_target.matchObject.position = position;
-		if (t >= 1)
+		if (t >= 1 && _action.mHero.state != HeroState.Cast)
 		{
 			_target.canMove = false;
 			Destroy(this);

@@ -58,6 +58,15 @@ public class BattleTests : GameFixture
     }
 
     [Fact]
+    public void RushAndHitHitsATargetOncePerDash()
+    {
+        _Start("RushAndHit", "interval=100000;_fxDelay=10;_speed=100;_distance=100;_hitDistance=100;_rushTarget=8,0,0");
+        _mine.StartCoroutine(_mine.mAction.CoroutineDo());
+        Frames(60);
+        Assert.Equal(990, _opp.health);
+    }
+
+    [Fact]
     public void RushPullsItsTargetUnlessImmuneToMoving()
     {
         _Start("Rush", "speed=100;separationDistance=50;interval=100000");
