@@ -1,11 +1,20 @@
-// Stand-in for Unity's ParticleSystem: no particles are drawn here, so none is ever alive.
+// Stand-in for Unity's ParticleSystem: it plays each time its object is enabled (as playOnAwake
+// does), and its particles are alive for its duration.
 namespace UnityEngine
 {
     public class ParticleSystem : Component
     {
+        public float duration = 5;
+        private float _playTime;
+
+        private void OnEnable()
+        {
+            _playTime = Time.time;
+        }
+
         public bool IsAlive()
         {
-            return false;
+            return Time.time < _playTime + duration;
         }
     }
 }

@@ -281,14 +281,4 @@ public class BattleTests : GameFixture
         Assert.Equal(HeroState.Die, _mine.state);
         Assert.Equal(980, _opp.health);
     }
-
-    [Fact]
-    public void ParticlesGoBackToThePoolWhenDone()
-    {
-        ParticleRecycler fx = new GameObject("fx_hit").AddComponent<ParticleRecycler>();
-        fx.gameObject.AddComponent<ParticleSystem>();
-        Frames(20);
-        Assert.False(fx.gameObject.activeSelf);
-        Assert.Same(fx.gameObject, Pool.Get("fx_hit", null));
-    }
 }

@@ -172,13 +172,18 @@ public class FormationTests : GameFixture
         Assert.Equal(new[] { "3", "EXP+300", OTManager.Get("goods_has_leveled_up") }, new[] { _Text(card + "0/lv"), _Text(card + "0/exp"), _Text(card + "0/txtLvUpMsg") });
         Assert.Equal(0.67f, GameObject.Find(card + "0/bar").GetComponent<UISlider>().value, 2);
         Assert.Equal(1f, GameObject.Find(card + "0/lvup").GetComponent<UILabel>().alpha);
-        Assert.NotNull(GameObject.Find(card + "0/upgradeFX"));
+        GameObject fx = GameObject.Find(card + "0/upgradeFX");
+        Assert.NotNull(fx);
         Assert.Null(GameObject.Find(card + "0/full"));
         Assert.Equal(HeroManager.instance.notFullExpColor, GameObject.Find(card + "0/bar/fg").GetComponent<UISprite>().color);
         Assert.Equal("12", _Text(card + "1/lv"));
         Assert.NotNull(GameObject.Find(card + "1/full"));
         Assert.Equal(HeroManager.instance.fullExpColor, GameObject.Find(card + "1/bar/fg").GetComponent<UISprite>().color);
         Assert.Contains("SHOW_TOTURIAL UP_LEVEL_MAX", _notes);
+        // The effect's particles end, and it goes back to the pool.
+        Frames(45);
+        Assert.False(fx.activeSelf);
+        Assert.Same(fx, Pool.Get("upgradeFX", null));
     }
 
     [Fact]
