@@ -298,7 +298,7 @@ public class ManagersTests : GameFixture
         UICamera.Notify(icon.gameObject, "OnPress", false);
         Assert.False(info.gameObject.activeSelf);
 
-        // Equipment shows its stats; a touch ending elsewhere closes the details too.
+        // Equipment shows its stats; a touch ending elsewhere (on the mask, over all else) closes the details too.
         icon.UpdateContent(3001, 1);
         UICamera.Notify(icon.gameObject, "OnPress", true);
         Assert.True(info.gameObject.activeSelf);
@@ -307,7 +307,7 @@ public class ManagersTests : GameFixture
         Assert.Equal("bg_h01", info.pngItemGrade.spriteName);
         Assert.False(info.imgPart.gameObject.activeSelf);
         Frames(3);
-        UICamera.Tap(new GameObject("elsewhere").AddComponent<BoxCollider>().gameObject);
+        Assert.True(UICamera.Tap(info.Mask));
         Frames(1);
         Assert.False(info.gameObject.activeSelf);
     }

@@ -125,6 +125,8 @@ public class TownTests : GameFixture
 
         _Send(TownNotes.SHOW_DOWN_GIFT_PANEL);
         Frames(15);
+        // Its mask takes the taps of the town beneath it.
+        Assert.Equal("no touch reaches it", Program.Command("click " + TOWN + "btnBattle"));
         // Downloading the gift claims its task.
         _Click(UI + "GUI_Moregift/_btnDownload");
         FramesUntil(() => Sent("21002{\"ids\":[10000]}"));
