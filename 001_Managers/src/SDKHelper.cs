@@ -30,7 +30,8 @@ public class SDKHelper : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The platform's own helper, else the Android or iOS one of the profile's device.
+	/// The platform's own helper (an iOS one only for a profile of the iOS device), else the Android
+	/// or iOS one of the profile's device.
 	/// </summary>
 	private static Type _GetSDKType(PlatformData profile)
 	{
@@ -40,9 +41,9 @@ public class SDKHelper : MonoBehaviour
 				return typeof(ZALMERIO_SDKHelper);
 			case SDKPlatform.jaltelin_4399:
 				return typeof(Jaltelin_4399_AndroidSDKHelper);
-			case SDKPlatform.jaltelin_onesdk:
+			case SDKPlatform.jaltelin_onesdk when profile.id.ToString().Contains("_ios_"):
 				return typeof(Jaltelin_AppStore_IOSSDKHelper);
-			case SDKPlatform.jaltelin_haima:
+			case SDKPlatform.jaltelin_haima when profile.id.ToString().Contains("_ios_"):
 				return typeof(Jaltelin_HaiMa_IOSSDKHelper);
 			default:
 				string id = profile.id.ToString();

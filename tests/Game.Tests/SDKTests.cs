@@ -37,6 +37,9 @@ public class SDKTests : GameFixture
         Assert.Equal(typeof(IOSSDKParent), _Start("pcl_facebook_ios_release").GetComponent<SDKParent>().GetType());
         Assert.Equal(typeof(AndriodSDKParent), _Start("jaltelin_vivo_android_release").GetComponent<SDKParent>().GetType());
         Assert.Equal(typeof(SDKParent), _Start("pcl_facebook_web_release").GetComponent<SDKParent>().GetType());
+        // A one-SDK profile of no iOS device takes the device's rule and logs in.
+        _Start("Debug_jaltelin");
+        Enter();
     }
 
     [Fact]
