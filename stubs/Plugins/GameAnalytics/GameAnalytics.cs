@@ -5,6 +5,6 @@ public static class GameAnalytics
 {
 	public static void OnPlayerLevelUp()
 	{
-		Log.Debug("Analytics: player level up");
+		UnityEngine.Debug.Log("Analytics: player level up");
 	}
 }
