@@ -10,8 +10,9 @@ using UnityEngine;
 /// The game's start: the first scene holds this object. Awake reads the settings and starts the
 /// channel SDK; Start checks the asset bundles against the CDN and loads the text of the language. Once the SDK reports the login, the game
 /// connects to its server and checks its config tables; once the tables the managers read are in,
-/// the managers start and the player's data is asked for. Update reconnects a closed connection,
-/// hands the received packets to their listeners and ticks the tick objects.
+/// the managers start and the player's data is asked for. In the simulator the login loads the
+/// tables from the game's own copies and enters the town, with no server. Update reconnects a
+/// closed connection, hands the received packets to their listeners and ticks the tick objects.
 /// </summary>
 public class Engine : MonoBehaviour
 {
@@ -58,6 +59,12 @@ public class Engine : MonoBehaviour
 	/// </summary>
 	public void OnLogin()
 	{
+		if (GameConfig.ISSIMULATOR)
+		{
+			TPLManager.instance.InitWhenSimulator();
+			ModuleManager.instance.ChangeModule(typeof(TownModule));
+			return;
+		}
 		_isLogin = true;
 		_Connect();
 	}

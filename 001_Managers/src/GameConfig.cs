@@ -83,6 +83,7 @@ public class GameConfig
 		HTTP_URL = Environment.GetEnvironmentVariable("GAME_HTTP_URL") ?? "http://" + SERVER_HOST + ":" + (SERVER_PORT + 1) + "/";
 		CDN_URL = Environment.GetEnvironmentVariable("GAME_CDN_URL") ?? HTTP_URL;
 		USE_RESOURCES = Environment.GetEnvironmentVariable("GAME_USE_RESOURCES") != "0";
+		ISSIMULATOR = Environment.GetEnvironmentVariable("GAME_SIMULATOR") == "1";
 		int saved = GamePrefs.GetInt("jzLanguage");
 		LANGUAGE = Enum.IsDefined(typeof(Language), saved) ? (Language)saved : platformData.language;
 	}

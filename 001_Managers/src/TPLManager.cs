@@ -793,13 +793,14 @@ public class TPLManager : IManager
 
 	/// <summary>
 	/// Runs with no server: the local versions stand in for the server's and nothing is fetched.
-	/// Every table then comes from the cache or resources.
+	/// Every table then comes from the cache or resources; with no saved versions (a first start),
+	/// from resources.
 	/// </summary>
 	public void InitWhenSimulator()
 	{
 		this._shouldUpdateTpls = new List<string>();
 		this._ReadLocalTplVersion();
-		this._serverTplVersion = this._localTplVersion;
+		this._serverTplVersion = this._localTplVersion ?? new TPLManager.TplVersion[0];
 		this._LoadTpls();
 	}
 
@@ -1681,7 +1682,7 @@ public class TPLManager : IManager
 	/// </summary>
 	private T[] _GetTPL<T>(string name, out bool isMarch)
 	{
-		string version = System.Array.Find<TPLManager.TplVersion>(this._serverTplVersion, (TPLManager.TplVersion it) => it.tpl == name).version;
+		string version = System.Array.Find<TPLManager.TplVersion>(this._serverTplVersion, (TPLManager.TplVersion it) => it.tpl == name)?.version;
 		T[] result = EasySerializer.DeserializeObjectFromFile<T>(GameConfig.CACHE_ASSETS_PATH, name, version, out isMarch);
 		if (result == null || !isMarch)
 		{

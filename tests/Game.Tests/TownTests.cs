@@ -93,6 +93,18 @@ public class TownTests : GameFixture
     }
 
     [Fact]
+    public void TheSimulatorEntersTheTownWithNoServer()
+    {
+        // A first start (no saved tables) against a port where no server listens.
+        Loop.Reset();
+        System.Environment.SetEnvironmentVariable("GAME_SIMULATOR", "1");
+        System.Environment.SetEnvironmentVariable("GAME_SERVER_PORT", "1");
+        Program.Start();
+        System.Environment.SetEnvironmentVariable("GAME_SIMULATOR", null);
+        FramesUntil(() => GameObject.Find(TOWN + "btnPVP") != null);
+    }
+
+    [Fact]
     public void HudShowsThePlayerPlacesTheCameraOnceAndFollowsTheTownNotifications()
     {
         CameraControl.instance.cameraData[0].position = Vector3.one;
