@@ -3,7 +3,8 @@
 # The server logs to server.log and reads pushes from the pipe server.in (see README).
 set -e
 root="$(cd "$(dirname "$0")" && pwd)"
-dotnet build "$root" -v q --nologo > /dev/null
+# The build's output is shown when it fails.
+out="$(dotnet build "$root" -v q --nologo)" || { echo "$out"; exit 1; }
 port="${GAME_SERVER_PORT:-7301}"
 rm -f server.in && mkfifo server.in
 exec 3<> server.in
