@@ -44,7 +44,7 @@ public class UICamera : MonoBehaviour
     }
 
     /// <summary>Whether an active collider covering the screen lies in a panel deeper than the object's (any panel when it is under none).</summary>
-    static bool _UnderMask(GameObject go)
+    private static bool _UnderMask(GameObject go)
     {
         int depth = _PanelDepth(go.transform);
         foreach (GameObject root in Loop.Roots())
@@ -61,7 +61,7 @@ public class UICamera : MonoBehaviour
     }
 
     /// <summary>The depth of the nearest UIPanel holding t; int.MinValue under none.</summary>
-    static int _PanelDepth(Transform t)
+    private static int _PanelDepth(Transform t)
     {
         for (; t != null; t = t.parent)
         {
