@@ -9,7 +9,6 @@ using UnityEngine;
 /// </summary>
 public class TownUI : WebTownUI
 {
-    public GameObject goRight;
     public UILabel txtName, txtLevel, txtCoin, txtDiamond, txtPs;
 
     protected override void _Init()

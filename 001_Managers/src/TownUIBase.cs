@@ -16,6 +16,7 @@ public class TownUIBase : Panel
     }
 
     public GameObject center;
+    public GameObject goRight;
     public GameObject horn;
     public GameObject heroObject;
 

@@ -148,6 +148,7 @@ public class WebTownUI : TownUIBase
         else
         {
             center.SetActive(true);
+            goRight.SetActive(true);
             // The horn is restored only after every pushed depth has been removed as well.
             if (_depths.Count <= 0)
             {

@@ -93,6 +93,7 @@ public class ShopTests : GameFixture
         _Click(SHOP + "btnClose");
         Assert.Null(GameObject.Find("GUI_SCENE_Game/GUI_Shop"));
         Assert.Equal(TownUIBase.State.Bar_Menu, townUI.GetCurrentState());
+        Assert.True(townUI.goRight.activeSelf);
     }
 
     private class LotteryWatcher : Mediator
