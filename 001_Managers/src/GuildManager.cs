@@ -4,7 +4,8 @@ using NetProtocol;
 
 /// <summary>
 /// The player's guild, from the guild data reply; a change of its appliers is the event
-/// "GUILD_APPLIER_NUM_UPDATED". A formation the server pushes (a guild defence) opens at once.
+/// "GUILD_APPLIER_NUM_UPDATED", the loss of the guild GUILD_BE_REMOVED. A formation the server
+/// pushes (a guild defence) opens at once.
 /// </summary>
 public class GuildManager : IManager
 {
@@ -56,10 +57,15 @@ public class GuildManager : IManager
     {
         if (errCode == (int)SocketErrorCode.SUCCESSFUL)
         {
+            bool removed = isHaveGuild && down.guildId == 0;
             isHaveGuild = down.guildId != 0;
             appliersNum = down.appliersNum;
             mercenaryMaxAmount = down.mercenaryMaxAmount;
             EventManager.Dispatch(this, "GUILD_APPLIER_NUM_UPDATED");
+            if (removed)
+            {
+                EventManager.Dispatch(this, GUILD_BE_REMOVED);
+            }
         }
     }
 

@@ -259,5 +259,11 @@ public class TownTests : GameFixture
         Assert.Equal("请先加入公会", _Hint());
         _Click(HUD + "chat/BtnPrivate");
         Assert.Equal("请选择私聊对象", GameObject.Find(HUD + "chat/objMax/objPrivateChatTargetMax/txtPrivateChatNameMax").GetComponent<UILabel>().text);
+
+        // Dropped from the guild while in its chat: back to the world's.
+        GuildManager.instance.isHaveGuild = true;
+        _Click(HUD + "chat/guild");
+        server.Push(30001, "{\"guildId\": 0}");
+        FramesUntil(() => !GameObject.Find(HUD + "chat/world").GetComponent<UIButton>().isEnabled);
     }
 }
