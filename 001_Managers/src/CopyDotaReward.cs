@@ -1,10 +1,12 @@
 using System.Collections.Generic;
+using Basic.Managers;
 using PureMVC.Patterns;
 using UnityEngine;
 
 /// <summary>
 /// The screen after a fight: the team's hero cards with the exp they gain, and the coins and items
-/// picked up, counted as they come in. OK closes it and the fight's scene.
+/// picked up, counted as they come in. OK closes it and the fight's scene: the player is back in
+/// the town (HollUI.BACK_MAIN_SCENE).
 /// </summary>
 public class CopyDotaReward : MonoBehaviour
 {
@@ -43,5 +45,6 @@ public class CopyDotaReward : MonoBehaviour
 	{
 		Destroy(MatchManager.instance.match.gameObject);
 		Pool.Recycle(gameObject);
+		EventManager.Dispatch(HollUI.BACK_MAIN_SCENE, HollUI.BACK_MAIN_SCENE);
 	}
 }

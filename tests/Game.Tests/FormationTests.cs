@@ -106,10 +106,13 @@ public class FormationTests : GameFixture
         FramesUntil(() => _Text(UI + "GUI_CopyReward/txtItem") == "2" && _Text(UI + "GUI_CopyReward/txtCoin") == "100");
         Assert.Equal("4", _Text(UI + "GUI_CopyReward/heroes/card0/lv"));
         Assert.Equal("3", _Text(UI + "GUI_CopyReward/heroes/card1/lv"));
+        _notes.Clear();
         _Click(UI + "GUI_CopyReward/btnOK");
         Frames(1);
         Assert.Null(GameObject.Find("Match"));
         Assert.Null(GameObject.Find(UI + "GUI_CopyReward"));
+        // Back in the town: its tutorial of the return.
+        Assert.Equal(new[] { "SHOW_TOTURIAL" }, _notes);
     }
 
     [Fact]
