@@ -5,10 +5,12 @@ using NetProtocol;
 
 /// <summary>
 /// The player's tasks and achievements, from the achievement list reply. A finished task is one
-/// done whose reward waits.
+/// done whose reward waits. Each list that comes is the event UPDATE_TASKS.
 /// </summary>
 public class TaskManager : IManager
 {
+    public const string UPDATE_TASKS = "UPDATE_TASKS";
+
     private static TaskManager _instance = new TaskManager();
     public static TaskManager instance
     {
@@ -32,6 +34,7 @@ public class TaskManager : IManager
         if (errCode == (int)SocketErrorCode.SUCCESSFUL)
         {
             updateTask = new List<Update_achievementDown>(down);
+            EventManager.Dispatch(this, UPDATE_TASKS);
         }
     }
 

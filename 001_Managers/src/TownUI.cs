@@ -15,11 +15,13 @@ public class TownUI : WebTownUI
     {
         base._Init();
         EventManager.AddListener<Action>(ChatManager.instance, ChatManager.UPDATE_NEWS, _OnNews);
+        EventManager.AddListener<Action>(TaskManager.instance, TaskManager.UPDATE_TASKS, UpdateRedbo);
     }
 
     protected override void _Dispose()
     {
         EventManager.RemoveListener<Action>(ChatManager.instance, ChatManager.UPDATE_NEWS, _OnNews);
+        EventManager.RemoveListener<Action>(TaskManager.instance, TaskManager.UPDATE_TASKS, UpdateRedbo);
         base._Dispose();
     }
 

@@ -162,10 +162,8 @@ public class TownTests : GameFixture
         Assert.Equal("playerinfo_button_sound_off_1", hud.m_spSound.spriteName);
         Assert.False(Audio.musicActive);
 
-        // Red dots come with the next player update: a main task is finished, no activity task.
-        FramesUntil(() => hud.activityShow.activeSelf);
-        server.Push(13018, "{\"singleDate\": []}");
-        FramesUntil(() => hud.goShowTask.activeSelf);
+        // Red dots come with the task list: a main task is finished, no activity task.
+        FramesUntil(() => hud.activityShow.activeSelf && hud.goShowTask.activeSelf);
         Assert.False(hud.goShowActivity.activeSelf);
 
         hud.horn.SetActive(false);
