@@ -45,9 +45,21 @@ public class TownUI : WebTownUI
         txtDiamond.text = me.playerDiamond.ToString();
     }
 
+    /// <summary>
+    /// The stamina goes on growing between the server's values.
+    /// </summary>
+    void Update()
+    {
+        UpdatePs();
+    }
+
+    /// <summary>
+    /// The stamina estimated from the server's last 64016/64017, the player's until one comes.
+    /// </summary>
     public void UpdatePs()
     {
-        txtPs.text = PlayerManager.me.playerPhysicalStrength + "/" + PlayerManager.me.playerMaxPhysicalStrength;
+        PlayerPhysicalStrengthManager ps = PlayerPhysicalStrengthManager.Instance;
+        txtPs.text = (ps.LastUpdatePhyStrengthTime == 0 ? PlayerManager.me.playerPhysicalStrength : ps.NowPlayerPhyStrength) + "/" + PlayerManager.me.playerMaxPhysicalStrength;
     }
 
     public void UpdateSignMonth()

@@ -209,6 +209,9 @@ public class ManagersTests : GameFixture
         FramesUntil(() => stamina.NowServerPlayerPhyStrength == 120);
         Assert.Equal(120, stamina.NowPlayerPhyStrength);
         Assert.Equal(50, stamina.LastServerPlayerPhyStrength);
+        // None again, as for the next game.
+        server.Push(64016, "{\"physicalStrength\": 0, \"lastUpdateTime\": 0}");
+        FramesUntil(() => stamina.LastUpdatePhyStrengthTime == 0);
     }
 
     [Fact]

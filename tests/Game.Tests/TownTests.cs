@@ -102,6 +102,10 @@ public class TownTests : GameFixture
         server.Push(13018, "{\"singleDate\": [{\"key\": 1, \"value\": 7777}, {\"key\": 7, \"value\": 50}]}");
         FramesUntil(() => hud.txtCoin.text == "7777");
         Assert.Equal("50/100", hud.txtPs.text);
+        // The server's stamina of 715 s ago, a point up each 360 s.
+        server.Push(64016, "{\"physicalStrength\": 40, \"lastUpdateTime\": " + (TimeManager.instance.GetTimeInterval(0) - 715) + "}");
+        FramesUntil(() => hud.txtPs.text == "41/100");
+        FramesUntil(() => hud.txtPs.text == "42/100");
         // Level 12 has the guild (11): the wider place, kept for the town.
         Vector3 guildPos = new Vector3(4, 0, -10);
         Assert.Equal(guildPos, Camera.main.transform.position);
