@@ -1,21 +1,25 @@
 using System;
 using Basic.Managers;
 using NetProtocol;
+using PureMVC.Patterns;
 using UnityEngine;
 
 /// <summary>
 /// The town HUD of the phone clients: the web HUD's menu, red dots and chat, with the player's
-/// values on top and the top-right block. New chat messages are shown as they come.
+/// values on top and the top-right block, where the gift button opens the download gift. New chat
+/// messages are shown as they come.
 /// </summary>
 public class TownUI : WebTownUI
 {
     public UILabel txtName, txtLevel, txtCoin, txtDiamond, txtPs;
+    public UIButton btnGift;
 
     protected override void _Init()
     {
         base._Init();
         EventManager.AddListener<Action>(ChatManager.instance, ChatManager.UPDATE_NEWS, _OnNews);
         EventManager.AddListener<Action>(TaskManager.instance, TaskManager.UPDATE_TASKS, UpdateRedbo);
+        Pool.GetComponent<UIEventListener>(btnGift).onClick = go => Facade.Instance.SendNotification(TownNotes.SHOW_DOWN_GIFT_PANEL);
     }
 
     protected override void _Dispose()

@@ -125,9 +125,10 @@ public class TownTests : GameFixture
         _Send(TownNotes.HIDE_TOP_CENTER);
         Assert.False(hud.goRight.activeSelf || hud.center.activeSelf);
         _Send(TownNotes.SHOW_TOP_CENTER);
+        _Send(TownNotes.SHOW_TOP_RIGHT);
         Assert.True(hud.center.activeSelf);
 
-        _Send(TownNotes.SHOW_DOWN_GIFT_PANEL);
+        _Click(HUD + "goRight/btnGift");
         Frames(15);
         // Downloading the gift claims its task.
         _Click(UI + "GUI_Moregift/_btnDownload");
