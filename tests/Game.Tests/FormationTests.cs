@@ -211,6 +211,7 @@ public class FormationTests : GameFixture
         _Open(F + "btnFight/imgConfirm");
         Assert.Null(GameObject.Find(F + "btnFight/imgFight"));
         Assert.True(GameObject.Find(F + "btnFight/txtfight").GetComponent<UILabel>().enabled);
+        Assert.Equal("确定", _Text(F + "btnFight/txtfight"));
         _Click(F + "btnFight");
         Frames(2);
         Assert.Equal(OTManager.Get("select_hero_to_fight"), _Text(UI + "GUI_SHOW/Label"));
