@@ -1,26 +1,31 @@
 using System;
 using Basic.Managers;
 using NetProtocol;
+using PureMVC.Patterns;
 using UnityEngine;
 
 /// <summary>
 /// The town HUD of the phone clients: the web HUD's menu, red dots and chat, with the player's
-/// values on top and the top-right block. New chat messages are shown as they come.
+/// values on top and the top-right block, where the gift button opens the download gift. New chat
+/// messages are shown as they come.
 /// </summary>
 public class TownUI : WebTownUI
 {
-    public GameObject goRight;
     public UILabel txtName, txtLevel, txtCoin, txtDiamond, txtPs;
+    public UIButton btnGift;
 
     protected override void _Init()
     {
         base._Init();
         EventManager.AddListener<Action>(ChatManager.instance, ChatManager.UPDATE_NEWS, _OnNews);
+        EventManager.AddListener<Action>(TaskManager.instance, TaskManager.UPDATE_TASKS, UpdateRedbo);
+        Pool.GetComponent<UIEventListener>(btnGift).onClick = go => Facade.Instance.SendNotification(TownNotes.SHOW_DOWN_GIFT_PANEL);
     }
 
     protected override void _Dispose()
     {
         EventManager.RemoveListener<Action>(ChatManager.instance, ChatManager.UPDATE_NEWS, _OnNews);
+        EventManager.RemoveListener<Action>(TaskManager.instance, TaskManager.UPDATE_TASKS, UpdateRedbo);
         base._Dispose();
     }
 
@@ -44,9 +49,21 @@ public class TownUI : WebTownUI
         txtDiamond.text = me.playerDiamond.ToString();
     }
 
+    /// <summary>
+    /// The stamina goes on growing between the server's values.
+    /// </summary>
+    void Update()
+    {
+        UpdatePs();
+    }
+
+    /// <summary>
+    /// The stamina estimated from the server's last 64016/64017, the player's until one comes.
+    /// </summary>
     public void UpdatePs()
     {
-        txtPs.text = PlayerManager.me.playerPhysicalStrength + "/" + PlayerManager.me.playerMaxPhysicalStrength;
+        PlayerPhysicalStrengthManager ps = PlayerPhysicalStrengthManager.Instance;
+        txtPs.text = (ps.LastUpdatePhyStrengthTime == 0 ? PlayerManager.me.playerPhysicalStrength : ps.NowPlayerPhyStrength) + "/" + PlayerManager.me.playerMaxPhysicalStrength;
     }
 
     public void UpdateSignMonth()

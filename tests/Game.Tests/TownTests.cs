@@ -114,6 +114,10 @@ public class TownTests : GameFixture
         server.Push(13018, "{\"singleDate\": [{\"key\": 1, \"value\": 7777}, {\"key\": 7, \"value\": 50}]}");
         FramesUntil(() => hud.txtCoin.text == "7777");
         Assert.Equal("50/100", hud.txtPs.text);
+        // The server's stamina of 715 s ago, a point up each 360 s.
+        server.Push(64016, "{\"physicalStrength\": 40, \"lastUpdateTime\": " + (TimeManager.instance.GetTimeInterval(0) - 715) + "}");
+        FramesUntil(() => hud.txtPs.text == "41/100");
+        FramesUntil(() => hud.txtPs.text == "42/100");
         // Level 12 has the guild (11): the wider place, kept for the town.
         Vector3 guildPos = new Vector3(4, 0, -10);
         Assert.Equal(guildPos, Camera.main.transform.position);
@@ -133,9 +137,10 @@ public class TownTests : GameFixture
         _Send(TownNotes.HIDE_TOP_CENTER);
         Assert.False(hud.goRight.activeSelf || hud.center.activeSelf);
         _Send(TownNotes.SHOW_TOP_CENTER);
+        _Send(TownNotes.SHOW_TOP_RIGHT);
         Assert.True(hud.center.activeSelf);
 
-        _Send(TownNotes.SHOW_DOWN_GIFT_PANEL);
+        _Click(HUD + "goRight/btnGift");
         Frames(15);
         // Its mask takes the taps of the town beneath it.
         Assert.Equal("no touch reaches it", Program.Command("click " + TOWN + "btnBattle"));
@@ -176,10 +181,8 @@ public class TownTests : GameFixture
         Assert.Equal("playerinfo_button_sound_off_1", hud.m_spSound.spriteName);
         Assert.False(Audio.musicActive);
 
-        // Red dots come with the next player update: a main task is finished, no activity task.
-        FramesUntil(() => hud.activityShow.activeSelf);
-        server.Push(13018, "{\"singleDate\": []}");
-        FramesUntil(() => hud.goShowTask.activeSelf);
+        // Red dots come with the task list: a main task is finished, no activity task.
+        FramesUntil(() => hud.activityShow.activeSelf && hud.goShowTask.activeSelf);
         Assert.False(hud.goShowActivity.activeSelf);
 
         hud.horn.SetActive(false);
@@ -273,5 +276,11 @@ public class TownTests : GameFixture
         Assert.Equal("请先加入公会", _Hint());
         _Click(HUD + "chat/BtnPrivate");
         Assert.Equal("请选择私聊对象", GameObject.Find(HUD + "chat/objMax/objPrivateChatTargetMax/txtPrivateChatNameMax").GetComponent<UILabel>().text);
+
+        // Dropped from the guild while in its chat: back to the world's.
+        GuildManager.instance.isHaveGuild = true;
+        _Click(HUD + "chat/guild");
+        server.Push(30001, "{\"guildId\": 0}");
+        FramesUntil(() => !GameObject.Find(HUD + "chat/world").GetComponent<UIButton>().isEnabled);
     }
 }
