@@ -13,9 +13,9 @@ public class DodgeAddProperty : DefendEffect
 				base._Start ();
 				var list = GetComponents<DodgeAddProperty> ();
 				foreach (var dodgeAddProperty in list) {
-						// Stacking merges the new amount into an existing component that does not
-						// match by IsSameWith, then the newcomer removes itself.
-						if (dodgeAddProperty != this && !IsSameWith(dodgeAddProperty)) {
+						// Stacking merges the new amount into an existing component that matches by
+						// IsSameWith, then the newcomer removes itself.
+						if (dodgeAddProperty != this && IsSameWith(dodgeAddProperty)) {
 								dodgeAddProperty.addAmount += addAmount;
                         Destroy(this);
 								return;

@@ -30,9 +30,9 @@ public class IOSSDKParent : SDKParent
     protected virtual string CreateUserInfo(string type, string userId, string userName, string password, string token)
     {
         string strMsgInfo = string.Empty;
-        // Values are joined without URL encoding, so an "&" or "=" in any field would break the
-        // format.
-        strMsgInfo = "type=" + type + "&id=" + userId + "&userName=" + userName + "&password=" + password + "&token=" + token;
+        // Values are URL encoded, so an "&" or "=" in a field stays inside it.
+        strMsgInfo = "type=" + System.Uri.EscapeDataString(type) + "&id=" + System.Uri.EscapeDataString(userId) + "&userName=" + System.Uri.EscapeDataString(userName)
+            + "&password=" + System.Uri.EscapeDataString(password) + "&token=" + System.Uri.EscapeDataString(token);
         return strMsgInfo;
     }
 }

@@ -73,7 +73,7 @@ public class ImageIcon : MonoBehaviour {
 
 		if(null != itemInfo)
 		{
-			imgPart.gameObject.SetActive(false);
+			if(null != imgPart) imgPart.gameObject.SetActive(false);
 			
 			// A non-empty part marks a chip item, which uses the chip sprite set plus a part
 			// marker.

@@ -59,8 +59,12 @@ public class InnerNoticesManager : IManager
 
     private void _OnGetNoticesComplete(int errCode, AnouncementDown[] down)
     {
-        // Each response appends and nothing here clears earlier notices, so repeated responses
-        // accumulate. A null array throws in foreach.
+        // A failed response changes nothing; a list replaces the notices of the one before.
+        if (errCode != 0)
+        {
+            return;
+        }
+        _updateNotices.Clear();
         foreach (AnouncementDown d in down)
         {
             _updateNotices.Add(d);
@@ -69,7 +73,7 @@ public class InnerNoticesManager : IManager
         //发出消息，预下载图片
         if (_updateNotices.Count > 0)
         {
-            // Sent whenever any notice is held, including notices kept from earlier responses.
+            // Sent whenever the list holds any notice.
             Facade.Instance.SendNotification("PRE_NOTICES");
         }
     }

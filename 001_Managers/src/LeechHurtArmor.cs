@@ -14,7 +14,7 @@ public class LeechHurtArmor : DefendEffect
         List<LeechHurtArmor> list = GetComponents<LeechHurtArmor>();
         foreach (LeechHurtArmor armor in list)
         {
-            if (armor != this && !IsSameWith(armor))
+            if (armor != this && IsSameWith(armor))
             {
                 armor.armor += this.armor;
                 Destroy(this);

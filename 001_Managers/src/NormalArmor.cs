@@ -35,7 +35,7 @@ public class NormalArmor : DefendEffect
         {
             // A matching armor on the same actor reuses the existing bar: it takes over the new
             // pool values and grows the bar, and no new bar or visual is created.
-            if (armor != this && IsSameWith(armor) && armorBar != null)
+            if (armor != this && IsSameWith(armor) && armor.armorBar != null)
             {
 							armor.physicArmor = physicArmor;
 							armor.magicArmor = magicArmor;

@@ -21,12 +21,12 @@ public class RateArmor : DefendEffect
         List<RateArmor> list = new List<RateArmor>(GetComponents<RateArmor>());
         foreach (RateArmor armor in list)
         {
-            // When another instance exists that does not match by IsSameWith, the other instance
-            // is removed. The newcomer then returns early, without its effect visual or timer.
-            if (armor != this && !IsSameWith(armor))
+            // An instance that matches by IsSameWith is replaced: it is removed, and the newcomer
+            // goes on to its effect visual and timer.
+            if (armor != this && IsSameWith(armor))
             {
                 Destroy(armor);
-                return;
+                break;
             }
         }
 

@@ -38,9 +38,9 @@ public abstract class Repeater : MonoBehaviour
 
     void OnDestroy()
     {
-        // OnDisable has already called _Dispose when the component is disabled, so it is not
-        // called again here.
-        if (enabled)
+        // OnDisable runs before OnDestroy while the component is active and enabled, and has then
+        // already called _Dispose, so it is not called again here.
+        if (isActiveAndEnabled)
         {
             _Dispose();
         }

@@ -193,7 +193,8 @@ public class RushAndHit : HeroAction
 			}
 			yield return null;
 		}
-		mHero.state = HeroState.Motion;
+		// A dash cut by death or a stun keeps that state.
+		if(mHero.state != HeroState.Die && mHero.state != HeroState.Idle) mHero.state = HeroState.Motion;
 	}
 
 
@@ -297,12 +298,13 @@ public class ShootBallExt : HeroAction
 				liner.Init(this);
 				if(i != targets.Count - 1)
 				{
+					stunEffect = true;
 					liner.MoveTo(target, isTrack, _flySpeed, 100);
 				}
 				else
 				{
 					// stunEffect is read by other code while projectiles fly; it is false from the
-					// last shot until the next cut attack.
+					// last shot until the next attack's first shot or the next cut attack.
 					stunEffect = false;
 					liner.MoveTo(target, isTrack, _flySpeed, magnify);
 				}

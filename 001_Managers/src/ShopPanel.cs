@@ -596,6 +596,8 @@ public class ShopPanel : Panel
 		if(shopGoodsList == null)
 		{
 			Log.Debug("===========================================");
+			// A shop type without goods from the server is drawn empty.
+			shopGoodsList = new List<ShopCommodityItem>();
 		}
 		int num = 0;
 		// Two columns; the row count rounds up, so 5 goods take 3 rows.

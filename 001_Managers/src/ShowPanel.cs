@@ -72,9 +72,9 @@ public class ShowPanel : Panel
 
         _maxTime = time;
 
-        // A time of zero or less keeps the notice fully visible until Close is called.
-        if (_maxTime <= 0)
-            _panel.alpha = 1;
+        // Every show starts fully visible, also over a notice still fading; a time of zero or less
+        // keeps it so until Close is called.
+        _panel.alpha = 1;
 
         _isMove = move;
     }
@@ -100,7 +100,8 @@ public class ShowPanel : Panel
             // clean.
             _content.gameObject.transform.localPosition = Vector3.zero;
             _content.gameObject.transform.localScale = Vector3.one;
-            Pool.Recycle(gameObject);
+            // Through ShowControl, so its shared reference goes with the recycled notice.
+            ShowControl.Close();
         }
     }
 }

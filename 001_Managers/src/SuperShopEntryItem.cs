@@ -119,7 +119,8 @@ public class SuperShopEntryItem : MonoBehaviour,IAsynPhalanxItem<SuperShopTplIte
 			if (_data != value)
 			{
 				_data = value;
-				_data.info = OTManager.Get("cfg_supershop_" + _data.shopType + "_info");
+				if (_data != null)
+					_data.info = OTManager.Get("cfg_supershop_" + _data.shopType + "_info");
 			}
 			if (_data != null)
 				_UpdateContent(_data);

@@ -546,11 +546,11 @@ public class TPLManager : IManager
 			while (i < tpls.Count)
 			{
 				// Finds the reply entry for the table at the current position. A name missing from
-				// the reply gives null here.
+				// the reply gives null here, and an empty version, so that table is fetched.
 				UpdateTplDown updateTplDown = System.Array.Find<UpdateTplDown>(down, (UpdateTplDown it) => it.tplName == tpls[i]);
 				this._serverTplVersion[i] = new TPLManager.TplVersion();
-				this._serverTplVersion[i].tpl = updateTplDown.tplName;
-				this._serverTplVersion[i].version = updateTplDown.tplVersion;
+				this._serverTplVersion[i].tpl = tpls[i];
+				this._serverTplVersion[i].version = updateTplDown != null ? updateTplDown.tplVersion : string.Empty;
 				i++;
 			}
 			this._CheckTplVersion();
@@ -1365,6 +1365,8 @@ public class TPLManager : IManager
 						", ",
 						ex.Message
 					}));
+					// Nothing is cached nor counted as updated, so the table is fetched again.
+					return;
 				}
 			}
 			this._SerializeObjectToFile(this.shopCommodityTplItems, "data_shop", null);

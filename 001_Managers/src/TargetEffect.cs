@@ -81,10 +81,10 @@ public class Summoned : TargetEffect
 
 	void actor_die ()
 	{
-		// Skips an already dead summon so SummonDie is not called twice.
+		// Skips an already dead summon; destroying this effect kills it (see _Destroy), so SummonDie
+		// is not called twice.
 		if(mHero.state != HeroState.Die)
 		{
-			mHero.SummonDie();
 			Destroy(this);
 		}
 	}

@@ -296,9 +296,11 @@ public class TownMediator : Mediator
                 }
                 break;
             case TownNotes.SHOW_DOWN_GIFT_PANEL:
-                // Fetched every time with no null check, so a second show replaces the reference
-                // without recycling the first panel.
-                _DownloadGiftPanel = Pool.GetUI("GUI_Moregift").GetComponent<DownGiftPanel>();
+                // Fetched once and kept until hidden, so a second show reuses the panel.
+                if (_DownloadGiftPanel == null)
+                {
+                    _DownloadGiftPanel = Pool.GetUI("GUI_Moregift").GetComponent<DownGiftPanel>();
+                }
                 break;
             case TownNotes.HIDE_DOWN_GIFT_PANEL:
                 if (_DownloadGiftPanel != null)

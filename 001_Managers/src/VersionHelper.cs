@@ -41,7 +41,9 @@ class VersionHelper {
             }
         }
         if (bundles.Count < 1) {
-            callback();
+            if (callback != null) {
+                callback();
+            }
             return null;
         }
 
@@ -134,8 +136,9 @@ class VersionHelper {
         // Bundles at level 0 or below are never taken. Level 3 takes bundles at levels 1 to 3.
         VersionBundle[] bundles = Array.FindAll(Engine.Instance.versionManager.shouldLoadBundles, (it) => it.level <= level && it.level > 0);
         if (bundles.Length > 0) {
-            // Status goes "doing", then "true" once _AsyncLoad calls back, which it does on
-            // failure too.
+            // Status goes "doing", then "true" once _AsyncLoad calls back with every bundle cached
+            // (or assets come from Resources); after a failure it stays "doing", so the panel
+            // downloads again when opened.
             _WriteDownloadGiftStatus("doing");
 
             string[] bundleArray = new string[bundles.Length];
@@ -144,7 +147,9 @@ class VersionHelper {
             }
 
             return _AsyncLoad(bundleArray, () => {
-                _WriteDownloadGiftStatus("true");
+                if (GameConfig.USE_RESOURCES || Array.TrueForAll(bundles, (it) => it.isCached)) {
+                    _WriteDownloadGiftStatus("true");
+                }
                 callback();
             }, false, true);
         }

@@ -341,12 +341,11 @@ public class WebChatPanel : MonoBehaviour
     }
 
     /// <summary>
-    /// Records the channel on the proxy even for guild; without a guild, the hint shows and the
-    /// method returns after chatType has already been changed.
+    /// Records the channel on the proxy once shown; without a guild, the hint shows and the
+    /// channel stays as it was.
     /// </summary>
     void _ShowChat(int type)
     {
-        _proxy.chatType = type;
         switch (type)
         {
             case (int)Enum_ChatType.World:
@@ -397,6 +396,7 @@ public class WebChatPanel : MonoBehaviour
                 _btnPrivate.isEnabled = false;
                 break;
         }
+        _proxy.chatType = type;
     }
 
     public void UpdateNews()

@@ -71,7 +71,7 @@ public class WipeRewardInfo : Panel {
 		txtItemPrice.text = rewardInfo.sell_price.ToString();
 
 		// Hidden first so a reused popup does not keep the part marker from an earlier chip item.
-		imgPart.gameObject.SetActive(false);
+		if(null != imgPart) imgPart.gameObject.SetActive(false);
 			
 		if(string.IsNullOrEmpty(rewardInfo.part) == false)
 		{

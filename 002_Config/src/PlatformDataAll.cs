@@ -583,7 +583,7 @@ public class PlatformDataAll
 				platform = SDKPlatform.jaltelin_le8,
 				channelLabel = SDKChannelLabel.CHANNEL_le8,
 				versionType = VersionType.release,
-				language = Language.EN_US,
+				language = Language.ZH_CN,
 				isJailbreak = true,
 				ip = "account.cn-game.example",				
 				defaultIp = "203.0.113.12",

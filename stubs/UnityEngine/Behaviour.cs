@@ -23,6 +23,12 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>True from OnEnable until OnDisable.</summary>
+        public bool isActiveAndEnabled
+        {
+            get { return _enabledCalled; }
+        }
+
         internal override bool ShouldBeEnabled()
         {
             return _enabled && base.ShouldBeEnabled();

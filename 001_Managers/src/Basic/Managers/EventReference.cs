@@ -7,13 +7,20 @@ namespace Basic.Managers
 		private WeakReference _weakReference;
 		private Delegate _listener;
 		private bool _isOnce;
+		// With a weak reference, the delegate's type and method, to make it again on its target.
+		private Type _type;
+		private System.Reflection.MethodInfo _method;
 		
 		public EventReference(Delegate listener, bool useWeakReference, bool isOnce)
 		{
-			// A weak reference lets the listener be collected, after which listener returns null.
-			if (useWeakReference)
+			// A weak reference to the listener's target, not to the delegate, which nothing else may
+			// hold: the listener lives as long as its target, then listener returns null. A static
+			// method has no target and is held as it is.
+			if (useWeakReference && listener.Target != null)
 			{
-				_weakReference = new WeakReference(listener);
+				_weakReference = new WeakReference(listener.Target);
+				_type = listener.GetType();
+				_method = listener.Method;
 			}
 			else
 			{
@@ -34,7 +41,10 @@ namespace Basic.Managers
 				if (this._listener != null)
 					return _listener;
 				else if (_weakReference != null)
-					return _weakReference.Target as Delegate;
+				{
+					object target = _weakReference.Target;
+					return target == null ? null : Delegate.CreateDelegate(_type, target, _method);
+				}
 				
 				return null;
 			}

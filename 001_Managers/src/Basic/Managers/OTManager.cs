@@ -120,8 +120,10 @@ namespace Basic.Managers
 			}		
 		}
 		
+		// CoroutineLoadTplLanguage parses on a worker thread while the main thread reads, so every
+		// use of _text holds its lock.
 		private Dictionary<string, string> _text = new Dictionary<string, string>();
-		private bool _isAddOTComplete = false;
+		private volatile bool _isAddOTComplete = false;
 		
 		/// <summary>
 		/// 判断是否有存在指定ID的文本
@@ -130,7 +132,10 @@ namespace Basic.Managers
 		/// <returns></returns>
 		public bool HasOT(string textID)
 		{
-			return _text.ContainsKey(textID);
+			lock (_text)
+			{
+				return _text.ContainsKey(textID);
+			}
 		}
 
 		/// <summary>
@@ -142,13 +147,16 @@ namespace Basic.Managers
 		{
 			// This overload keeps the first text for a repeated ID and logs an error, while the
 			// file parser below replaces it.
-			if (!_text.ContainsKey(textID))
+			lock (_text)
 			{
-				_text.Add(textID, textContent);
-			}
-			else 
-			{
-				Log.Error("AddOT - Error: Duplicate " + textID + " in OT files");
+				if (!_text.ContainsKey(textID))
+				{
+					_text.Add(textID, textContent);
+				}
+				else 
+				{
+					Log.Error("AddOT - Error: Duplicate " + textID + " in OT files");
+				}
 			}
 		}
 		
@@ -157,7 +165,10 @@ namespace Basic.Managers
 		/// </summary>
 		public void Clear()
 		{
-			_text.Clear();
+			lock (_text)
+			{
+				_text.Clear();
+			}
 		}
 		
 		/// <summary>
@@ -169,39 +180,43 @@ namespace Basic.Managers
 			// text between comments.
 			string[] container = Regex.Split(text, @"\s*//.*\s*");
 			
-			foreach(var str in container)
+			// One file's text goes in whole, so a reader never sees part of it.
+			lock (_text)
 			{
-				if(string.IsNullOrEmpty(str))
+				foreach(var str in container)
 				{
-					continue;
-				}
-				
-				MatchCollection matches = Regex.Matches(str, @"\w+=");
-				// Splitting on the same pattern puts whatever precedes the first ID at index 0.
-				// For "a=Hi b=Yo" the matches are "a=" and "b=", and the parts are "", "Hi " and
-				// "Yo", so matches[i] pairs with valus[i+1].
-				string[] valus = Regex.Split(str, @"\w+=");
-				
-				for(int i=0; i<matches.Count; i++)
-				{
-					string textID = matches[i].Value;
-					// Drops the trailing "=".
-					textID = textID.Substring(0, textID.Length-1);
-					
-					if (_text.ContainsKey(textID))
+					if(string.IsNullOrEmpty(str))
 					{
-						// A later file overrides an earlier one for the same ID.
-						_text.Remove(textID);
+						continue;
 					}
+				
+					MatchCollection matches = Regex.Matches(str, @"\w+=");
+					// Splitting on the same pattern puts whatever precedes the first ID at index 0.
+					// For "a=Hi b=Yo" the matches are "a=" and "b=", and the parts are "", "Hi " and
+					// "Yo", so matches[i] pairs with valus[i+1].
+					string[] valus = Regex.Split(str, @"\w+=");
+				
+					for(int i=0; i<matches.Count; i++)
+					{
+						string textID = matches[i].Value;
+						// Drops the trailing "=".
+						textID = textID.Substring(0, textID.Length-1);
 					
-					string textContent = valus[i+1];
+						if (_text.ContainsKey(textID))
+						{
+							// A later file overrides an earlier one for the same ID.
+							_text.Remove(textID);
+						}
 					
-					// Real tabs and line breaks go first, so only the written two-character \n
-					// turns into a line break.
-					textContent = Regex.Replace(textContent, @"[\t\r\n]+", string.Empty);
-					textContent = Regex.Replace(textContent, @"\\n", "\n");
+						string textContent = valus[i+1];
+					
+						// Real tabs and line breaks go first, so only the written two-character \n
+						// turns into a line break.
+						textContent = Regex.Replace(textContent, @"[\t\r\n]+", string.Empty);
+						textContent = Regex.Replace(textContent, @"\\n", "\n");
 							
-					_text.Add(textID, textContent);
+						_text.Add(textID, textContent);
+					}
 				}
 			}
 		}
@@ -225,25 +240,29 @@ namespace Basic.Managers
 		/// <returns>返回的文本</returns>
 		public string GetOT(string key, params string[] args)
 		{
-			if(_text.ContainsKey(key))
+			lock (_text)
 			{
-				// Without args, placeholders stay in the text as written.
-				if(args.Length > 0)
+				if(_text.ContainsKey(key))
 				{
-					// 多参数替换
-					return Regex.Replace(_text[key], "#\\d", 
-									delegate(Match match) 
-									{
-										// #\d takes one digit, counted from 1: "Hi #1, #2" with
-										// "A" and "B" gives "Hi A, B". #0 or a digit above
-										// args.Length throws, and #10 reads as #1 followed by 0.
-										int argIndex = int.Parse(match.Groups[0].Value.Substring(1));
-				                        return args[argIndex - 1];
-				                    });
-				}
+					// Without args, placeholders stay in the text as written.
+					if(args.Length > 0)
+					{
+						// 多参数替换
+						return Regex.Replace(_text[key], "#\\d", 
+										delegate(Match match) 
+										{
+											// #\d takes one digit, counted from 1: "Hi #1, #2" with
+											// "A" and "B" gives "Hi A, B". #0 or a digit above
+											// args.Length throws, and #10 reads as #1 followed by 0.
+											int argIndex = int.Parse(match.Groups[0].Value.Substring(1));
+					                        return args[argIndex - 1];
+					                    });
+					}
 				
-				// 不需要参数替换
-				return _text[key];
+					// 不需要参数替换
+					return _text[key];
+				}
+			
 			}
 			
 			// An unknown key gives an empty string, not null.
