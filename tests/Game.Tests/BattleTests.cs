@@ -64,6 +64,13 @@ public class BattleTests : GameFixture
         _mine.StartCoroutine(_mine.mAction.CoroutineDo());
         Frames(60);
         Assert.Equal(990, _opp.health);
+        // A hero that dies during its dash stays dead.
+        _mine.matchObject.position = Vector3.zero;
+        _mine.StartCoroutine(_mine.mAction.CoroutineDo());
+        Frames(10);
+        _mine.health = 0;
+        Frames(60);
+        Assert.Equal(HeroState.Die, _mine.state);
     }
 
     [Fact]
@@ -134,6 +141,11 @@ public class BattleTests : GameFixture
         Assert.Equal(66, normal.armorBar.phyBar.width);
         Assert.Equal(-5, hit(25, false));
         Assert.Equal(-10, hit(10, false));
+        NormalArmor magic = hero.AddEffect<NormalArmor>();
+        magic.magicArmor = 30;
+        Assert.Equal(-5, hit(35, true));
+        Assert.Equal(-10, hit(10, true));
+        MatchBehavior.Destroy(magic);
         ArmorBar bar = normal.armorBar;
         Frames(35);
         Assert.False(bar.gameObject.activeSelf || normal.isAliving);
@@ -151,6 +163,57 @@ public class BattleTests : GameFixture
         hero.dynamicData.dodge = 0;
         _match.PushEffects(_mine.mAction, new List<Hero> { hero }, 100, 1);
         Assert.Equal(505, hero.health);
+    }
+
+    [Fact]
+    public void ArmorsOfOneActorMergeOrReplaceAndOthersStack()
+    {
+        _Start("ShootBall", "interval=100000");
+        Hero hero = _opp;
+        LeechHurtArmor leech = hero.AddEffect<LeechHurtArmor>();
+        leech.actor = _mine;
+        leech.armor = 10;
+        DodgeAddProperty dodge = hero.AddEffect<DodgeAddProperty>();
+        dodge.actor = _mine;
+        dodge.addAmount = 30;
+        RateArmor rate = hero.AddEffect<RateArmor>();
+        rate.actor = _mine;
+        rate.rate = 0.5f;
+        NormalArmor normal = hero.AddEffect<NormalArmor>();
+        normal.actor = _mine;
+        normal.physicArmor = 30;
+        Frames(1);
+        LeechHurtArmor leechAgain = hero.AddEffect<LeechHurtArmor>();
+        leechAgain.actor = _mine;
+        leechAgain.armor = 5;
+        hero.AddEffect<LeechHurtArmor>().actor = hero;
+        DodgeAddProperty dodgeAgain = hero.AddEffect<DodgeAddProperty>();
+        dodgeAgain.actor = _mine;
+        dodgeAgain.addAmount = 20;
+        DodgeAddProperty dodgeOther = hero.AddEffect<DodgeAddProperty>();
+        dodgeOther.actor = _mine;
+        dodgeOther.propertyType = HeroProperty.EnergyCruiseGain;
+        RateArmor rateAgain = hero.AddEffect<RateArmor>();
+        rateAgain.actor = _mine;
+        rateAgain.rate = 0.5f;
+        rateAgain.lifeTime = 1;
+        RateArmor rateOther = hero.AddEffect<RateArmor>();
+        rateOther.actor = hero;
+        NormalArmor normalAgain = hero.AddEffect<NormalArmor>();
+        normalAgain.actor = _mine;
+        normalAgain.physicArmor = 20;
+        Frames(1);
+        Assert.Equal(15, leech.armor);
+        Assert.Equal(2, hero.GetComponents<LeechHurtArmor>().Count);
+        Assert.Equal(50, dodge.addAmount);
+        Assert.Equal(2, hero.GetComponents<DodgeAddProperty>().Count);
+        // Mine is replaced, the other actor's stays beside it.
+        Assert.True(rateOther.isAliving && !rate.isAliving);
+        // The new shield takes over the old one's bar; no second bar.
+        Assert.Null(normalAgain.armorBar);
+        Assert.Equal(20, normal.physicArmor);
+        Frames(35);
+        Assert.False(rateAgain.isAliving);
     }
 
     [Fact]

@@ -75,6 +75,18 @@ public class BundleTests : GameFixture
     }
 
     [Fact]
+    public void AFailedGiftDownloadIsNotFinished()
+    {
+        File.Delete(Path.Combine(serverData, "HEROCARD_3005"));
+        _ShowGift();
+        Program.Command("click " + GIFT + "_btnDownload");
+        DownGiftPanel gift = GameObject.Find(GIFT).GetComponent<DownGiftPanel>();
+        FramesUntil(() => gift._goldBoxOpen.gameObject.activeSelf);
+        Assert.False(VersionHelper.instance.IsFinishDownloadGift());
+        Assert.True(VersionHelper.instance.IsDownloading());
+    }
+
+    [Fact]
     public void VersionHelperLoadsFromBundlesWithTheBarAndTouchAsAskedAndCallsBackOnFailure()
     {
         int done = 0;
@@ -105,6 +117,10 @@ public class BundleTests : GameFixture
         VersionHelper.instance.LoadHeroAnimation(10006, () => done++);
         FramesUntil(() => done == 4);
         Assert.Null(GameObject.Find("GUI_SCENE_Game/GUI_LoadingAssets"));
+        // Not listed: called back once.
+        VersionHelper.instance.LoadHeroHalfPhoto("none", () => done++);
+        Frames(5);
+        Assert.Equal(5, done);
 
         // A bundle whose version on the CDN changed is no longer taken from the cache.
         File.WriteAllText(Path.Combine(serverData, "version.json"), File.ReadAllText(Path.Combine(serverData, "version.json")).Replace(

@@ -21,6 +21,9 @@ public class ComponentTests : GameFixture
         Assert.Equal(1, repeater.disposes);
         repeater.gameObject.SetActive(true);
         Assert.Equal(2, repeater.inits);
+        Object.Destroy(repeater);
+        Frames(1);
+        Assert.Equal(2, repeater.disposes);
     }
 
     [Fact]

@@ -232,16 +232,42 @@ public class ManagersTests : GameFixture
     }
 
     [Fact]
-    public void InnerNoticesAddUpAndAskForTheirPictures()
+    public void InnerNoticesComeByListAndAskForTheirPictures()
     {
         Notes notes = new Notes();
         Facade.Instance.RegisterMediator(notes);
         _removes.Add(() => Facade.Instance.RemoveMediator(notes.MediatorName));
         server.Push((int)PTID.PT_GETANOUNCEMENTCTN, "[]");
+        // A failed answer is no list.
+        server.Push((int)PTID.PT_GETANOUNCEMENTCTN, "[{\"pic_url\": \"notices_pic/b.png\"}]", 1);
         server.Push((int)PTID.PT_GETANOUNCEMENTCTN, "[{\"pic_url\": \"notices_pic/a.png\"}]");
-        FramesUntil(() => InnerNoticesManager.instance.updateNotices.Count == 1);
-        Assert.Equal("notices_pic/a.png", InnerNoticesManager.instance.updateNotices[0].pic_url);
+        FramesUntil(() => InnerNoticesManager.instance.updateNotices.Exists(notice => notice.pic_url == "notices_pic/a.png"));
+        Assert.Single(InnerNoticesManager.instance.updateNotices);
         Assert.Equal(new[] { "PRE_NOTICES" }, notes.got);
+    }
+
+    private class Counter
+    {
+        public int count;
+        public void Count() { count++; }
+    }
+
+    [Fact]
+    public void AWeakListenerHearsWhileItsTargetLives()
+    {
+        Counter counter = new Counter();
+        _AddWeak(counter);
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+        EventManager.Dispatch(this, "weak");
+        Assert.Equal(1, counter.count);
+    }
+
+    /// <summary>The delegate made here is held by nothing else.</summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    private void _AddWeak(Counter counter)
+    {
+        EventManager.AddListener<Action>(this, "weak", counter.Count, true);
     }
 
     [Fact]
@@ -285,6 +311,10 @@ public class ManagersTests : GameFixture
         slot.dynamicData.isEnabled = true;
         icon.UpdateContent(3001, 1);
         Assert.False(icon.isCan.gameObject.activeSelf);
+        // A layout without the part sprite.
+        icon.GetComponent<Layout_ImageIcon>().imgPart = null;
+        icon.UpdateContent(99, 1);
+        Assert.Equal("goods_99", icon.imgIcon.spriteName);
     }
 
     [Fact]
@@ -313,5 +343,11 @@ public class ManagersTests : GameFixture
         Assert.True(UICamera.Tap(info.Mask));
         Frames(1);
         Assert.False(info.gameObject.activeSelf);
+
+        // A layout without the part image.
+        info.GetComponent<Layout_WipeRewardInfo>().imgPart = null;
+        icon.UpdateContent(99, 1);
+        UICamera.Notify(icon.gameObject, "OnPress", true);
+        Assert.Equal("10", info.txtItemPrice.text);
     }
 }

@@ -94,10 +94,17 @@ public class PanelTests : GameFixture
         Frames(20);
         Assert.Equal(20f, notice.transform.localPosition.y);
         Assert.InRange(notice.GetComponent<UIPanel>().alpha, 0.3f, 0.7f);
-        Frames(15);
+        // Shown again while fading, it starts opaque.
+        ShowControl.Show("level up", 1f, true, Vector3.zero);
+        Assert.Equal(1f, notice.GetComponent<UIPanel>().alpha);
+        Frames(35);
         Assert.False(notice.gameObject.activeSelf);
-
+        // Gone back to the pool, the notice is no longer ShowControl's.
+        ShowPanel taken = Pool.GetUI<ShowPanel>("GUI_SHOW");
         ShowControl.Show("waiting", 0f, false, Vector3.zero);
+        Assert.Equal("level up", taken.content.text);
+        Pool.Recycle(taken.gameObject);
+        notice = GameObject.Find(UI + "GUI_SHOW").GetComponent<ShowPanel>();
         Frames(60);
         Assert.Contains("\"waiting\"", Program.Command("screen"));
         Assert.Equal(1f, notice.GetComponent<UIPanel>().alpha);

@@ -38,6 +38,10 @@ public class TablesTests : GameFixture
         _SetVersion("data_goods", "2");
         Assert.Equal(new[] { 16006, 16025, 16025 }, _Restart());
         Assert.Equal(3001, TPLManager.instance.goodstplItems[2].id);
+        // A table the version reply leaves out is fetched.
+        string versions = Path.Combine(serverData, "16000.json");
+        File.WriteAllText(versions, File.ReadAllText(versions).Replace(", {\"tplName\": \"data_tips\", \"tplVersion\": \"1\"}", ""));
+        Assert.Equal(new[] { 16025, 16031, 16025 }, _Restart());
         // A cache that fails to read sends for every table again.
         File.WriteAllText(Path.Combine(GameConfig.CACHE_ASSETS_PATH, "data_equips"), "1\n{broken");
         Assert.Equal(29, _Restart().Count);
@@ -54,6 +58,12 @@ public class TablesTests : GameFixture
         File.WriteAllText(Path.Combine(serverData, "16010.json"), "{\"body\": []}");
         Assert.Equal(new[] { 16010, 16011, 16025, 16025 }, _Restart());
         Assert.Equal(saved, File.ReadAllText(config));
+        // Nor is a shop table with a record that fails to convert (no extra rewards) cached.
+        string shop = File.ReadAllText(Path.Combine(GameConfig.CACHE_ASSETS_PATH, "data_shop"));
+        _SetVersion("data_shop", "2");
+        File.WriteAllText(Path.Combine(serverData, "16019.json"), "{\"body\": [{\"commodity_id\": 1}]}");
+        _Restart();
+        Assert.Equal(shop, File.ReadAllText(Path.Combine(GameConfig.CACHE_ASSETS_PATH, "data_shop")));
     }
 
     [Fact]

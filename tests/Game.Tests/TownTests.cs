@@ -274,6 +274,7 @@ public class TownTests : GameFixture
 
         _Click(HUD + "chat/guild");
         Assert.Equal("请先加入公会", _Hint());
+        Assert.Equal((int)Enum_ChatType.World, ((ChatProxy)Facade.Instance.RetrieveProxy(ChatProxy.NAME)).chatType);
         _Click(HUD + "chat/BtnPrivate");
         Assert.Equal("请选择私聊对象", GameObject.Find(HUD + "chat/objMax/objPrivateChatTargetMax/txtPrivateChatNameMax").GetComponent<UILabel>().text);
 
