@@ -107,6 +107,8 @@ public class TownTests : GameFixture
     [Fact]
     public void HudShowsThePlayerPlacesTheCameraOnceAndFollowsTheTownNotifications()
     {
+        // No ping reply moves the server's clock under the stamina's times.
+        File.Delete(Path.Combine(serverData, "10006.json"));
         CameraControl.instance.cameraData[0].position = Vector3.one;
         TownUI hud = _EnterTown();
         Assert.Equal(new[] { "Tester", "12", "5000", "60/100" }, new[] { hud.txtName.text, hud.txtLevel.text, hud.txtCoin.text, hud.txtPs.text });
