@@ -14,7 +14,7 @@ public class IOSSDKParent : SDKParent
     public override void Init(string callBackObjectName)
     {
         // The native library exists only in device builds, so it is skipped when running in the
-        // macOS editor.
+        // macOS editor, here and in StartGetDevicesInfo.
         if (Application.platform != RuntimePlatform.OSXEditor)
         {
             _InitDevicesInfo(callBackObjectName);
@@ -24,7 +24,10 @@ public class IOSSDKParent : SDKParent
     //获取硬件信息
     public override void StartGetDevicesInfo()
     {
-        _StartGetDevicesInfo();
+        if (Application.platform != RuntimePlatform.OSXEditor)
+        {
+            _StartGetDevicesInfo();
+        }
     }
 
     protected virtual string CreateUserInfo(string type, string userId, string userName, string password, string token)

@@ -92,7 +92,7 @@ public class ItemRewardDroper : MonoBehaviour
 		Vector3 v = homePos;
 		float vx = (toPos.x - homePos.x);
 		float vy = (toPos.y - homePos.y);
-		// y follows a*t², so it reaches the offset's y exactly when t equals dropTime.
+		// y follows homePos.y + a*t², so it reaches toPos.y exactly when t equals dropTime.
 		float a = vy / Mathf.Pow(dropTime,2);
 		bool isReturn = false;
 		
@@ -102,11 +102,12 @@ public class ItemRewardDroper : MonoBehaviour
 			yield return null;
 			time += Time.deltaTime;
 			v.x = Mathf.Lerp(homePos.x,toPos.x,time / dropTime);
-			v.y = a * Mathf.Pow(time,2);
+			v.y = homePos.y + a * Mathf.Pow(time,2);
 			transform.localPosition = v;
 		}
 		
-		_canPickup = true;
+		// Gold is never clickable: it bounces, then is collected on its own.
+		_canPickup = type != PickUpType.Gold;
 		
 		yield return null;
 

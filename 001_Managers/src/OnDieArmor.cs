@@ -12,12 +12,13 @@ public class OnDieArmor : NormalArmor
         {
 
             // overDamage is 1 minus health. For example, with health 10 and a delta of -50:
-            // overDamage is -9, the delta becomes -41, and health becomes 1.
+            // overDamage is -9, the delta becomes -41, and health becomes 1. The float text shows
+            // the -9 taken from health; the armor's result is shown by the caller.
             int overDamage = 1 - mHero.health;
             deltaHealth -= overDamage;
             mHero.health = 1;
 
-            MatchManager.instance.PushFrameData(new FFloatText(mHero, FloatTextType.Damage, deltaHealth));
+            MatchManager.instance.PushFrameData(new FFloatText(mHero, FloatTextType.Damage, overDamage));
             return base.Change(deltaHealth, attacker, isMagic);
         }
         return deltaHealth;

@@ -88,7 +88,10 @@ public class PingManager : ITickObject
 
     void _OnRecvTips(int errCode, NetProtocol.ShowServerTipsDown down = null)
     {
-        Hint.Show(down.tips);
+        if (errCode == (int)SocketErrorCode.SUCCESSFUL)
+        {
+            Hint.Show(down.tips);
+        }
     }
 
     /// <summary>

@@ -226,18 +226,19 @@ public class ShopPanel : Panel
 
 	/// <summary>
 	/// The index is looked up again before the list is edited, so a removal later in this method
-	/// leaves the shown shop unchanged for this call.
+	/// leaves the shown shop unchanged for this call, and again after, for the next clicks.
 	/// </summary>
 	public void SwitchShop()
 	{
 		_showTypeIndex = GetShopTypeIndex();
 		shopType = _shopTypes[_showTypeIndex];
-		// These edits reorder the list only by appending at its end, so an index kept from before
-		// can point at a different shop afterwards.
+		// These edits append at the list's end or remove, so the index kept from before can point
+		// at a different shop afterwards; it is looked up once more below.
 		AddOrDelShop(ShopCommodity.ShopType.SHOP_TYPE_EXPEDITION, PlayerManager.me.playerLevel >= PlayerManager.instance.showExpeditionLevel);
 		AddOrDelShop(ShopCommodity.ShopType.SHOP_TYPE_GUILD, GuildManager.instance.isHaveGuild);
 		AddOrDelShopType(ShopCommodity.ShopType.SHOP_TYPE_MYSTERY);
 		AddOrDelShopType(ShopCommodity.ShopType.SHOP_TYPE_BLACK);
+		_showTypeIndex = GetShopTypeIndex();
 		if (shopType == ShopCommodity.ShopType.SHOP_TYPE_PVP || shopType == ShopCommodity.ShopType.SHOP_TYPE_EXPEDITION || shopType == ShopCommodity.ShopType.SHOP_TYPE_GUILD)
 		{
 			Facade.Instance.SendNotification("HIDE_TOP_CENTER");

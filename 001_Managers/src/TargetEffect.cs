@@ -73,6 +73,7 @@ public class Summoned : TargetEffect
 	protected override void _Destroy()
 	{
 		_dotaProxy.onCurrentOrderOver -= _dotaProxy_onCurrentOrderOver;
+		if(isDefenseMode)actor.die -= actor_die;
 		// Every path that destroys this effect kills the summon, so removing the component is
 		// enough to dismiss it.
 		mHero.SummonDie();

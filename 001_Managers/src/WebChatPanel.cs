@@ -88,6 +88,7 @@ public class WebChatPanel : MonoBehaviour
     /// Counts up to SPEAK_SPACING; sending is blocked while it is below that value.
     /// </summary>
     private int iCooldownTime = SPEAK_SPACING;
+    private Coroutine _speakSpacing;
 
     /// <summary>
     /// Cleared after the first OnEnable, so the setup block there runs only once per component.
@@ -307,11 +308,16 @@ public class WebChatPanel : MonoBehaviour
     void ResetSpeak(int spacingTime = 0)
     {
         _bCanSpeak = false;
-        _proxy.iLastSpeakTime = (int)TimeManager.instance.GetTimeInterval(0);
+        // The last send was spacingTime seconds ago.
+        _proxy.iLastSpeakTime = (int)TimeManager.instance.GetTimeInterval(0) - spacingTime;
         iCooldownTime = spacingTime;
         // Started on Engine.Instance, so the cooldown keeps counting even after this panel is
-        // disabled.
-        Engine.Instance.StartCoroutine(SpeakSpacing());
+        // disabled; an earlier cooldown's count stops, so only one counts.
+        if (_speakSpacing != null)
+        {
+            Engine.Instance.StopCoroutine(_speakSpacing);
+        }
+        _speakSpacing = Engine.Instance.StartCoroutine(SpeakSpacing());
     }
 
     IEnumerator SpeakSpacing()
