@@ -6,7 +6,7 @@ using UnityEngine;
 public class ActionWatch : HeroEffect {
     public SkillPos watchAction;
     public int maxCount = 4;
-    private int _excuteCount;
+    private int _executeCount;
 
     protected override void _Start()
     {
@@ -21,9 +21,9 @@ public class ActionWatch : HeroEffect {
     {
         if (attacker == mHero && action.skillPos == watchAction)
         {
-            _excuteCount++;
+            _executeCount++;
 
-            if (_excuteCount >= maxCount)
+            if (_executeCount >= maxCount)
             {
                 // Setting health to 0 is the means of killing the hero here; the die event is left
                 // to the health logic.

@@ -15,8 +15,8 @@ public class AndriodSDKParent : SDKParent
                 Debug.Log(" create Unity Player once");
                 // The current Android activity is looked up once and cached for every later native
                 // call.
-                AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-                _javaObject = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity");
+                AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+                _javaObject = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
             }
             if (_javaObject != null)
             {
@@ -40,8 +40,7 @@ public class AndriodSDKParent : SDKParent
 
     protected override string _GetUserInfo()
     {
-        string deviceInfo = javaObject.Call<string>("cgGetUserInfo");
-        return deviceInfo;
+        return javaObject.Call<string>("cgGetUserInfo");
     }
 
     //登出

@@ -11,8 +11,8 @@ public class DodgeAddProperty : DefendEffect
 		protected override void _Start ()
 		{
 				base._Start ();
-				var list = GetComponents<DodgeAddProperty> ();
-				foreach (var dodgeAddProperty in list) {
+				var effects = GetComponents<DodgeAddProperty> ();
+				foreach (var dodgeAddProperty in effects) {
 						// Stacking merges the new amount into an existing component that matches by
 						// IsSameWith, then the newcomer removes itself.
 						if (dodgeAddProperty != this && IsSameWith(dodgeAddProperty)) {

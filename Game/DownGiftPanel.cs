@@ -98,8 +98,8 @@ public class DownGiftPanel : Panel
         _btnClose.gameObject.SetActive(false);
         // Already downloaded: the reward is claimed and the panel shows its finished state at
         // once; if a download is in progress it resumes showing progress.
-        bool FinishDownload = VersionHelper.instance.IsFinishDownloadGift();     //礼物是否下载过
-        if (FinishDownload)                                                      //已下载完
+        bool isDownloaded = VersionHelper.instance.IsFinishDownloadGift();       //礼物是否下载过
+        if (isDownloaded)                                                        //已下载完
         {
             getGiftInTask();
             _FinishDownload();
@@ -122,7 +122,7 @@ public class DownGiftPanel : Panel
         message.gameObject.SetActive(false);
         progressBar.gameObject.SetActive(true);
         txtProcess.gameObject.SetActive(true);
-        List<IBundleLoader> als = VersionHelper.instance.DownloadLevelAssetBundle(
+        List<IBundleLoader> loaders = VersionHelper.instance.DownloadLevelAssetBundle(
           (int)VersionSystem.LevelAsset.DownloadGift,
           delegate()
           {
@@ -132,9 +132,9 @@ public class DownGiftPanel : Panel
 
         // Progress is only tracked when loaders were returned; otherwise only the completion
         // callback updates the panel.
-        if (als != null && als.Count > 0)
+        if (loaders != null && loaders.Count > 0)
         {
-            StartLoadingPanel(als);
+            StartLoadingPanel(loaders);
         }
     }
     private void getGiftInTask()
@@ -195,14 +195,14 @@ public class DownGiftPanel : Panel
         Pool.GetComponent<UIEventListener>(Mask).onClick -= _OnBtnCloseClick;
     }
 
-    public void StartLoadingPanel(List<IBundleLoader> als)
+    public void StartLoadingPanel(List<IBundleLoader> loaders)
     {
-        StartCoroutine(_changeProgress(als));
+        StartCoroutine(_changeProgress(loaders));
     }
 
     private Phase _phase;
 
-    private IEnumerator _changeProgress(List<IBundleLoader> als)
+    private IEnumerator _changeProgress(List<IBundleLoader> loaders)
     {
         switch (_phase)
         {
@@ -210,9 +210,9 @@ public class DownGiftPanel : Panel
                 {
                     progressBar.value = 0;
                     txtProcess.text = "0 %";
-                    while (!_IsAllLoaded(als))
+                    while (!_IsAllLoaded(loaders))
                     {
-                        float progressValue = _GetProcess(als);
+                        float progressValue = _GetProgress(loaders);
                         progressBar.value = progressValue;
                         // Value is 0 to 1, so for 0.456 the label reads "45.6 %".
                         txtProcess.text = (progressValue * 100).ToString("#00.0") + " %";
@@ -226,9 +226,9 @@ public class DownGiftPanel : Panel
         }
     }
 
-    private bool _IsAllLoaded(List<IBundleLoader> als)
+    private bool _IsAllLoaded(List<IBundleLoader> loaders)
     {
-        foreach (IBundleLoader loader in als)
+        foreach (IBundleLoader loader in loaders)
         {
             if (!loader.isLoadEnd)
             {
@@ -242,11 +242,11 @@ public class DownGiftPanel : Panel
     /// Weights each bundle's progress by its size: sizes 100 and 300 at 1.0 and 0.5 give (100 +
     /// 150) / 400 = 0.625. Zero total size yields 0.
     /// </summary>
-    private float _GetProcess(List<IBundleLoader> als)
+    private float _GetProgress(List<IBundleLoader> loaders)
     {
         uint total = 0;
         float progress = 0;
-        foreach (IBundleLoader loader in als)
+        foreach (IBundleLoader loader in loaders)
         {
             // total is a uint, so a sum beyond its range wraps around.
             total += loader.versionBundle.size;

@@ -20,14 +20,14 @@ public abstract class DurationEffect : HeroEffect
 
     IEnumerator _OnDurationEffect()
     {
-        float _time = 0;
+        float elapsed = 0;
         // Ticks count by interval, not by real time. With time 1 and interval 0.2 it ticks 5
         // times, the first one immediately. An interval of 0 or less loops without ever ending.
-        while (_time < time)
+        while (elapsed < time)
         {
             Occur();
             _DoEffect();
-            _time += interval;
+            elapsed += interval;
             yield return WaitForSuperAction.Do(this, interval);
         }
         Destroy(this);

@@ -12,8 +12,8 @@ public class ExplosionArmor : DefendEffect
     protected override void _Start()
     {
         base._Start();
-        List<ExplosionArmor> list = GetComponents<ExplosionArmor>();
-        foreach (ExplosionArmor armor in list)
+        List<ExplosionArmor> armors = GetComponents<ExplosionArmor>();
+        foreach (ExplosionArmor armor in armors)
         {
             // A second armor from the same actor adds its capacity to the first and is dropped, so
             // only one timer and one effect visual remain.

@@ -286,7 +286,7 @@ public class FormationPanel : Panel {
         if (btnWebClose) {
             btnWebClose.gameObject.SetActive(false);
         }
-        btnClose.gameObject.SetActive(true); ;
+        btnClose.gameObject.SetActive(true);
 
         _uiScrollViewPanel = uiScrollView.gameObject.GetComponent<UIPanel>();
         if (_uiScrollViewPanel == null) Log.Debug("UIScrollView Panel No Find ！！！");
@@ -320,11 +320,11 @@ public class FormationPanel : Panel {
 				// The countdown decrements first and then waits one second, so the label shows 59
 				// right away and reaches 0 after about 60 seconds. At 0 the formation quits
 				// without saving.
-				txtTimeCount.text = txtTimeCount.text = OTManager.Get("gui_GEDP_time", _time.ToString());
+				txtTimeCount.text = OTManager.Get("gui_GEDP_time", _time.ToString());
 				yield return new WaitForSeconds(1f);
 			}
 			else {
-				txtTimeCount.text = txtTimeCount.text = OTManager.Get("gui_GEDP_time", _time.ToString());
+				txtTimeCount.text = OTManager.Get("gui_GEDP_time", _time.ToString());
 				proxy.Quit();
 				break;
 			}
@@ -395,8 +395,8 @@ public class FormationPanel : Panel {
 		int count = 0;
 		// Saving is refused when every guild team is empty. The sum covers all teams, so one
 		// non-empty team is enough to save.
-		foreach(var list in proxy.guildTeam.Values) {
-			count += list.Count;
+		foreach(var team in proxy.guildTeam.Values) {
+			count += team.Count;
 		}
 		if(count != 0) {
 			proxy.SaveAndQuit();
@@ -420,9 +420,9 @@ public class FormationPanel : Panel {
 		});
 	}
 	public void HighLight(UISprite sprite) {
-		StartCoroutine(_HightLight(sprite));
+		StartCoroutine(_HighLight(sprite));
 	}
-	private IEnumerator _HightLight(UISprite sprite) {
+	private IEnumerator _HighLight(UISprite sprite) {
 
 		float time = 0;
 		// The alpha fades in over popOutTime and then back out over the same span, so one flash
@@ -639,7 +639,7 @@ public class FormationPanel : Panel {
 			enemyPhalanx.Reset(1, count, count);
 
 			for(var i = 0; i < count; i++) {
-				Pool.GetComponent<HeroPhoto>(enemyPhalanx.items[i]).UpdateContent(team.heros[i].level, (int)team.heros[i].star, team.heros[i].color, HeroManager.instance.GetAllHeroByPetid(team.heros[i].cfg_id).icon, false);
+				Pool.GetComponent<HeroPhoto>(enemyPhalanx.items[i]).UpdateContent(team.heros[i].level, team.heros[i].star, team.heros[i].color, HeroManager.instance.GetAllHeroByPetid(team.heros[i].cfg_id).icon, false);
 				UIUtil.GetChildByName<UILabel>(enemyPhalanx.items[i], "txtdead").gameObject.SetActive(team.heros[i].hp == 0);
 			}
 		}

@@ -15,26 +15,26 @@ namespace Basic
 			File.WriteAllText(Path.Combine(GameConfig.CACHE_ASSETS_PATH, name), version + "\n" + JsonWriter.Serialize(obj));
 		}
 
-		public static T[] DeserializeObjectFromFile<T>(string name, string version, out bool isMarch)
+		public static T[] DeserializeObjectFromFile<T>(string name, string version, out bool isMatch)
 		{
-			return DeserializeObjectFromFile<T>(GameConfig.CACHE_ASSETS_PATH, name, version, out isMarch);
+			return DeserializeObjectFromFile<T>(GameConfig.CACHE_ASSETS_PATH, name, version, out isMatch);
 		}
 
 		/// <summary>
 		/// Null when there is no file. The stored array is given even when its version differs;
-		/// isMarch tells whether it matched.
+		/// isMatch tells whether it matched.
 		/// </summary>
-		public static T[] DeserializeObjectFromFile<T>(string dir, string name, string version, out bool isMarch)
+		public static T[] DeserializeObjectFromFile<T>(string dir, string name, string version, out bool isMatch)
 		{
 			string file = Path.Combine(dir, name);
-			isMarch = false;
+			isMatch = false;
 			if (!File.Exists(file))
 			{
 				return null;
 			}
-			string[] text = File.ReadAllText(file).Split(new char[] { '\n' }, 2);
-			isMarch = text[0] == version;
-			return JsonReader.Deserialize<T[]>(text[1]);
+			string[] parts = File.ReadAllText(file).Split(new char[] { '\n' }, 2);
+			isMatch = parts[0] == version;
+			return JsonReader.Deserialize<T[]>(parts[1]);
 		}
 	}
 }

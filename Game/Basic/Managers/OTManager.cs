@@ -193,8 +193,8 @@ namespace Basic.Managers
 					MatchCollection matches = Regex.Matches(str, @"\w+=");
 					// Splitting on the same pattern puts whatever precedes the first ID at index 0.
 					// For "a=Hi b=Yo" the matches are "a=" and "b=", and the parts are "", "Hi " and
-					// "Yo", so matches[i] pairs with valus[i+1].
-					string[] valus = Regex.Split(str, @"\w+=");
+					// "Yo", so matches[i] pairs with values[i+1].
+					string[] values = Regex.Split(str, @"\w+=");
 				
 					for(int i=0; i<matches.Count; i++)
 					{
@@ -208,7 +208,7 @@ namespace Basic.Managers
 							_text.Remove(textID);
 						}
 					
-						string textContent = valus[i+1];
+						string textContent = values[i+1];
 					
 						// Real tabs and line breaks go first, so only the written two-character \n
 						// turns into a line break.
