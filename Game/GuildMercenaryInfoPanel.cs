@@ -32,7 +32,7 @@ public class GuildMercenaryInfoPanel : Panel
     /// </summary>
     private bool _isDetail = true;
     private bool _isSkill = true;
-    private bool _isAltas = true;
+    private bool _isAtlas = true;
 
     private UIButton _btnClose;
     public UISprite pngHeroType;
@@ -69,7 +69,7 @@ public class GuildMercenaryInfoPanel : Panel
     protected override void _Init()
     {
         _InitReference();
-        _InitListenner();
+        _InitListener();
     }
 
     /// <summary>
@@ -144,17 +144,17 @@ public class GuildMercenaryInfoPanel : Panel
         _heroWatcher = Pool.GetComponent<HeroAnimationCamera>(UIUtil.GetChildByName<Transform>(_texture.gameObject, "HeroAnimation"));
     }
 
-    private void _InitListenner()
+    private void _InitListener()
     {
         Pool.GetComponent<UIEventListener>(btnDetail).onClick += _OnDetailClick;
         Pool.GetComponent<UIEventListener>(btnSkillUp).onClick += _OnSkillUpClick;
         Pool.GetComponent<UIEventListener>(goHeroAnimationHeroPos).onClick += _OnHeroClick;
-        Pool.GetComponent<UIEventListener>(btnAltas).onClick += _OnClickAltas;
+        Pool.GetComponent<UIEventListener>(btnAltas).onClick += _OnClickAtlas;
         Pool.GetComponent<UIEventListener>(_btnClose).onClick += _OnClickClose;
     }
 
     /// <summary>
-    /// Removes exactly the handlers added in _InitListenner. Any handler added there needs a
+    /// Removes exactly the handlers added in _InitListener. Any handler added there needs a
     /// matching removal here, or it stays attached to the pooled listener.
     /// </summary>
     protected override void _Dispose()
@@ -163,7 +163,7 @@ public class GuildMercenaryInfoPanel : Panel
         Pool.GetComponent<UIEventListener>(btnSkillUp).onClick -= _OnSkillUpClick;
 
         Pool.GetComponent<UIEventListener>(goHeroAnimationHeroPos).onClick -= _OnHeroClick;
-        Pool.GetComponent<UIEventListener>(btnAltas).onClick -= _OnClickAltas;
+        Pool.GetComponent<UIEventListener>(btnAltas).onClick -= _OnClickAtlas;
         Pool.GetComponent<UIEventListener>(_btnClose).onClick -= _OnClickClose;
         _texture = null;
     }
@@ -242,7 +242,6 @@ public class GuildMercenaryInfoPanel : Panel
                 pngHeroType.spriteName = "Strength";
                 break;
         }
-        int grade = _heroData.dynamicData.grade;
 
         txtHeroName.text = _heroData.name;
         // The grade color is padded to two digits, so color 3 gives "bg_h03".
@@ -260,8 +259,8 @@ public class GuildMercenaryInfoPanel : Panel
             // level is this level's total minus the previous one. For example, totals {100, 250}
             // at level 2 give 250 - 100 = 150, and level 1 uses totals[0] alone. The level must be
             // at least 1.
-            int num = _heroData.experienceLevel[_heroData.dynamicData.level - 1] - (_heroData.dynamicData.level == 1 ? 0 : _heroData.experienceLevel[_heroData.dynamicData.level - 2]);
-            txtExperience.text = _heroData.experienceForShow + "/" + num.ToString();
+            int levelExp = _heroData.experienceLevel[_heroData.dynamicData.level - 1] - (_heroData.dynamicData.level == 1 ? 0 : _heroData.experienceLevel[_heroData.dynamicData.level - 2]);
+            txtExperience.text = _heroData.experienceForShow + "/" + levelExp.ToString();
         }
     }
 
@@ -292,7 +291,7 @@ public class GuildMercenaryInfoPanel : Panel
             Facade.Instance.SendNotification("SHOW_ONE_MERCENARY_DETAIL_PANEL", _heroData);
             _isSkill = true;
             _isDetail = false;
-            _isAltas = true;
+            _isAtlas = true;
             UIUtil.SetButtonSpriteName(btnDetail, CHOOSE_SPRITE_NAME);
             UIUtil.SetButtonSpriteName(btnSkillUp, NO_CHOOSE_SPRITE_NAME);
             UIUtil.SetButtonSpriteName(btnAltas, NO_CHOOSE_SPRITE_NAME);
@@ -308,15 +307,15 @@ public class GuildMercenaryInfoPanel : Panel
         }
     }
 
-    private void _OnClickAltas(GameObject go)
+    private void _OnClickAtlas(GameObject go)
     {
         Audio.PlayClickOk();
-        if (_isAltas)
+        if (_isAtlas)
         {
             Facade.Instance.SendNotification(Notifications.HIDE_MERCENARY_SKILL_PANEL);
             Facade.Instance.SendNotification(Notifications.HIDE_ONE_MERCENARY_DETAIL_PANEL);
             Facade.Instance.SendNotification(Notifications.SHOW_MERCENARY_ALTAS_PANEL, _heroData);
-            _isAltas = false;
+            _isAtlas = false;
             _isSkill = true;
             _isDetail = true;
             UIUtil.SetButtonSpriteName(btnDetail, NO_CHOOSE_SPRITE_NAME);
@@ -328,7 +327,7 @@ public class GuildMercenaryInfoPanel : Panel
             Facade.Instance.SendNotification(Notifications.HIDE_MERCENARY_SKILL_PANEL);
             Facade.Instance.SendNotification(Notifications.HIDE_ONE_MERCENARY_DETAIL_PANEL);
             Facade.Instance.SendNotification(Notifications.HIDE_MERCENARY_ALTAS_PANEL);
-            _isAltas = true;
+            _isAtlas = true;
             UIUtil.SetButtonSpriteName(btnAltas, NO_CHOOSE_SPRITE_NAME);
         }
     }
@@ -345,7 +344,7 @@ public class GuildMercenaryInfoPanel : Panel
             Facade.Instance.SendNotification(Notifications.SHOW_MERCENARY_SKILL_PANEL, _heroData);
             _isDetail = true;
             _isSkill = false;
-            _isAltas = true;
+            _isAtlas = true;
             UIUtil.SetButtonSpriteName(btnDetail, NO_CHOOSE_SPRITE_NAME);
             UIUtil.SetButtonSpriteName(btnSkillUp, CHOOSE_SPRITE_NAME);
             UIUtil.SetButtonSpriteName(btnAltas, NO_CHOOSE_SPRITE_NAME);

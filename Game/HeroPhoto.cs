@@ -145,7 +145,7 @@ public class HeroPhoto : Repeater
 	{
 		// Kept so a press can open the enemy popup; the other overloads leave it unchanged.
 		_heroData = enemy;
-		UpdateContent(enemy.level, enemy.star, enemy.grade, HeroManager.instance.GetAllHeroByPetid((int)enemy.tplID).icon.ToString());
+		UpdateContent(enemy.level, enemy.star, enemy.grade, HeroManager.instance.GetAllHeroByPetid(enemy.tplID).icon.ToString());
 	}
 	#endregion
 	

@@ -69,20 +69,20 @@ public class HeroReward : MonoBehaviour {
 	}
 
 	#region Exp
-	public void UpdateExp(HeroData hero, int _exp)
+	public void UpdateExp(HeroData hero, int gainedExp)
 	{
-		int heroMaxlevel = PlayerManager.instance.GetPlayerLevelUpData().hero_max_lv;
+		int heroMaxLevel = PlayerManager.instance.GetPlayerLevelUpData().hero_max_lv;
 		// Exp threshold of the highest level the player's rank allows; the index drops one more
 		// step when the cap reaches the table's length so it stays in range.
-		int nexp = hero.experienceLevel[heroMaxlevel - (heroMaxlevel >= hero.experienceLevel.Count ? 2:1)];
-		int maxexp = nexp - hero.dynamicData.exp;
+		int capExp = hero.experienceLevel[heroMaxLevel - (heroMaxLevel >= hero.experienceLevel.Count ? 2:1)];
+		int maxexp = capExp - hero.dynamicData.exp;
 		// Gained exp is cut so total exp never passes that cap; the shortfall decides the "full"
 		// state below.
-		int realexp = System.Math.Min(_exp,maxexp);
+		int realexp = System.Math.Min(gainedExp,maxexp);
 		int level = hero.dynamicData.level;
 		
 		barExp.value = hero.lvupProgress;
-		if(level < (int)(hero.experienceLevel.Count))
+		if(level < hero.experienceLevel.Count)
 		{
 			// Progress value: the integer part counts levels crossed, the fraction is progress
 			// within the reached level.
@@ -115,7 +115,7 @@ public class HeroReward : MonoBehaviour {
 		{
 			barExp.foregroundWidget.color = HeroManager.instance.fullExpColor;
 			labelExpFull.gameObject.SetActive(true);
-		}else if(realexp < _exp)
+		}else if(realexp < gainedExp)
 		{
 			barExp.foregroundWidget.color = HeroManager.instance.fullExpColor;
 			labelExpFull.gameObject.SetActive(true);
@@ -127,7 +127,7 @@ public class HeroReward : MonoBehaviour {
 			labelExpFull.gameObject.SetActive(false);
 		}
 
-		txtExp.text = "EXP+" + Mathf.Clamp(hero.experienceForShow, 0 , _exp);
+		txtExp.text = "EXP+" + Mathf.Clamp(hero.experienceForShow, 0 , gainedExp);
 	}
 
 	/// <summary>
@@ -138,12 +138,12 @@ public class HeroReward : MonoBehaviour {
 	private float CalcLvupProgress(HeroData hero, int index, int exp)
 	{
 		float val = 0;
-		int eo = 0;
-		int n = PlayerManager.instance.GetPlayerLevelUpData().hero_max_lv;
-		while(exp >= hero.experienceLevel[index] && index < n - 1 && index < hero.experienceLevel.Count - 1)
+		int levelsCrossed = 0;
+		int heroMaxLevel = PlayerManager.instance.GetPlayerLevelUpData().hero_max_lv;
+		while(exp >= hero.experienceLevel[index] && index < heroMaxLevel - 1 && index < hero.experienceLevel.Count - 1)
 		{
 			index ++;
-			eo ++;
+			levelsCrossed ++;
 		}
 
 		if(index <= 0)
@@ -158,7 +158,7 @@ public class HeroReward : MonoBehaviour {
 		{
 		val = Mathf.Min(1.0f,(exp - hero.experienceLevel[index-1]) / (float)(hero.experienceLevel[index] - hero.experienceLevel[index - 1]));
 		}
-		return val + eo;
+		return val + levelsCrossed;
 	}
 	#endregion
 }

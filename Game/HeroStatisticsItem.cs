@@ -31,7 +31,7 @@ public class HeroStatisticsItem : Repeater {
 		
 		// Zero values skip the animation, which also avoids dividing by a zero maxHurt.
 		if(hurt>0 && maxHurt>0){
-			Pool.GetComponent<SmoothSlider>(barHurt).Do((float)hurt/(float)maxHurt,1f, null, true);
+			Pool.GetComponent<SmoothSlider>(barHurt).Do((float)hurt/maxHurt,1f, null, true);
 		}
 	}
 	#endregion

@@ -74,8 +74,8 @@ public class HollUI : MonoBehaviour
     private bool _canGuildExpedition = false;
     private int _activityRemainTime = MAX_ACTIVITY_INTERVAL;
     private int _guildExpeditionRemainTime = MAX_ACTIVITY_INTERVAL;
-    private int _timeEnd;
-    private int _guildExpeditionTimeEnd;
+    private int _activityEndCount;
+    private int _guildExpeditionEndCount;
     private List<BookChapter> _book;
     private List<BookChapter> _guildExpeditionBook;
     private bool _canCountDown = false;
@@ -186,9 +186,9 @@ public class HollUI : MonoBehaviour
             Facade.Instance.SendNotification("SHOW_TOTURIAL", new object[] { ToturialType.Learn_Skill_LevelUp, 1 });
         }
         else if (!GuideModule.IsToturialPassed(ToturialType.Set_PVP_Team)
-            && PlayerManager.me.playerLevel >= PlayerManager.instance.showPvPLevel && Panel.allPanels.Count == 0 && HeroManager.instance.GetTeamHeroIDs(2).Count == 0)//设置竞技场队伍
+            && PlayerManager.me.playerLevel >= PlayerManager.instance.showPvPLevel && Panel.allPanels.Count == 0 && HeroManager.instance.GetTeamHeroIDs(TeamSaveType.PVP).Count == 0)//设置竞技场队伍
         {
-            Debug.Log("IsToturialPassed*******Set_PVP_Team" + HeroManager.instance.GetTeamHeroIDs(2).Count);
+            Debug.Log("IsToturialPassed*******Set_PVP_Team" + HeroManager.instance.GetTeamHeroIDs(TeamSaveType.PVP).Count);
             CameraControl.instance.dragger.AutoDrag(DragAlign.Left);
             Facade.Instance.SendNotification("SHOW_TOTURIAL", new object[] { ToturialType.Set_PVP_Team, 1 });
         }
@@ -491,8 +491,8 @@ public class HollUI : MonoBehaviour
     /// </summary>
     private void _OnUpdateActivityChapter()
     {
-        _timeEnd = 0;
-        _guildExpeditionTimeEnd = 0;
+        _activityEndCount = 0;
+        _guildExpeditionEndCount = 0;
         _activityRemainTime = MAX_ACTIVITY_INTERVAL;
         _guildExpeditionRemainTime = MAX_ACTIVITY_INTERVAL;
         _book = BookManager.instance.chapter.FindAll(
@@ -526,11 +526,10 @@ public class HollUI : MonoBehaviour
         {
             foreach (ActivityData item in BookManager.instance.Getactivity)
             {
-                var data = item;
                 var chapter = _book.Find(
                     _item =>
                     {
-                        return (int)_item.chapter.activityType == data.type_id;
+                        return (int)_item.chapter.activityType == item.type_id;
                     }
                     );
 
@@ -543,7 +542,7 @@ public class HollUI : MonoBehaviour
                 // prophecy scan below compares against BookManager.number.
                 if(!chapter.chapter.openDay.Contains((Week)BookManager.instance.today))
                 {
-                    _timeEnd++;
+                    _activityEndCount++;
                     continue;
                 }
 
@@ -552,11 +551,11 @@ public class HollUI : MonoBehaviour
                 if (item.fightcount >=
                     _book.Find(_item =>
                     {
-                        return (int)_item.chapter.activityType == data.type_id;
+                        return (int)_item.chapter.activityType == item.type_id;
                     }
                     ).chapter.turns[0].maxTimes)
                 {
-                    _timeEnd++;
+                    _activityEndCount++;
                     continue;
                 }
 
@@ -567,14 +566,13 @@ public class HollUI : MonoBehaviour
             }
 
             // The same scan is repeated over the Prediction chapters, and it counts closed or
-            // exhausted entries into _guildExpeditionTimeEnd.
+            // exhausted entries into _guildExpeditionEndCount.
             foreach (var item in BookManager.instance.Getactivity)
             {
-                var data = item;
                 var chapter = _guildExpeditionBook.Find(
                     _item =>
                     {
-                        return (int)_item.chapter.activityType == data.type_id;
+                        return (int)_item.chapter.activityType == item.type_id;
                     }
                     );
 
@@ -588,18 +586,18 @@ public class HollUI : MonoBehaviour
                     return (int)_item == BookManager.instance.number;
                 }))
                 {
-                    _guildExpeditionTimeEnd++;
+                    _guildExpeditionEndCount++;
                     continue;
                 }
 
                 if (item.fightcount >=
                     _guildExpeditionBook.Find(_item =>
                     {
-                        return (int)_item.chapter.activityType == data.type_id;
+                        return (int)_item.chapter.activityType == item.type_id;
                     }
                     ).chapter.turns[0].maxTimes)
                 {
-                    _guildExpeditionTimeEnd++;
+                    _guildExpeditionEndCount++;
                     continue;
                 }
 
@@ -613,7 +611,7 @@ public class HollUI : MonoBehaviour
         // When all ACTIVITY_CHAPTERS_COUNT (5) entries are closed or used up, the marker is off.
         // If no entry set a time, it is also off. A time of 0 means it is open now, and any other
         // value starts the per-second countdown.
-        if (_timeEnd == ACTIVITY_CHAPTERS_COUNT)
+        if (_activityEndCount == ACTIVITY_CHAPTERS_COUNT)
         {
             _canEnterActivity = false;
             _canCountDown = false;
@@ -636,7 +634,7 @@ public class HollUI : MonoBehaviour
 
 
         // The same four-way rule applies here, using GUILD_EXPEDITION_COUNT (5).
-        if (_guildExpeditionTimeEnd == GUILD_EXPEDITION_COUNT)
+        if (_guildExpeditionEndCount == GUILD_EXPEDITION_COUNT)
         {
             _canGuildExpedition = false;
             _canGuildExpeditionCountDown = false;
