@@ -11,7 +11,7 @@ using NetProtocol;
 public class ItemManager : IManager
 {
     /// <summary>
-    /// Values 0-4 line up with the five entries of quailtyToColor. GetColorFromTpl matches the
+    /// Values 0-4 line up with the five entries of qualityToColor. GetColorFromTpl matches the
     /// value, as a byte, against colorType.
     /// </summary>
     public enum GradeColor
@@ -86,7 +86,7 @@ public class ItemManager : IManager
     /// Suffixes for grade frame sprite names, indexed by quality 0-4. For example, quality 3 gives
     /// "bg_h04".
     /// </summary>
-    string[] quailtyToColor = new string[] { "0", "01", "02", "04", "07" };
+    string[] qualityToColor = new string[] { "0", "01", "02", "04", "07" };
 
     public void Init()
     {
@@ -500,7 +500,7 @@ public class ItemManager : IManager
             //1.当前物品材料存在，则表示当前物品材料可以作为他自身材料的一部分， 
             //2.并从前物品材料要求数量中扣除 
             int idCanForgingMaterialsCount = !idAndNumDict.ContainsKey(entity.forgingMaterials[i].goodsId) ? num * entity.forgingMaterials[i].num : System.Math.Max(0,
-                num * entity.forgingMaterials[i].num - (int)idAndNumDict[entity.forgingMaterials[i].goodsId]);
+                num * entity.forgingMaterials[i].num - idAndNumDict[entity.forgingMaterials[i].goodsId]);
             GoodsEntity goodsEntity = instance.GetGoodsEntity(entity.forgingMaterials[i].goodsId); 
             // A shortfall on a material that has no forging materials of its own cannot be
             // covered, so the whole check fails.
@@ -553,8 +553,8 @@ public class ItemManager : IManager
 
         for (int i = 0; i < entity.forgingMaterials.Length; i++ )
         {
-            int num = GetGoodsNum(entity.forgingMaterials[i].goodsId);
-            if(num < entity.forgingMaterials[i].num)
+            int heldNum = GetGoodsNum(entity.forgingMaterials[i].goodsId);
+            if(heldNum < entity.forgingMaterials[i].num)
             {
                 return entity.forgingMaterials[i].goodsId;
             }
@@ -652,10 +652,10 @@ public class ItemManager : IManager
         return hero.equips[pos].baseEquipID[hero.dynamicData.gradeIndex];
     }
 
-    public string GetGradeFrame(int quailty)
+    public string GetGradeFrame(int quality)
     {
         // A quality outside 0-4 throws IndexOutOfRangeException. For example, 4 gives "bg_h07".
-        return "bg_h" + quailtyToColor[quailty];
+        return "bg_h" + qualityToColor[quality];
     }
 
     /// <summary>

@@ -10,7 +10,7 @@ using PureMVC.Patterns;
 /// </summary>
 public class ItemRewardDroper : MonoBehaviour
 {
-	const int DEFALT_WIDTH = 70;
+	const int DEFAULT_WIDTH = 70;
 	#region data
 	Layout_ItemRewardDroper _mLayout;
 	Layout_ItemRewardDroper _layout{get{ if(_mLayout==null) _mLayout=GetComponent<Layout_ItemRewardDroper>(); return _mLayout; }}
@@ -57,14 +57,14 @@ public class ItemRewardDroper : MonoBehaviour
 		// totals match the rewards created.
 		if(MatchManager.instance.match.isQtePause)	//使用qte加速的前提下生成奖励，则奖品自动捡起对象，增加结算计数
 		{
-			DotaProxy proxy1 = Facade.Instance.RetrieveProxy(DotaProxy.NAME) as DotaProxy;
+			DotaProxy proxy = Facade.Instance.RetrieveProxy(DotaProxy.NAME) as DotaProxy;
 			switch(type)
 			{
 			case PickUpType.Goods:
-				proxy1.pickupedItem ++;
+				proxy.pickupedItem ++;
 				break;
 			case PickUpType.Gold:
-				proxy1.pickupedCoin += this.rewardCount;
+				proxy.pickupedCoin += this.rewardCount;
 				break;
 			}
 			Pool.Recycle(gameObject);
@@ -84,10 +84,10 @@ public class ItemRewardDroper : MonoBehaviour
 		float time = 0;
 		Vector3 homePos = transform.localPosition;
 		Vector3 toPos = homePos + stayOffset;
-		float width = (rewardIcon == null) ? DEFALT_WIDTH:rewardIcon.width;
-		// Target x is random across the area, kept DEFALT_WIDTH inside each border; the computed
+		float width = (rewardIcon == null) ? DEFAULT_WIDTH:rewardIcon.width;
+		// Target x is random across the area, kept DEFAULT_WIDTH inside each border; the computed
 		// width is not used.
-		toPos.x = Random.Range(-rightBorderX + DEFALT_WIDTH, rightBorderX - DEFALT_WIDTH);
+		toPos.x = Random.Range(-rightBorderX + DEFAULT_WIDTH, rightBorderX - DEFAULT_WIDTH);
 
 		Vector3 v = homePos;
 		float vx = (toPos.x - homePos.x);
@@ -204,15 +204,15 @@ public class ItemRewardDroper : MonoBehaviour
 	/// <returns></returns>
 	public static int GetPickUpNum()
 	{
-		int num = 0;
+		int count = 0;
 		for(int i=0; i< _allDroper.Count; ++i)
 		{
 			if(_allDroper[i]._canPickup)
 			{
-				++num;
+				++count;
 			}
 		}
-		return num;
+		return count;
 	}
 	/// <summary>
 	/// 如果不是自动捡起则播放捡起动画
@@ -314,14 +314,14 @@ public class ItemRewardDroper : MonoBehaviour
 
 		// Totals are counted only after the flight ends; a drop recycled earlier is not counted
 		// here.
-		DotaProxy proxy1 = Facade.Instance.RetrieveProxy(DotaProxy.NAME) as DotaProxy;
+		DotaProxy proxy = Facade.Instance.RetrieveProxy(DotaProxy.NAME) as DotaProxy;
 		switch(type)
 		{
 		case PickUpType.Goods:
-			proxy1.pickupedItem ++;
+			proxy.pickupedItem ++;
 			break;
 		case PickUpType.Gold:
-			proxy1.pickupedCoin += this.rewardCount;
+			proxy.pickupedCoin += this.rewardCount;
 			break;
 		}
 		_allDroper.Remove(this);
@@ -343,7 +343,7 @@ public class ItemRewardDroper : MonoBehaviour
 	public static void QteRemoveAll()
 	{
 		Log.Debug("------------------- Qte Remove all !!!!");
-		DotaProxy proxy1 = Facade.Instance.RetrieveProxy(DotaProxy.NAME) as DotaProxy;
+		DotaProxy proxy = Facade.Instance.RetrieveProxy(DotaProxy.NAME) as DotaProxy;
 		// Every drop still in the list is counted before recycling, so totals include ones never
 		// picked up.
 		for(int i = _allDroper.Count -1; i >=0; --i)
@@ -351,10 +351,10 @@ public class ItemRewardDroper : MonoBehaviour
 			switch(_allDroper[i].type)
 			{
 			case PickUpType.Goods:
-				proxy1.pickupedItem ++;
+				proxy.pickupedItem ++;
 				break;
 			case PickUpType.Gold:
-				proxy1.pickupedCoin += _allDroper[i].rewardCount;
+				proxy.pickupedCoin += _allDroper[i].rewardCount;
 				break;
 			}
 			Log.Debug("---------------- Qte remove " + _allDroper[i].gameObject.name);
