@@ -35,19 +35,19 @@ public class Panel : MonoBehaviour
     // 保存各级Panel原始深度
     IDictionary<UIPanel, int> _homeDepth = new Dictionary<UIPanel, int>();
 
-    private Layout_Panel _mSLayout;
+    private Layout_Panel _cachedLayout;
 
-    private Layout_Panel _sLayout
+    private Layout_Panel _layout
     {
         get
         {
-            if (_mSLayout == null)
+            if (_cachedLayout == null)
             {
                 // Fetched lazily because the layout settings are read from OnEnable before any
                 // other setup runs.
-                _mSLayout = Pool.GetComponent<Layout_Panel>(gameObject);
+                _cachedLayout = Pool.GetComponent<Layout_Panel>(gameObject);
             }
-            return _mSLayout;
+            return _cachedLayout;
         }
     }
 
@@ -56,12 +56,12 @@ public class Panel : MonoBehaviour
     {
         get
         {
-            return _sLayout.isPopup;
+            return _layout.isPopup;
         }
 
         set
         {
-            _sLayout.isPopup = value;
+            _layout.isPopup = value;
         }
     }
 
@@ -69,12 +69,12 @@ public class Panel : MonoBehaviour
     {
         get
         {
-            return _sLayout.hasMask;
+            return _layout.hasMask;
         }
 
         set
         {
-            _sLayout.hasMask = value;
+            _layout.hasMask = value;
         }
     }
 
@@ -83,7 +83,7 @@ public class Panel : MonoBehaviour
     {
         get
         {
-            return _sLayout.isMaskFixed;
+            return _layout.isMaskFixed;
         }
     }
 
@@ -116,7 +116,7 @@ public class Panel : MonoBehaviour
     {
         get
         {
-            return _sLayout.canPool;
+            return _layout.canPool;
         }
     }
 
@@ -124,7 +124,7 @@ public class Panel : MonoBehaviour
     {
         get
         {
-            return _sLayout.shouldHideScene;
+            return _layout.shouldHideScene;
         }
     }
 
@@ -175,13 +175,13 @@ public class Panel : MonoBehaviour
 
     protected virtual bool _isHideMainCity
     {
-        get { return _sLayout.shouldHideMainCity; }
+        get { return _layout.shouldHideMainCity; }
     }
 
     // 是否不显示下级窗口
     protected virtual bool _isHideParenetPanel
     {
-        get { return _sLayout.shouldHideParenetPanel; }
+        get { return _layout.shouldHideParenetPanel; }
     }
 
     protected void Awake()
@@ -293,8 +293,8 @@ public class Panel : MonoBehaviour
             {
                 if (isMaskFixed)
                 {
-                    UIPanel mp = NGUITools.AddChild<UIPanel>(Scene.Instance.uiLayer2D.gameObject);
-                    _mask = mp.gameObject;
+                    UIPanel maskPanel = NGUITools.AddChild<UIPanel>(Scene.Instance.uiLayer2D.gameObject);
+                    _mask = maskPanel.gameObject;
                     // A blurred mask is a snapshot of the screen taken at this moment, so it shows
                     // what was visible before this window opened.
                     UITexture texture = _CaptureCamera();
@@ -478,19 +478,19 @@ public class Panel : MonoBehaviour
         if (_isHideMainCity)
         {
 
-            bool _isHaveMainCity = false;
+            bool otherHidesMainCity = false;
             // The main city comes back only if no other open panel still needs it hidden.
             foreach (Panel item in allPanels)
             {
                 if (item._isHideMainCity && !item.Equals(this))
                 {
-                    _isHaveMainCity = true;
+                    otherHidesMainCity = true;
                     break;
                 }
             }
             if (GameScene.instance.townScene)
             {
-                if (_isHaveMainCity)
+                if (otherHidesMainCity)
                 {
                     GameScene.instance.townScene.transform.localPosition = hidePanelPosition;
                     if (CameraControl.instance.dragger)
@@ -644,6 +644,7 @@ public class Panel : MonoBehaviour
         {
             // If the screen is wider than the design ratio, the height is kept and the width is
             // stretched. For example, a 960x640 design on a 2000x1000 screen gives 1280x640.
+            // Cross-multiplying compares aspect ratios without dividing.
             if (AspectUtility.screenWidth * GameConfig.UISIZE.y > AspectUtility.screenHeight * GameConfig.UISIZE.x)
             {
                 _maxSize.x = GameConfig.UISIZE.y * AspectUtility.screenWidth / AspectUtility.screenHeight;
@@ -662,7 +663,6 @@ public class Panel : MonoBehaviour
     void _AddToAllPanels()
     {
         _allPanels.Add(this);
-        // Cross-multiplying compares aspect ratios without dividing.
         tk2dButton.disableTouch = true;
     }
 

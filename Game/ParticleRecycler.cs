@@ -39,10 +39,10 @@ public class ParticleRecycler : Recycler
             {
                 // With no root particleSystem, the object is recycled only once every child system
                 // has stopped, and also when it has none at all.
-                var alives = GetComponentsInChildren<ParticleSystem>();
+                var childSystems = GetComponentsInChildren<ParticleSystem>();
                 noneAlive = true;
                 
-                foreach (ParticleSystem ps in alives)
+                foreach (ParticleSystem ps in childSystems)
                 {
                     if (ps.IsAlive() == true)
                     {

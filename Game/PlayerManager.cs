@@ -62,7 +62,7 @@ using PureMVC.Patterns;
         public const int MODULE_HIDE_HARD_EXPEDITION_INDEX = 2;
 
         #endregion
-        #region Filed
+        #region Field
 
         private bool _isNeedForceToModifyTeamName;
         private bool _isNeedForceToModifyGuildName;
@@ -326,8 +326,8 @@ using PureMVC.Patterns;
                         case LEVEL:
                             // The panel gets the old level before playerLevel is overwritten on
                             // the next line, so keep this order.
-                            PlayerLevelUpPanel panel1 = Pool.GetUI<PlayerLevelUpPanel>("GUI_PlayerLevelUp");
-                            panel1.UpdatePlayerLevelUpPanel(PlayerManager.me.playerLevel, (int)down.singleDate[i].value);
+                            PlayerLevelUpPanel levelUpPanel = Pool.GetUI<PlayerLevelUpPanel>("GUI_PlayerLevelUp");
+                            levelUpPanel.UpdatePlayerLevelUpPanel(PlayerManager.me.playerLevel, (int)down.singleDate[i].value);
                             PlayerManager.me.playerLevel = (int)down.singleDate[i].value;
                             GameAnalytics.OnPlayerLevelUp();
                             SDKHelper.instance.SendUserInfoToLJ(SDKHelper.MessageType.levelUp);
@@ -337,8 +337,8 @@ using PureMVC.Patterns;
                             if (GetOpenLimitFunction(PlayerManager.me.playerLevel, LimitType.LEVEL) != null &&
                                 GetOpenLimitFunction(PlayerManager.me.playerLevel, LimitType.LEVEL).canShowFunctionOpen == 1)
                             {
-                                OpenLimitFunctionPanel panel2 = Pool.GetUI<OpenLimitFunctionPanel>("GUI_OpenLimitFunctionPanel");
-                                panel2.UpdateOpenLimitFunctionPanel(GetOpenLimitFunction(PlayerManager.me.playerLevel, LimitType.LEVEL).des,
+                                OpenLimitFunctionPanel levelOpenLimitPanel = Pool.GetUI<OpenLimitFunctionPanel>("GUI_OpenLimitFunctionPanel");
+                                levelOpenLimitPanel.UpdateOpenLimitFunctionPanel(GetOpenLimitFunction(PlayerManager.me.playerLevel, LimitType.LEVEL).des,
                                     GetOpenLimitFunction(PlayerManager.me.playerLevel, LimitType.LEVEL).icon);
                             }
                             break;
@@ -355,8 +355,8 @@ using PureMVC.Patterns;
                             if (GetOpenLimitFunction(PlayerManager.me.playerVipLevel, LimitType.VIP) != null &&
                                 GetOpenLimitFunction(PlayerManager.me.playerVipLevel, LimitType.VIP).canShowFunctionOpen == 1)
                             {
-                                OpenLimitFunctionPanel panel3 = Pool.GetUI<OpenLimitFunctionPanel>("GUI_OpenLimitFunctionPanel");
-                                panel3.UpdateOpenLimitFunctionPanel(GetOpenLimitFunction(PlayerManager.me.playerVipLevel, LimitType.VIP).des,
+                                OpenLimitFunctionPanel vipOpenLimitPanel = Pool.GetUI<OpenLimitFunctionPanel>("GUI_OpenLimitFunctionPanel");
+                                vipOpenLimitPanel.UpdateOpenLimitFunctionPanel(GetOpenLimitFunction(PlayerManager.me.playerVipLevel, LimitType.VIP).des,
                                     GetOpenLimitFunction(PlayerManager.me.playerVipLevel, LimitType.VIP).icon);
                             }
                             break;

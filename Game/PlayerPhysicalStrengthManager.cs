@@ -48,7 +48,7 @@ using Basic.Net.Protocol;
         /// </summary>
         private void _OnSubPhysicalStrength(int errCode, NetProtocol.UpdatePhysicalStrength down = null)
         {
-            if (errCode == 0)
+            if (errCode == (int)SocketErrorCode.SUCCESSFUL)
             {
                 m_iLastServerPlayerPhyStrength = m_iNowServerPlayerPhyStrength;
                 m_iNowServerPlayerPhyStrength = down.physicalStrength;
@@ -58,7 +58,7 @@ using Basic.Net.Protocol;
 
         private void _OnGetPhysicalStrength(int errCode, NetProtocol.UpdatePhysicalStrength down = null)
         {
-            if (errCode == 0)
+            if (errCode == (int)SocketErrorCode.SUCCESSFUL)
             {
                 m_iNowServerPlayerPhyStrength = down.physicalStrength;
                 m_iLastUpdatePhyStrengthTime = down.lastUpdateTime;
@@ -82,21 +82,21 @@ using Basic.Net.Protocol;
             {
                 // Example: server value 50, max 120, interval 1000 gives 50 + 1000 / 360 = 52.
                 // Integer division drops the partial interval.
-                int itemp = (int)TimeManager.instance.GetTimeInterval(m_iLastUpdatePhyStrengthTime);
-                int iPhyStarRetValue = m_iNowServerPlayerPhyStrength;
+                int iElapsed = (int)TimeManager.instance.GetTimeInterval(m_iLastUpdatePhyStrengthTime);
+                int iPhyStrRetValue = m_iNowServerPlayerPhyStrength;
                 int iMaxPhy = PlayerManager.me.playerMaxPhysicalStrength;
 
                 // A server value already at or above max is returned as is, never lowered to max.
                 // Reading this property needs PlayerManager.me to be non-null.
-                if (iPhyStarRetValue < iMaxPhy)
+                if (iPhyStrRetValue < iMaxPhy)
                 {
-                    iPhyStarRetValue = iPhyStarRetValue + (itemp / UPDATE_TIME_SPACING);
+                    iPhyStrRetValue = iPhyStrRetValue + (iElapsed / UPDATE_TIME_SPACING);
 
-                    if (iPhyStarRetValue >= iMaxPhy)
-                        iPhyStarRetValue = iMaxPhy;
+                    if (iPhyStrRetValue >= iMaxPhy)
+                        iPhyStrRetValue = iMaxPhy;
                 }
 
-                return iPhyStarRetValue;
+                return iPhyStrRetValue;
             }
         }
 
