@@ -25,8 +25,8 @@ public class Qigong : HeroAction
 	private float _hitDelay{get{return layout.GetInt("hitDelay") * 0.01f;}}
 
 	private float _passedTime = 0;
-	private bool _canExcute = false;
-	public bool canExcute{get{return _canExcute;}}
+	private bool _canExecute = false;
+	public bool canExcute{get{return _canExecute;}}
 
 	private void _Shoot(List<Hero> targets)
 	{
@@ -55,13 +55,13 @@ public class Qigong : HeroAction
 				// instead of following the target.
 				if(_distance>0)
 				{
-					int flag=1;
+					int direction=1;
 					if(!mHero.isFacingRight)
 					{
-						flag=-1;
+						direction=-1;
 					}
 					Vector3 targetPos = mHero.position;
-					targetPos.x += flag*_distance;
+					targetPos.x += direction*_distance;
 					// Charge percent: _passedTime is clamped to at least 100 hundredths, so with
 					// maxJuqiTime 300, 2 s charged gives 200*100/300 = 66.
 					liner.MoveTo(target, targetPos, _flySpeed, (int)(Mathf.Clamp(_passedTime*100,100, maxJuqiTime)*100/maxJuqiTime));
@@ -75,11 +75,11 @@ public class Qigong : HeroAction
 
 	protected override IEnumerator Attack(List<Hero> targets)
 	{
-		_canExcute = false;
+		_canExecute = false;
 		_passedTime = 0;
 		_SuperActionPause(targets);
 		mHero.SetAnimation(mPrepareAniamtion, false);
-		while(!_canExcute
+		while(!_canExecute
 		      && mHero.state != HeroState.Die 
 		      && targets.Exists(h=>h.state != HeroState.Die)){
 			yield return StartCoroutine(this.WaitForSuperAction(0.1f, false));
@@ -87,11 +87,11 @@ public class Qigong : HeroAction
 			// Charging in 0.1 s steps; passing maxJuqiTime releases the shot automatically.
 			if(_passedTime * 100 > maxJuqiTime
 			   || forceQuit){
-				_canExcute = true;
+				_canExecute = true;
 			}
 		}
 
-		if(mHero.state != HeroState.Die && _canExcute){
+		if(mHero.state != HeroState.Die && _canExecute){
 			StartCoroutine(this.WaitForSuperAction(_fxDelay, _Shoot, targets, true));
 			yield return StartCoroutine(this.WaitForSuperAction(mHero.SetAnimation(mHeroAnimation, false), true));
 			if(forceQuit){
@@ -112,6 +112,6 @@ public class Qigong : HeroAction
 	}
 
 	public void Excute(){
-		_canExcute = true;
+		_canExecute = true;
 	}
 }

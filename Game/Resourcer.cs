@@ -39,8 +39,8 @@ public class Resourcer {
             res = (T) (object) Resources.Load(string.Concat(resId, "/", name), typeof (T));
 
             if (res == null) {
-                foreach (var rest in ResConfig.RESDIR) {
-                    res = (T) (object) Resources.Load(string.Concat(rest, name), typeof (T));
+                foreach (var dir in ResConfig.RESDIR) {
+                    res = (T) (object) Resources.Load(string.Concat(dir, name), typeof (T));
                     if (res != null) {
                         break;
                     }
@@ -58,8 +58,8 @@ public class Resourcer {
         }
         if (res == null) {
             //向前兼容资源打包前的代码
-            foreach (var rest in ResConfig.RESDIR) {
-                res = (T) (object) Resources.Load(string.Concat(rest, name), typeof (T));
+            foreach (var dir in ResConfig.RESDIR) {
+                res = (T) (object) Resources.Load(string.Concat(dir, name), typeof (T));
                 if (res != null) {
                     break;
                 }
@@ -78,7 +78,7 @@ public class Resourcer {
 
 
     public static GameObject GetGameObject(string name, string dirName = null) {
-        GameObject obj = null;
+        GameObject go = null;
         GameObject prefab = null;
 
         if (dirName != null) {
@@ -90,9 +90,9 @@ public class Resourcer {
         // Returns null when no prefab is found. Renaming drops the "(Clone)" suffix Instantiate
         // adds.
         if (prefab != null) {
-            obj = Object.Instantiate(prefab) as GameObject;
-            obj.name = name;
+            go = Object.Instantiate(prefab);
+            go.name = name;
         }
-        return obj;
+        return go;
     }
 }

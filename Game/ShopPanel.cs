@@ -600,18 +600,18 @@ public class ShopPanel : Panel
 			// A shop type without goods from the server is drawn empty.
 			shopGoodsList = new List<ShopCommodityItem>();
 		}
-		int num = 0;
+		int rowCount = 0;
 		// Two columns; the row count rounds up, so 5 goods take 3 rows.
 		if(shopGoodsList.Count%2 == 0)
 		{
-			num = shopGoodsList.Count / 2;
+			rowCount = shopGoodsList.Count / 2;
 		}else
 		{	
-			num = shopGoodsList.Count / 2 + 1;
+			rowCount = shopGoodsList.Count / 2 + 1;
 		}
 		// Only as many boxes are built as there are goods, so items[i] lines up with
 		// shopGoodsList[i].
-		m_PhalanxBox.Reset(2, num, shopGoodsList.Count);
+		m_PhalanxBox.Reset(2, rowCount, shopGoodsList.Count);
 		for (int i = 0; i < m_PhalanxBox.items.Count; i ++)
 		{
 			CommodityItem item = Pool.GetComponent<CommodityItem>(m_PhalanxBox.items[i]);

@@ -25,10 +25,10 @@ public class SuperShopEntryItem : MonoBehaviour,IAsynPhalanxItem<SuperShopTplIte
 
 	//商店类别
 	private ShopCommodity.ShopType _shopType;
-	private InterstellarLotteryDown _intersellarLotteryDownData;
+	private InterstellarLotteryDown _interstellarLotteryDownData;
 
 	//开启倒计时进程数
-	private int _StartTimeCountNum;
+	private int _startTimeCountNum;
 	private bool _isTimeCountRun;
 
 	private void Awake()
@@ -150,7 +150,7 @@ public class SuperShopEntryItem : MonoBehaviour,IAsynPhalanxItem<SuperShopTplIte
 			{
 				isOpenForever = true;
 			}
-			else if (openTime <= 3600 && PlayerManager.me.playerLevel >= PlayerManager.instance.showShopLevel)
+			else if (openTime <= MysteryShopTimeManager.OPEN_SECONDS && PlayerManager.me.playerLevel >= PlayerManager.instance.showShopLevel)
 			{
 				isCanOpen = true;
 			}
@@ -161,14 +161,14 @@ public class SuperShopEntryItem : MonoBehaviour,IAsynPhalanxItem<SuperShopTplIte
 			{
 				isOpenForever = true;
 			}
-			else if (openTime <= 3600 && PlayerManager.me.playerLevel >= PlayerManager.instance.showShopLevel)
+			else if (openTime <= MysteryShopTimeManager.OPEN_SECONDS && PlayerManager.me.playerLevel >= PlayerManager.instance.showShopLevel)
 			{
 				isCanOpen = true;
 			}
 			break;
 		case ShopCommodity.ShopType.SHOP_TYPE_INTERSTELLAR_LOTTERY:
 			_txtShopName.text = OTManager.Get("shop_name_interstellar");
-			if (openTime <= 3600)
+			if (openTime <= MysteryShopTimeManager.OPEN_SECONDS)
 			{
 				isCanOpen = true;
 			}
@@ -193,7 +193,7 @@ public class SuperShopEntryItem : MonoBehaviour,IAsynPhalanxItem<SuperShopTplIte
 		}
 		else if (isCanOpen)
 		{
-			if (_StartTimeCountNum < 1)
+			if (_startTimeCountNum < 1)
 			{
 				_isTimeCountRun = true;
 				StartCoroutine(_TimeCount());
@@ -219,7 +219,7 @@ public class SuperShopEntryItem : MonoBehaviour,IAsynPhalanxItem<SuperShopTplIte
 	//计时协程
 	IEnumerator _TimeCount()
 	{
-		_StartTimeCountNum++;
+		_startTimeCountNum++;
 		while (_isTimeCountRun)
 		{
 			_UpdateShopTime();
@@ -229,27 +229,27 @@ public class SuperShopEntryItem : MonoBehaviour,IAsynPhalanxItem<SuperShopTplIte
 		// starts a fresh countdown if the shop is still within its window.
 		_UpdateShopByType(_shopType);
 
-		_StartTimeCountNum--;
+		_startTimeCountNum--;
 	}
 	//更新显示的时间
 	private void _UpdateShopTime()
 	{
-		int chuxianTime = MysteryShopTimeManager.Instance.GetShowTime(_shopType);
-		int restTime = (int)TimeManager.instance.GetTimeInterval(chuxianTime);
-		if (restTime <= 3600)
+		int showTime = MysteryShopTimeManager.Instance.GetShowTime(_shopType);
+		int passedTime = (int)TimeManager.instance.GetTimeInterval(showTime);
+		if (passedTime <= MysteryShopTimeManager.OPEN_SECONDS)
 		{
-			// The two texts meet at 60 seconds elapsed, that is when restTime is 3540.
-			if(restTime < 3540)
+			// The two texts meet at 60 seconds left, that is when passedTime is 3540.
+			if(passedTime < 3540)
 			{
 				_txtShopTime.text = OTManager.Get("shop_super_left_time1",
-				                                      new string[] { TimeManager.instance.ChangeTimeToString(3600 - restTime) });
+				                                      new string[] { TimeManager.instance.ChangeTimeToString(MysteryShopTimeManager.OPEN_SECONDS - passedTime) });
 			}
 			else
 			{
 				// Clamped at 0 so that a negative span is never shown.
-				int max = Mathf.Max(0, 3600 - restTime);
+				int leftTime = Mathf.Max(0, MysteryShopTimeManager.OPEN_SECONDS - passedTime);
 				_txtShopTime.text = OTManager.Get("shop_super_left_time2",
-					new string[] { TimeManager.instance.ChangeTimeToString(max) });
+					new string[] { TimeManager.instance.ChangeTimeToString(leftTime) });
 			}
 		}
 		else
@@ -262,7 +262,7 @@ public class SuperShopEntryItem : MonoBehaviour,IAsynPhalanxItem<SuperShopTplIte
 	}
 	private void OnDisable()
 	{
-		_StartTimeCountNum = 0;
+		_startTimeCountNum = 0;
 	}
 
 	private void OnDestroy()

@@ -48,15 +48,15 @@ public class TPLManager : IManager
 
 	private EnchantingTplItem[] _enchantingTplItems;
 
-	private SkillTplItem[] _skillTplTplItems;
+	private SkillTplItem[] _skillTplItems;
 
 	private EquipTplItem[] _equipTplItems;
 
 	private HeroToStone[] _heroToStoneTplItems;
 
-	private HornList[] _horntplItems;
+	private HornList[] _hornTplItems;
 
-	private GoodsEntity[] _goodstplItems;
+	private GoodsEntity[] _goodsTplItems;
 
 	private EquipColor[] _colorTplItems;
 
@@ -96,9 +96,9 @@ public class TPLManager : IManager
 
 	private QteTplItem[] _qteTplItems;
 
-	private HeroBgTplItem[] _heroBgTplitmes;
+	private HeroBgTplItem[] _heroBgTplItems;
 
-	private BoxLotteryTplItem[] _boxLotteryTplItem;
+	private BoxLotteryTplItem[] _boxLotteryTplItems;
 
 	private LanguageTplItem[] _languageTplItems;
 
@@ -158,7 +158,7 @@ public class TPLManager : IManager
 	{
 		get
 		{
-			return this._skillTplTplItems;
+			return this._skillTplItems;
 		}
 	}
 
@@ -182,7 +182,7 @@ public class TPLManager : IManager
 	{
 		get
 		{
-			return this._horntplItems;
+			return this._hornTplItems;
 		}
 	}
 
@@ -190,7 +190,7 @@ public class TPLManager : IManager
 	{
 		get
 		{
-			return this._goodstplItems;
+			return this._goodsTplItems;
 		}
 	}
 
@@ -350,7 +350,7 @@ public class TPLManager : IManager
 	{
 		get
 		{
-			return this._heroBgTplitmes;
+			return this._heroBgTplItems;
 		}
 	}
 
@@ -358,7 +358,7 @@ public class TPLManager : IManager
 	{
 		get
 		{
-			return this._boxLotteryTplItem;
+			return this._boxLotteryTplItems;
 		}
 	}
 
@@ -415,7 +415,7 @@ public class TPLManager : IManager
 		ProtocolManager.AddListener<PtAction<QteTplItem[]>>(16028, new PtAction<QteTplItem[]>(this._OnQteTPLUpdate));
 		ProtocolManager.AddListener<PtAction<BoxLotteryTplItem[]>>(16029, new PtAction<BoxLotteryTplItem[]>(this._OnBoxLotteryTplUpdate));
 		ProtocolManager.AddListener<PtAction<LotteryRewardPoolTplItem[]>>(16030, new PtAction<LotteryRewardPoolTplItem[]>(this._OnLotteryRewardPoolTplUpdate));
-		ProtocolManager.AddListener<PtAction<TipsTplItem[]>>(16031, new PtAction<TipsTplItem[]>(this._OntTipsTplUpdate));
+		ProtocolManager.AddListener<PtAction<TipsTplItem[]>>(16031, new PtAction<TipsTplItem[]>(this._OnTipsTplUpdate));
 		// Asks the server for the version of every table. _OnUpdateTplDown handles the answer.
 		ProtocolManager.Send(16000, null);
 	}
@@ -455,7 +455,7 @@ public class TPLManager : IManager
 		ProtocolManager.RemoveListener<PtAction<QteTplItem[]>>(16028, new PtAction<QteTplItem[]>(this._OnQteTPLUpdate));
 		ProtocolManager.RemoveListener<PtAction<BoxLotteryTplItem[]>>(16029, new PtAction<BoxLotteryTplItem[]>(this._OnBoxLotteryTplUpdate));
 		ProtocolManager.RemoveListener<PtAction<LotteryRewardPoolTplItem[]>>(16030, new PtAction<LotteryRewardPoolTplItem[]>(this._OnLotteryRewardPoolTplUpdate));
-		ProtocolManager.RemoveListener<PtAction<TipsTplItem[]>>(16031, new PtAction<TipsTplItem[]>(this._OntTipsTplUpdate));
+		ProtocolManager.RemoveListener<PtAction<TipsTplItem[]>>(16031, new PtAction<TipsTplItem[]>(this._OnTipsTplUpdate));
 	}
 
 	/// <summary>
@@ -503,8 +503,8 @@ public class TPLManager : IManager
 			VIPIntroduction[] vipIntroductionTplItems = TPLManager.instance.vipIntroductionTplItems;
 			for (int i = 0; i < vipIntroductionTplItems.Length; i++)
 			{
-				VIPIntroduction vIPIntroduction = vipIntroductionTplItems[i];
-				vIPIntroduction.Vip_Introduction = OTManager.Get("client_cfg_vip_hint_" + vIPIntroduction.Vip_Level + "_desc", new string[0]);
+				VIPIntroduction vipIntroduction = vipIntroductionTplItems[i];
+				vipIntroduction.Vip_Introduction = OTManager.Get("client_cfg_vip_hint_" + vipIntroduction.Vip_Level + "_desc", new string[0]);
 			}
 		}
 		if (this._activityRewardTplItems != null)
@@ -521,9 +521,9 @@ public class TPLManager : IManager
 		ProtocolManager.instance.SendMessage(16025, null);
 	}
 
-	private void _OntTipsTplUpdate(int errCode, TipsTplItem[] down = null)
+	private void _OnTipsTplUpdate(int errCode, TipsTplItem[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			return;
 		}
@@ -538,7 +538,7 @@ public class TPLManager : IManager
 	/// </summary>
 	private void _OnUpdateTplDown(int errCode, UpdateTplDown[] down = null)
 	{
-		if (errCode == 0)
+		if (errCode == (int)SocketErrorCode.SUCCESSFUL)
 		{
 			List<string> tpls = this._BuildShouldUpdateAll();
 			this._serverTplVersion = new TPLManager.TplVersion[tpls.Count];
@@ -565,132 +565,132 @@ public class TPLManager : IManager
 
 	/// <summary>
 	/// Tries to read every table thought to be unchanged. Once one read fails the version check or
-	/// throws, the flag stops all further reads and every table is queued for fetching. A partly
+	/// throws, isMatch stops all further reads and every table is queued for fetching. A partly
 	/// stale cache is therefore never mixed with fresh data.
 	/// </summary>
 	private void _CheckLocalTpl()
 	{
-		bool flag = true;
+		bool isMatch = true;
 		try
 		{
-			if (!this._shouldUpdateTpls.Contains("data_elite_break") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_elite_break") && isMatch)
 			{
-				this._GetTPL<EliteBreakTplItem>("data_elite_break", out flag);
+				this._GetTPL<EliteBreakTplItem>("data_elite_break", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_enchanting") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_enchanting") && isMatch)
 			{
-				this._GetTPL<EnchantingTplItem>("data_enchanting", out flag);
+				this._GetTPL<EnchantingTplItem>("data_enchanting", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("client_data_skill") && flag)
+			if (!this._shouldUpdateTpls.Contains("client_data_skill") && isMatch)
 			{
-				this._GetTPL<SkillTplItem>("client_data_skill", out flag);
+				this._GetTPL<SkillTplItem>("client_data_skill", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_equips") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_equips") && isMatch)
 			{
-				this._GetTPL<EquipTplItem>("data_equips", out flag);
+				this._GetTPL<EquipTplItem>("data_equips", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_hero_to_stone") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_hero_to_stone") && isMatch)
 			{
-				this._GetTPL<HeroToStone>("data_hero_to_stone", out flag);
+				this._GetTPL<HeroToStone>("data_hero_to_stone", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_notice") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_notice") && isMatch)
 			{
-				this._GetTPL<HornList>("data_notice", out flag);
+				this._GetTPL<HornList>("data_notice", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_goods") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_goods") && isMatch)
 			{
-				this._GetTPL<GoodsEntity>("data_goods", out flag);
+				this._GetTPL<GoodsEntity>("data_goods", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("client_data_color") && flag)
+			if (!this._shouldUpdateTpls.Contains("client_data_color") && isMatch)
 			{
-				this._GetTPL<EquipColor>("client_data_color", out flag);
+				this._GetTPL<EquipColor>("client_data_color", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_player_init") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_player_init") && isMatch)
 			{
-				this._GetTPL<GuideHeroIdTPlItem>("data_player_init", out flag);
+				this._GetTPL<GuideHeroIdTPlItem>("data_player_init", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_lottery") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_lottery") && isMatch)
 			{
-				this._GetTPL<LotteryGoodsTplItem>("data_lottery", out flag);
+				this._GetTPL<LotteryGoodsTplItem>("data_lottery", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_vip") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_vip") && isMatch)
 			{
-				this._GetTPL<VipTplItem>("data_vip", out flag);
+				this._GetTPL<VipTplItem>("data_vip", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_player") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_player") && isMatch)
 			{
-				this._GetTPL<PlayerLevelUpTplItem>("data_player", out flag);
+				this._GetTPL<PlayerLevelUpTplItem>("data_player", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("client_data_openlimit") && flag)
+			if (!this._shouldUpdateTpls.Contains("client_data_openlimit") && isMatch)
 			{
-				this._GetTPL<OpenLimitTplItem>("client_data_openlimit", out flag);
+				this._GetTPL<OpenLimitTplItem>("client_data_openlimit", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_rank_pvp_reward") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_rank_pvp_reward") && isMatch)
 			{
-				this._GetTPL<RewardItem>("data_rank_pvp_reward", out flag);
+				this._GetTPL<RewardItem>("data_rank_pvp_reward", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("client_data_shop_hint") && flag)
+			if (!this._shouldUpdateTpls.Contains("client_data_shop_hint") && isMatch)
 			{
-				this._GetTPL<ShopBossSpeakTplItem>("client_data_shop_hint", out flag);
+				this._GetTPL<ShopBossSpeakTplItem>("client_data_shop_hint", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_diamond_exchange_coin") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_diamond_exchange_coin") && isMatch)
 			{
-				this._GetTPL<CoinExchangeItem>("data_diamond_exchange_coin", out flag);
+				this._GetTPL<CoinExchangeItem>("data_diamond_exchange_coin", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_diamond_exchange_ps") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_diamond_exchange_ps") && isMatch)
 			{
-				this._GetTPL<PhyStrengthExchangeItem>("data_diamond_exchange_ps", out flag);
+				this._GetTPL<PhyStrengthExchangeItem>("data_diamond_exchange_ps", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_shop") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_shop") && isMatch)
 			{
-				this._GetTPL<ShopCommodity>("data_shop", out flag);
+				this._GetTPL<ShopCommodity>("data_shop", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_achievements") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_achievements") && isMatch)
 			{
-				this._GetTPL<Tasklist>("data_achievements", out flag);
+				this._GetTPL<Tasklist>("data_achievements", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("client_data_vip_hint") && flag)
+			if (!this._shouldUpdateTpls.Contains("client_data_vip_hint") && isMatch)
 			{
-				this._GetTPL<VIPIntroduction>("client_data_vip_hint", out flag);
+				this._GetTPL<VIPIntroduction>("client_data_vip_hint", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("client_data_activecopy_hint") && flag)
+			if (!this._shouldUpdateTpls.Contains("client_data_activecopy_hint") && isMatch)
 			{
-				this._GetTPL<ActivityRewardItem>("client_data_activecopy_hint", out flag);
+				this._GetTPL<ActivityRewardItem>("client_data_activecopy_hint", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_activity") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_activity") && isMatch)
 			{
-				this._GetTPL<Activity>("data_activity", out flag);
+				this._GetTPL<Activity>("data_activity", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_flash_card") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_flash_card") && isMatch)
 			{
-				this._GetTPL<FlashCardTplItem>("data_flash_card", out flag);
+				this._GetTPL<FlashCardTplItem>("data_flash_card", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_seven_active") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_seven_active") && isMatch)
 			{
-				this._GetTPL<SevenDaysTplItem>("data_seven_active", out flag);
+				this._GetTPL<SevenDaysTplItem>("data_seven_active", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_qte") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_qte") && isMatch)
 			{
-				this._GetTPL<QteTplItem>("data_qte", out flag);
+				this._GetTPL<QteTplItem>("data_qte", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_box") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_box") && isMatch)
 			{
-				this._GetTPL<BoxLotteryTplItem>("data_box", out flag);
+				this._GetTPL<BoxLotteryTplItem>("data_box", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_rewards_pool") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_rewards_pool") && isMatch)
 			{
-				this._GetTPL<LotteryRewardPoolTplItem>("data_rewards_pool", out flag);
+				this._GetTPL<LotteryRewardPoolTplItem>("data_rewards_pool", out isMatch);
 			}
-			if (!this._shouldUpdateTpls.Contains("data_tips") && flag)
+			if (!this._shouldUpdateTpls.Contains("data_tips") && isMatch)
 			{
-				this._GetTPL<TipsTplItem>("data_tips", out flag);
+				this._GetTPL<TipsTplItem>("data_tips", out isMatch);
 			}
 		}
 		catch
 		{
-			flag = false;
+			isMatch = false;
 		}
-		if (!flag)
+		if (!isMatch)
 		{
 			// One failed local read causes a full refetch of all tables.
 			this._shouldUpdateTpls = this._BuildShouldUpdateAll();
@@ -770,11 +770,11 @@ public class TPLManager : IManager
 	/// </summary>
 	private void _ReadLocalTplVersion()
 	{
-		bool isMarch = false;
-		this._localTplVersion = EasySerializer.DeserializeObjectFromFile<TPLManager.TplVersion>("TPLConfig", GameConfig.BUNDLE_VERSION, out isMarch);
-		if (this._localTplVersion == null || !isMarch)
+		bool isMatch = false;
+		this._localTplVersion = EasySerializer.DeserializeObjectFromFile<TPLManager.TplVersion>("TPLConfig", GameConfig.BUNDLE_VERSION, out isMatch);
+		if (this._localTplVersion == null || !isMatch)
 		{
-			this._localTplVersion = EasySerializer.DeserializeObjectFromFile<TPLManager.TplVersion>(GameConfig.DATA_PATH, "TPLConfig", GameConfig.BUNDLE_VERSION, out isMarch);
+			this._localTplVersion = EasySerializer.DeserializeObjectFromFile<TPLManager.TplVersion>(GameConfig.DATA_PATH, "TPLConfig", GameConfig.BUNDLE_VERSION, out isMatch);
 		}
 	}
 
@@ -840,10 +840,10 @@ public class TPLManager : IManager
 		}
 		else
 		{
-			this._skillTplTplItems = this._GetTPL<SkillTplItem>("client_data_skill");
-			if (this._skillTplTplItems == null)
+			this._skillTplItems = this._GetTPL<SkillTplItem>("client_data_skill");
+			if (this._skillTplItems == null)
 			{
-				this._skillTplTplItems = Resourcer.Get<SkillTpl>("client_data_skill").tpls;
+				this._skillTplItems = Resourcer.Get<SkillTpl>("client_data_skill").tpls;
 			}
 		}
 		if (this._shouldUpdateTpls.Contains("data_equips"))
@@ -876,10 +876,10 @@ public class TPLManager : IManager
 		}
 		else
 		{
-			this._horntplItems = this._GetTPL<HornList>("data_notice");
-			if (this._horntplItems == null)
+			this._hornTplItems = this._GetTPL<HornList>("data_notice");
+			if (this._hornTplItems == null)
 			{
-				this._horntplItems = Resourcer.Get<HornTpl>("data_notice").tpls;
+				this._hornTplItems = Resourcer.Get<HornTpl>("data_notice").tpls;
 			}
 		}
 		if (this._shouldUpdateTpls.Contains("data_goods"))
@@ -888,10 +888,10 @@ public class TPLManager : IManager
 		}
 		else
 		{
-			this._goodstplItems = this._GetTPL<GoodsEntity>("data_goods");
-			if (this._goodstplItems == null)
+			this._goodsTplItems = this._GetTPL<GoodsEntity>("data_goods");
+			if (this._goodsTplItems == null)
 			{
-				this._goodstplItems = Resourcer.Get<GoodsTpl>("data_goods").tpls;
+				this._goodsTplItems = Resourcer.Get<GoodsTpl>("data_goods").tpls;
 			}
 		}
 		if (this._shouldUpdateTpls.Contains("client_data_color"))
@@ -1107,10 +1107,10 @@ public class TPLManager : IManager
 		}
 		else
 		{
-			this._boxLotteryTplItem = this._GetTPL<BoxLotteryTplItem>("data_box");
-			if (this._boxLotteryTplItem == null)
+			this._boxLotteryTplItems = this._GetTPL<BoxLotteryTplItem>("data_box");
+			if (this._boxLotteryTplItems == null)
 			{
-				this._boxLotteryTplItem = Resourcer.Get<BoxLotteryTpl>("data_box").tpls;
+				this._boxLotteryTplItems = Resourcer.Get<BoxLotteryTpl>("data_box").tpls;
 			}
 		}
 		if (this._shouldUpdateTpls.Contains("data_rewards_pool"))
@@ -1138,7 +1138,7 @@ public class TPLManager : IManager
 			}
 		}
 		// These three tables come only from built-in resources and are never versioned.
-		this._heroBgTplitmes = Resourcer.Get<HeroBgTpl>("HeroBgTpl").tpls;
+		this._heroBgTplItems = Resourcer.Get<HeroBgTpl>("HeroBgTpl").tpls;
 		this._languageTplItems = Resourcer.Get<LanguageTpl>("LanguageTpl").tpls;
 		this._paramsTplItems = Resourcer.Get<ParamsTpl>("ParamsTpl").tpls;
 		// Runs last, so the tables just loaded already have their localized text.
@@ -1147,17 +1147,17 @@ public class TPLManager : IManager
 
 	private void _OnBoxLotteryTplUpdate(int errCode, BoxLotteryTplItem[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			return;
 		}
-		this._boxLotteryTplItem = down;
-		this._SerializeObjectToFile(this._boxLotteryTplItem, "data_box", null);
+		this._boxLotteryTplItems = down;
+		this._SerializeObjectToFile(this._boxLotteryTplItems, "data_box", null);
 	}
 
 	private void _OnLotteryRewardPoolTplUpdate(int errCode, LotteryRewardPoolTplItem[] down)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			return;
 		}
@@ -1174,20 +1174,20 @@ public class TPLManager : IManager
 		if (!this._boxLotteryItems.ContainsKey(id))
 		{
 			this._boxLotteryItems.Add(id, new List<ItemGoods>());
-			BoxLotteryTplItem boxLotteryTplItem = System.Array.Find<BoxLotteryTplItem>(this._boxLotteryTplItem, (BoxLotteryTplItem item) => item.id == id);
+			BoxLotteryTplItem boxLotteryTplItem = System.Array.Find<BoxLotteryTplItem>(this._boxLotteryTplItems, (BoxLotteryTplItem item) => item.id == id);
 			if (boxLotteryTplItem != null)
 			{
 				// Strips the outer braces and splits the content into entries. For
 				// "{{{101,2},1},{{102,5},1}}" the entries are "{{101,2},1" and "{102,5},1}".
-				string[] array = boxLotteryTplItem.content.Substring(1, boxLotteryTplItem.content.Length - 2).Split(new string[]
+				string[] entries = boxLotteryTplItem.content.Substring(1, boxLotteryTplItem.content.Length - 2).Split(new string[]
 				{
 					"},{"
 				}, StringSplitOptions.RemoveEmptyEntries);
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < entries.Length; i++)
 				{
 					// Drops the first and last character, then keeps the text before the first
 					// "},". This gives "{101,2" and "102,5" for the two entries.
-					string text = array[i].Substring(1, array[i].Length - 2).Split(new string[]
+					string text = entries[i].Substring(1, entries[i].Length - 2).Split(new string[]
 					{
 						"},"
 					}, StringSplitOptions.RemoveEmptyEntries)[0];
@@ -1201,12 +1201,12 @@ public class TPLManager : IManager
 					// are used.
 					text = text.Insert(0, "[");
 					text += "]";
-					int[] array2 = JsonReader.Deserialize<int[]>(text);
+					int[] values = JsonReader.Deserialize<int[]>(text);
 					this._boxLotteryItems[id].Add(new ItemGoods
 					{
-						goodsId = array2[0],
-						goodsEntity = ItemManager.instance.GetGoodsEntity(array2[0]),
-						num = (ushort)array2[1]
+						goodsId = values[0],
+						goodsEntity = ItemManager.instance.GetGoodsEntity(values[0]),
+						num = (ushort)values[1]
 					});
 				}
 			}
@@ -1220,7 +1220,7 @@ public class TPLManager : IManager
 
 	private void _OnNewActivityTplUpdate(int errCode, Activity[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败data_activity:" + errCode);
 			return;
@@ -1231,7 +1231,7 @@ public class TPLManager : IManager
 
 	private void _OnFlashCardTplItemsUpdate(int errCode, FlashCardTplItem[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败data_flash_card:" + errCode);
 			return;
@@ -1242,7 +1242,7 @@ public class TPLManager : IManager
 
 	private void _OnSevenDaysTPLUpdate(int errCode, SevenDaysTplItem[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败data_seven_active:" + errCode);
 			return;
@@ -1253,7 +1253,7 @@ public class TPLManager : IManager
 
 	private void _OnQteTPLUpdate(int errCode, QteTplItem[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败data_qte:" + errCode);
 			return;
@@ -1275,7 +1275,7 @@ public class TPLManager : IManager
 
 	private void _OnActivityRewardTplUpdate(int errCode, ActivityRewardItem[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败client_data_activecopy_hint:" + errCode);
 			return;
@@ -1295,7 +1295,7 @@ public class TPLManager : IManager
 
 	private void _OnVipIntroductionTplUpdate(int errCode, VIPIntroduction[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败client_data_vip_hint:" + errCode);
 			return;
@@ -1307,15 +1307,15 @@ public class TPLManager : IManager
 			VIPIntroduction[] vipIntroductionTplItems = TPLManager.instance.vipIntroductionTplItems;
 			for (int i = 0; i < vipIntroductionTplItems.Length; i++)
 			{
-				VIPIntroduction vIPIntroduction = vipIntroductionTplItems[i];
-				vIPIntroduction.Vip_Introduction = OTManager.Get("client_cfg_vip_hint_" + vIPIntroduction.Vip_Level + "_desc", new string[0]);
+				VIPIntroduction vipIntroduction = vipIntroductionTplItems[i];
+				vipIntroduction.Vip_Introduction = OTManager.Get("client_cfg_vip_hint_" + vipIntroduction.Vip_Level + "_desc", new string[0]);
 			}
 		}
 	}
 
 	private void _OnTaskTplUpdate(int errCode, Tasklist[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败data_achievements:" + errCode);
 			return;
@@ -1326,7 +1326,7 @@ public class TPLManager : IManager
 
 	private void _OnShopCommodityUpdate(int errCode, ShopCommodityTplDown[] down = null)
 	{
-		if (errCode == 0)
+		if (errCode == (int)SocketErrorCode.SUCCESSFUL)
 		{
 			// An empty reply leaves the previous array in place. That array is still written under
 			// the new version.
@@ -1377,7 +1377,7 @@ public class TPLManager : IManager
 
 	private void _OnPsExchangeTplUpdate(int errCode, PhyStrengthExchangeItem[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败data_diamond_exchange_ps:" + errCode);
 			return;
@@ -1388,7 +1388,7 @@ public class TPLManager : IManager
 
 	private void _OnCoinExchangeTplUpdate(int errCode, CoinExchangeItem[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败data_diamond_exchange_coin:" + errCode);
 			return;
@@ -1399,7 +1399,7 @@ public class TPLManager : IManager
 
 	private void _OnShopBossSpeakTplUpdate(int errCode, ShopBossSpeakTplItem[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败client_data_shop_hint:" + errCode);
 			return;
@@ -1410,7 +1410,7 @@ public class TPLManager : IManager
 
 	private void _OnPVPRewardTplUpdate(int errCode, RewardItem[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败data_rank_pvp_reward:" + errCode);
 			return;
@@ -1421,7 +1421,7 @@ public class TPLManager : IManager
 
 	private void _OnOpenLimitTplUpdate(int errCode, OpenLimitTplItem[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败client_data_openlimit:" + errCode);
 			return;
@@ -1432,7 +1432,7 @@ public class TPLManager : IManager
 
 	private void _OnPlayerLevelTplUpdate(int errCode, PlayerLevelUpTplItem[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败data_player:" + errCode);
 			return;
@@ -1443,7 +1443,7 @@ public class TPLManager : IManager
 
 	private void _OnVipTplUpdate(int errCode, VipTplItem[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败data_vip:" + errCode);
 			return;
@@ -1454,7 +1454,7 @@ public class TPLManager : IManager
 
 	private void _OnLotteryGoodsTplUpdate(int errCode, LotteryGoodsTplItem[] down = null)
 	{
-		if (errCode == 0)
+		if (errCode == (int)SocketErrorCode.SUCCESSFUL)
 		{
 			// An empty reply is neither written nor recorded as updated. SaveTplVersion will then
 			// keep the old version file.
@@ -1470,7 +1470,7 @@ public class TPLManager : IManager
 
 	private void _OnGuideHeroTplUpdate(int errCode, GuideHeroIdTPlItem[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败data_player_init:" + errCode);
 			return;
@@ -1481,7 +1481,7 @@ public class TPLManager : IManager
 
 	private void _OnColorTplUpdate(int errCode, EquipColor[] down = null)
 	{
-		if (errCode == 0)
+		if (errCode == (int)SocketErrorCode.SUCCESSFUL)
 		{
 			// As with the shop table, an empty reply leaves the previous array and still writes it
 			// under the new version.
@@ -1503,29 +1503,29 @@ public class TPLManager : IManager
 
 	private void _OnGoodsTplUpdate(int errCode, GoodsEntity[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败data_goods:" + errCode);
 			return;
 		}
-		this._goodstplItems = down;
+		this._goodsTplItems = down;
 		this._SerializeObjectToFile(this.goodstplItems, "data_goods", null);
 	}
 
 	private void _OnHornUpdate(int errCode, HornList[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败data_notice:" + errCode);
 			return;
 		}
-		this._horntplItems = down;
+		this._hornTplItems = down;
 		this._SerializeObjectToFile(this.horntplItems, "data_notice", null);
 	}
 
 	private void _OnHeroToStoneTplUpdate(int errCode, HeroToStone[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败data_hero_to_stone:" + errCode);
 			return;
@@ -1536,7 +1536,7 @@ public class TPLManager : IManager
 
 	private void _OnEquipTplUpdate(int errCode, EquipTplDown[] down = null)
 	{
-		if (errCode == 0)
+		if (errCode == (int)SocketErrorCode.SUCCESSFUL)
 		{
 			// Copies the protocol records into the table type field by field, because the cache
 			// stores EquipTplItem, not the protocol type. An empty reply keeps the previous array.
@@ -1587,12 +1587,12 @@ public class TPLManager : IManager
 
 	private void _OnSkillTplUpdate(int errCode, SkillTplDown[] down = null)
 	{
-		if (errCode == 0)
+		if (errCode == (int)SocketErrorCode.SUCCESSFUL)
 		{
 			// Same copy as the equipment table. An empty reply keeps the previous array.
 			if (down.Length > 0)
 			{
-				this._skillTplTplItems = new SkillTplItem[down.Length];
+				this._skillTplItems = new SkillTplItem[down.Length];
 				for (int i = 0; i < down.Length; i++)
 				{
 					this.skillTplTplItems[i] = new SkillTplItem();
@@ -1619,7 +1619,7 @@ public class TPLManager : IManager
 
 	private void _OnEnchantingTplUpdate(int errCode, EnchantingTplDown[] down = null)
 	{
-		if (errCode == 0)
+		if (errCode == (int)SocketErrorCode.SUCCESSFUL)
 		{
 			// Same copy as the equipment table. An empty reply keeps the previous array.
 			if (down.Length > 0)
@@ -1644,7 +1644,7 @@ public class TPLManager : IManager
 
 	private void _OnEliteTplUpdate(int errCode, EliteBreakTplItem[] down = null)
 	{
-		if (errCode != 0)
+		if (errCode != (int)SocketErrorCode.SUCCESSFUL)
 		{
 			Log.Error("配置更新失败data_elite_break:" + errCode);
 			return;
@@ -1673,22 +1673,22 @@ public class TPLManager : IManager
 	/// </summary>
 	private T[] _GetTPL<T>(string name)
 	{
-		bool flag = false;
-		return this._GetTPL<T>(name, out flag);
+		bool isMatch = false;
+		return this._GetTPL<T>(name, out isMatch);
 	}
 
 	/// <summary>
 	/// Reads the table from the cache, checked against the server's version. If it is missing or
-	/// stale, it tries the data path. isMarch reports whether the version of the returned data
-	/// matched. The result may be non-null with isMarch false.
+	/// stale, it tries the data path. isMatch reports whether the version of the returned data
+	/// matched. The result may be non-null with isMatch false.
 	/// </summary>
-	private T[] _GetTPL<T>(string name, out bool isMarch)
+	private T[] _GetTPL<T>(string name, out bool isMatch)
 	{
 		string version = System.Array.Find<TPLManager.TplVersion>(this._serverTplVersion, (TPLManager.TplVersion it) => it.tpl == name)?.version;
-		T[] result = EasySerializer.DeserializeObjectFromFile<T>(GameConfig.CACHE_ASSETS_PATH, name, version, out isMarch);
-		if (result == null || !isMarch)
+		T[] result = EasySerializer.DeserializeObjectFromFile<T>(GameConfig.CACHE_ASSETS_PATH, name, version, out isMatch);
+		if (result == null || !isMatch)
 		{
-			result = EasySerializer.DeserializeObjectFromFile<T>(GameConfig.DATA_PATH, name, version, out isMarch);
+			result = EasySerializer.DeserializeObjectFromFile<T>(GameConfig.DATA_PATH, name, version, out isMatch);
 		}
 		return result;
 	}
