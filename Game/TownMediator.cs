@@ -338,8 +338,8 @@ public class TownMediator : Mediator
                 {
                     // Body must be a bool; it is passed through as the flag for the private chat
                     // marker.
-                    bool hide = (bool)notification.Body;
-                    _UI.ShowNewPrivateChat(hide);
+                    bool show = (bool)notification.Body;
+                    _UI.ShowNewPrivateChat(show);
                 }
                 break;
             case TownNotes.SHOW_PRIVATE_CHAT:

@@ -65,7 +65,7 @@ public class WebChatPanel : MonoBehaviour
     private bool bResetPosition = false;
     
     private int _iLastSpeakTime = 0;
-    private int _iInputlableWidth = 0;
+    private int _iInputLabelWidth = 0;
     private float _fOpenDelayTime = 0;
     private bool _bOpenFinish = false;
 
@@ -141,7 +141,7 @@ public class WebChatPanel : MonoBehaviour
             }
             else
             {
-                _iInputlableWidth = inputlable.width;
+                _iInputLabelWidth = inputlable.width;
                 vec3InitPosition = transform.localPosition;
                 bResetPosition = true;
             }
@@ -181,9 +181,7 @@ public class WebChatPanel : MonoBehaviour
         btnDecrease.gameObject.SetActive(true);
         _objMax.SetActive(true);
         _objMin.SetActive(false);
-        // 3 is compared directly against chatType here, where _ShowChat uses Enum_ChatType.Private
-        // for the same check.
-        if (_proxy.chatType == 3)
+        if (_proxy.chatType == (int)Enum_ChatType.Private)
         {
             _objPrivateChatTargetMax.SetActive(true);
             _objPrivateChatTargetMin.SetActive(false);
@@ -218,7 +216,7 @@ public class WebChatPanel : MonoBehaviour
         btnDecrease.gameObject.SetActive(false);
         _objMax.SetActive(false);
         _objMin.SetActive(true);
-        if (_proxy.chatType == 3)
+        if (_proxy.chatType == (int)Enum_ChatType.Private)
         {
             _objPrivateChatTargetMax.SetActive(false);
             _objPrivateChatTargetMin.SetActive(true);
@@ -359,8 +357,8 @@ public class WebChatPanel : MonoBehaviour
                 _objPrivateChatTargetMin.SetActive(false);
                 // World leaves the input label 50 below its captured width, while guild and
                 // private widen it to captured + 80 - 70, which is 10 above.
-                inputlable.width = _iInputlableWidth - 50;
-                inputbg.width = _iInputlableWidth + GUILD_INPUT_WIDTH_OFFSET;
+                inputlable.width = _iInputLabelWidth - 50;
+                inputbg.width = _iInputLabelWidth + GUILD_INPUT_WIDTH_OFFSET;
                 inputBoxCollider.size = new Vector2(inputbg.width, inputBoxCollider.size.y);
                 world.isEnabled = false;
                 guild.isEnabled = true;
@@ -374,8 +372,8 @@ public class WebChatPanel : MonoBehaviour
                 }
                 _objPrivateChatTargetMax.SetActive(false);
                 _objPrivateChatTargetMin.SetActive(false);
-                inputlable.width = _iInputlableWidth + GUILD_INPUT_WIDTH_OFFSET - 70;
-                inputbg.width = _iInputlableWidth + GUILD_INPUT_WIDTH_OFFSET;
+                inputlable.width = _iInputLabelWidth + GUILD_INPUT_WIDTH_OFFSET - 70;
+                inputbg.width = _iInputLabelWidth + GUILD_INPUT_WIDTH_OFFSET;
                 inputBoxCollider.size = new Vector2(inputbg.width, inputBoxCollider.size.y);
                 world.isEnabled = true;
                 guild.isEnabled = false;
@@ -394,8 +392,8 @@ public class WebChatPanel : MonoBehaviour
                     _objPrivateChatTargetMin.SetActive(true);
                 }
                 UpdatePrivateChat();
-                inputlable.width = _iInputlableWidth + GUILD_INPUT_WIDTH_OFFSET - 70;
-                inputbg.width = _iInputlableWidth + GUILD_INPUT_WIDTH_OFFSET;
+                inputlable.width = _iInputLabelWidth + GUILD_INPUT_WIDTH_OFFSET - 70;
+                inputbg.width = _iInputLabelWidth + GUILD_INPUT_WIDTH_OFFSET;
                 inputBoxCollider.size = new Vector2(inputbg.width, inputBoxCollider.size.y);
                 world.isEnabled = true;
                 guild.isEnabled = true;

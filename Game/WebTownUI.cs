@@ -10,7 +10,7 @@ using Basic.Managers;
 /// </summary>
 public class WebTownUI : TownUIBase
 {
-    private const string SOUND_COLSE = "playerinfo_button_sound_off_1";
+    private const string SOUND_CLOSE = "playerinfo_button_sound_off_1";
     private const string SOUND_OPEN = "playerinfo_button_sound_on_1";
     Layout_WebTownUI _mLayout;
     private Layout_WebTownUI _layout
@@ -56,7 +56,7 @@ public class WebTownUI : TownUIBase
         Pool.GetComponent<UIEventListener>(btnTask).onClick += _OnBtnTaskClick;
 
         Pool.GetComponent<UIEventListener>(btnSound).onClick += _OnBtnSoundClick;
-        Pool.GetComponent<UIEventListener>(btnSystemSeting).onClick += _OnSystemSetingClick;
+        Pool.GetComponent<UIEventListener>(btnSystemSeting).onClick += _OnSystemSettingClick;
         Pool.GetComponent<UIEventListener>(btnMail).onClick += _OnClickBtnMail;
         // The result is not stored; the call only makes sure the chat object has a WebChatPanel
         // before it is used.
@@ -75,7 +75,7 @@ public class WebTownUI : TownUIBase
         }
         else
         {
-            m_spSound.spriteName = SOUND_COLSE;
+            m_spSound.spriteName = SOUND_CLOSE;
             global::Audio.sfxActive = false;
         }
     }
@@ -87,7 +87,7 @@ public class WebTownUI : TownUIBase
         Pool.GetComponent<UIEventListener>(btnActivity).onClick -= _OnBtnActivityClick;
         Pool.GetComponent<UIEventListener>(btnTask).onClick -= _OnBtnTaskClick;
         Pool.GetComponent<UIEventListener>(btnSound).onClick -= _OnBtnSoundClick;
-        Pool.GetComponent<UIEventListener>(btnSystemSeting).onClick -= _OnSystemSetingClick;
+        Pool.GetComponent<UIEventListener>(btnSystemSeting).onClick -= _OnSystemSettingClick;
         Pool.GetComponent<UIEventListener>(btnMail).onClick -= _OnClickBtnMail;
 
         EventManager.RemoveListener<System.Action>(NewActivityManager.instance, NewActivityManager.EVENT_UPDATE_NEW_ACTIVITY, _OnActivityUpdate);
@@ -161,7 +161,7 @@ public class WebTownUI : TownUIBase
 
     }
 
-    void _OnSystemSetingClick(GameObject go)
+    void _OnSystemSettingClick(GameObject go)
     {
         Audio.PlayClickOk();
         Facade.Instance.SendNotification("SHOW_SYSTEM_SETING");
@@ -219,7 +219,7 @@ public class WebTownUI : TownUIBase
         }
         else
         {
-            m_spSound.spriteName = SOUND_COLSE;
+            m_spSound.spriteName = SOUND_CLOSE;
             Audio.musicActive = false;
             Audio.sfxActive = false;
         }
