@@ -13,7 +13,7 @@ public class ArmorBar : MonoBehaviour
 	public int _curMagicArmor;
 	public int _curPhyArmor;
 
-	public void Refrssh(int value, bool b, bool isMagic)
+	public void Refresh(int value, bool b, bool isMagic)
 	{
 		if (isMagic)
 		{

@@ -22,7 +22,7 @@ public class BookManager : IManager
     /// The turns of the normal chapters in order.
     /// </summary>
     public List<BookChapterTplItem.Turn> turns = new List<BookChapterTplItem.Turn>();
-    public List<ActivityData> Getactivity = new List<ActivityData>();
+    public List<ActivityData> activities = new List<ActivityData>();
     /// <summary>
     /// Days of the week (Week) of the activities and of the prophecies.
     /// </summary>
@@ -67,7 +67,7 @@ public class BookManager : IManager
         {
             today = down.today;
             number = down.number;
-            Getactivity = new List<ActivityData>(down.activity);
+            activities = new List<ActivityData>(down.activity);
             EventManager.Dispatch(this, "UPDATE_ACTIVITY_TIME_DATA");
         }
     }

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class CameraDragger : MonoBehaviour
 {
-    public bool isDraging;
+    public bool isDragging;
     public float left, right;
 
     void Awake()
@@ -18,7 +18,7 @@ public class CameraDragger : MonoBehaviour
     /// </summary>
     public void AutoDrag(DragAlign align)
     {
-        isDraging = false;
+        isDragging = false;
         Vector3 position = transform.position;
         position.x = align == DragAlign.Left ? left : align == DragAlign.Right ? right : (left + right) / 2;
         transform.position = position;

@@ -19,7 +19,7 @@ public class ChatManager : IManager
 
     public List<Get_msgDown> newsWorld = new List<Get_msgDown>();
     public List<Get_msgDown> newsGuild = new List<Get_msgDown>();
-    public List<Get_msgDown> newPrivate = new List<Get_msgDown>();
+    public List<Get_msgDown> newsPrivate = new List<Get_msgDown>();
 
     public void Init()
     {
@@ -46,7 +46,7 @@ public class ChatManager : IManager
                 newsGuild.Insert(0, down);
                 break;
             case (int)Enum_ChatType.Private:
-                newPrivate.Insert(0, down);
+                newsPrivate.Insert(0, down);
                 break;
         }
         EventManager.Dispatch(this, UPDATE_NEWS);

@@ -37,8 +37,8 @@ public class CopyDotaReward : MonoBehaviour
 	void Update()
 	{
 		DotaProxy proxy = Facade.Instance.RetrieveProxy(DotaProxy.NAME) as DotaProxy;
-		txtCoin.text = proxy.pickupedCoin.ToString();
-		txtItem.text = proxy.pickupedItem.ToString();
+		txtCoin.text = proxy.pickedUpCoin.ToString();
+		txtItem.text = proxy.pickedUpItem.ToString();
 	}
 
 	private void _OnClickOK(GameObject go)

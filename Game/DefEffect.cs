@@ -163,7 +163,7 @@ public class Silenced : StateEffect
 		AddPersistentFX(fx, this.actor);
 		StartCoroutine(Wake());
 		mHero.state = Change(mHero.state);
-		if(mHero.mAction != null && mHero.mAction.canBeSilended) mHero.mAction.forceQuit = true;
+		if(mHero.mAction != null && mHero.mAction.canBeSilenced) mHero.mAction.forceQuit = true;
 	}
 
 	private IEnumerator Wake()
@@ -171,7 +171,7 @@ public class Silenced : StateEffect
 		yield return WaitForSuperAction.Do(this, lifeTime);
 		// Clears forceQuit on the action that is current when the silence ends, which may differ
 		// from the one cut at start.
-		if(mHero.mAction != null && mHero.mAction.canBeSilended) mHero.mAction.forceQuit = false;
+		if(mHero.mAction != null && mHero.mAction.canBeSilenced) mHero.mAction.forceQuit = false;
 		Destroy(this);
 	}
 

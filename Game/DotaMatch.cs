@@ -79,7 +79,7 @@ public class DotaMatch : MonoBehaviour
 				droper.rewardCount = reward.count;
 				droper.transform.localPosition = new Vector3(hero.position.x * 100, 0, 0);
 				droper.transform.localScale = Vector3.one;
-				droper.pickupedPos = new Vector3(400, 280, 0);
+				droper.pickedUpPos = new Vector3(400, 280, 0);
 				droper.rightBorderX = 400;
 				droper.Drop();
 			}

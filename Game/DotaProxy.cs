@@ -12,8 +12,8 @@ public class DotaProxy : Proxy
 
 	public bool isQuit;
 	public bool isReplay;
-	public int pickupedItem;
-	public int pickupedCoin;
+	public int pickedUpItem;
+	public int pickedUpCoin;
 	public DotaData data = new DotaData();
 
 	public DotaProxy() : base(NAME)

@@ -28,7 +28,7 @@ public class Engine : MonoBehaviour
 	}
 
 	public VersionManager versionManager = new VersionManager();
-	public BundleManager bundleManger = new BundleManager();
+	public BundleManager bundleManager = new BundleManager();
 
 	private List<ITickObject> _tickObjects = new List<ITickObject>();
 	private float _connectTime;

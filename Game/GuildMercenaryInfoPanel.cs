@@ -14,15 +14,15 @@ public class GuildMercenaryInfoPanel : Panel
     private const int MAX_GRADE = 10;
     private const int MAX_STAR = 5;
     public const int COSTOFEVOLUTION = 100000;
-    public List<UISprite> pngStartList = new List<UISprite>();
+    public List<UISprite> pngStarList = new List<UISprite>();
 
     public List<UIButton> btnEquipment = new List<UIButton>();
-    public List<UISprite> pngEquitMenGrade = new List<UISprite>();
+    public List<UISprite> pngEquipmentGrade = new List<UISprite>();
     public List<Phalanx> pngEquipStars = new List<Phalanx>();
 
     public Color canEquip = new Color(121, 255, 88, 255);
     public Color hasEquip = new Color(255, 238, 225, 255);
-    public Color canForgin = new Color(121, 255, 88, 255);
+    public Color canForge = new Color(121, 255, 88, 255);
     public Color noEquip = new Color(255, 238, 225, 255);
 
     public float moveTime = 2.5f;
@@ -47,7 +47,7 @@ public class GuildMercenaryInfoPanel : Panel
     public UISprite imgPlayerFrame;
     public UIButton btnDetail;
     public UIButton btnSkillUp;
-    public UIButton btnAltas;
+    public UIButton btnAtlas;
     public Component goHeroAnimationHeroPos;
     private HeroData _heroData;
 
@@ -84,11 +84,11 @@ public class GuildMercenaryInfoPanel : Panel
         Component hero = UIUtil.GetChildByName<Component>(gameObject, "heroInfoItem");
 
         Component star = UIUtil.GetChildByName<Component>(hero.gameObject, "star");
-        pngStartList.Add(UIUtil.GetChildByName<UISprite>(star.gameObject, "star1"));
-        pngStartList.Add(UIUtil.GetChildByName<UISprite>(star.gameObject, "star2"));
-        pngStartList.Add(UIUtil.GetChildByName<UISprite>(star.gameObject, "star3"));
-        pngStartList.Add(UIUtil.GetChildByName<UISprite>(star.gameObject, "star4"));
-        pngStartList.Add(UIUtil.GetChildByName<UISprite>(star.gameObject, "star5"));
+        pngStarList.Add(UIUtil.GetChildByName<UISprite>(star.gameObject, "star1"));
+        pngStarList.Add(UIUtil.GetChildByName<UISprite>(star.gameObject, "star2"));
+        pngStarList.Add(UIUtil.GetChildByName<UISprite>(star.gameObject, "star3"));
+        pngStarList.Add(UIUtil.GetChildByName<UISprite>(star.gameObject, "star4"));
+        pngStarList.Add(UIUtil.GetChildByName<UISprite>(star.gameObject, "star5"));
 
 
         pngHeroType = UIUtil.GetChildByName<UISprite>(hero.gameObject, "type");
@@ -96,37 +96,37 @@ public class GuildMercenaryInfoPanel : Panel
         heroNameFrame = UIUtil.GetChildByName<UISprite>(txtHeroName.gameObject, "heroNameFrame");
         UIButton button = UIUtil.GetChildByName<UIButton>(hero.gameObject, "equip1");
         btnEquipment.Add(button);
-        pngEquitMenGrade.Add(UIUtil.GetChildByName<UISprite>(button.gameObject, "bg"));
+        pngEquipmentGrade.Add(UIUtil.GetChildByName<UISprite>(button.gameObject, "bg"));
         pngEquipStars.Add(UIUtil.GetChildByName<Phalanx>(button.gameObject, "Stars"));
 
         button = UIUtil.GetChildByName<UIButton>(hero.gameObject, "equip2");
         btnEquipment.Add(button);
-        pngEquitMenGrade.Add(UIUtil.GetChildByName<UISprite>(button.gameObject, "bg"));
+        pngEquipmentGrade.Add(UIUtil.GetChildByName<UISprite>(button.gameObject, "bg"));
         pngEquipStars.Add(UIUtil.GetChildByName<Phalanx>(button.gameObject, "Stars"));
 
         button = UIUtil.GetChildByName<UIButton>(hero.gameObject, "equip3");
         btnEquipment.Add(button);
-        pngEquitMenGrade.Add(UIUtil.GetChildByName<UISprite>(button.gameObject, "bg"));
+        pngEquipmentGrade.Add(UIUtil.GetChildByName<UISprite>(button.gameObject, "bg"));
         pngEquipStars.Add(UIUtil.GetChildByName<Phalanx>(button.gameObject, "Stars"));
 
         button = UIUtil.GetChildByName<UIButton>(hero.gameObject, "equip4");
         btnEquipment.Add(button);
-        pngEquitMenGrade.Add(UIUtil.GetChildByName<UISprite>(button.gameObject, "bg"));
+        pngEquipmentGrade.Add(UIUtil.GetChildByName<UISprite>(button.gameObject, "bg"));
         pngEquipStars.Add(UIUtil.GetChildByName<Phalanx>(button.gameObject, "Stars"));
 
         button = UIUtil.GetChildByName<UIButton>(hero.gameObject, "equip5");
         btnEquipment.Add(button);
-        pngEquitMenGrade.Add(UIUtil.GetChildByName<UISprite>(button.gameObject, "bg"));
+        pngEquipmentGrade.Add(UIUtil.GetChildByName<UISprite>(button.gameObject, "bg"));
         pngEquipStars.Add(UIUtil.GetChildByName<Phalanx>(button.gameObject, "Stars"));
 
         button = UIUtil.GetChildByName<UIButton>(hero.gameObject, "equip6");
         btnEquipment.Add(button);
-        pngEquitMenGrade.Add(UIUtil.GetChildByName<UISprite>(button.gameObject, "bg"));
+        pngEquipmentGrade.Add(UIUtil.GetChildByName<UISprite>(button.gameObject, "bg"));
         pngEquipStars.Add(UIUtil.GetChildByName<Phalanx>(button.gameObject, "Stars"));
 
         btnDetail = UIUtil.GetChildByName<UIButton>(hero.gameObject, "btnDetailInfo");
         btnSkillUp = UIUtil.GetChildByName<UIButton>(hero.gameObject, "btnSkillUp");
-        btnAltas = UIUtil.GetChildByName<UIButton>(hero.gameObject, "btnAtlas");
+        btnAtlas = UIUtil.GetChildByName<UIButton>(hero.gameObject, "btnAtlas");
 
         Component view = UIUtil.GetChildByName<Component>(hero.gameObject, "desc");
         txtLevel = UIUtil.GetChildByName<UILabel>(view.gameObject, "txtLevel");
@@ -149,7 +149,7 @@ public class GuildMercenaryInfoPanel : Panel
         Pool.GetComponent<UIEventListener>(btnDetail).onClick += _OnDetailClick;
         Pool.GetComponent<UIEventListener>(btnSkillUp).onClick += _OnSkillUpClick;
         Pool.GetComponent<UIEventListener>(goHeroAnimationHeroPos).onClick += _OnHeroClick;
-        Pool.GetComponent<UIEventListener>(btnAltas).onClick += _OnClickAtlas;
+        Pool.GetComponent<UIEventListener>(btnAtlas).onClick += _OnClickAtlas;
         Pool.GetComponent<UIEventListener>(_btnClose).onClick += _OnClickClose;
     }
 
@@ -163,7 +163,7 @@ public class GuildMercenaryInfoPanel : Panel
         Pool.GetComponent<UIEventListener>(btnSkillUp).onClick -= _OnSkillUpClick;
 
         Pool.GetComponent<UIEventListener>(goHeroAnimationHeroPos).onClick -= _OnHeroClick;
-        Pool.GetComponent<UIEventListener>(btnAltas).onClick -= _OnClickAtlas;
+        Pool.GetComponent<UIEventListener>(btnAtlas).onClick -= _OnClickAtlas;
         Pool.GetComponent<UIEventListener>(_btnClose).onClick -= _OnClickClose;
         _texture = null;
     }
@@ -194,7 +194,7 @@ public class GuildMercenaryInfoPanel : Panel
             if (_heroData.equips[i].dynamicData.isEnabled)
             {
                 UIUtil.SetButtonColor(btnEquipment[i], Color.white);
-                pngEquitMenGrade[i].spriteName = ItemManager.instance.GetGradeFrame(equip.gradeColor);
+                pngEquipmentGrade[i].spriteName = ItemManager.instance.GetGradeFrame(equip.gradeColor);
 
                 // Enchant stars appear only when enchantExp is above zero. With zero experience
                 // the star row is hidden, whatever level the manager returns.
@@ -215,18 +215,18 @@ public class GuildMercenaryInfoPanel : Panel
                 // A disabled slot still shows its icon, but greyed and with the grade-1 frame.
                 pngEquipStars[i].gameObject.SetActive(false);
 
-                pngEquitMenGrade[i].spriteName = ItemManager.instance.GetGradeFrame(1);
+                pngEquipmentGrade[i].spriteName = ItemManager.instance.GetGradeFrame(1);
                 UIUtil.SetButtonColor(btnEquipment[i], UIUtil.GrayColor);
             }
             // Every slot button is disabled whether or not it is enabled in the data, so the slots
             // only display and never react to clicks.
             btnEquipment[i].isEnabled = false;
         }
-        for (int i = 0; i < pngStartList.Count; i++)
+        for (int i = 0; i < pngStarList.Count; i++)
         {
             // Star i is lit when i < star. For example, star 3 gives full, full, full, empty,
             // empty, and any value of 5 or more lights all five.
-            pngStartList[i].spriteName = i < _heroData.dynamicData.star ? "StarFull" : "StarEmpty";
+            pngStarList[i].spriteName = i < _heroData.dynamicData.star ? "StarFull" : "StarEmpty";
         }
 
         // There is no default case, so any other type keeps whatever sprite was set before.
@@ -294,7 +294,7 @@ public class GuildMercenaryInfoPanel : Panel
             _isAtlas = true;
             UIUtil.SetButtonSpriteName(btnDetail, CHOOSE_SPRITE_NAME);
             UIUtil.SetButtonSpriteName(btnSkillUp, NO_CHOOSE_SPRITE_NAME);
-            UIUtil.SetButtonSpriteName(btnAltas, NO_CHOOSE_SPRITE_NAME);
+            UIUtil.SetButtonSpriteName(btnAtlas, NO_CHOOSE_SPRITE_NAME);
         }
         else
         {
@@ -320,7 +320,7 @@ public class GuildMercenaryInfoPanel : Panel
             _isDetail = true;
             UIUtil.SetButtonSpriteName(btnDetail, NO_CHOOSE_SPRITE_NAME);
             UIUtil.SetButtonSpriteName(btnSkillUp, NO_CHOOSE_SPRITE_NAME);
-            UIUtil.SetButtonSpriteName(btnAltas, CHOOSE_SPRITE_NAME);
+            UIUtil.SetButtonSpriteName(btnAtlas, CHOOSE_SPRITE_NAME);
         }
         else
         {
@@ -328,7 +328,7 @@ public class GuildMercenaryInfoPanel : Panel
             Facade.Instance.SendNotification(Notifications.HIDE_ONE_MERCENARY_DETAIL_PANEL);
             Facade.Instance.SendNotification(Notifications.HIDE_MERCENARY_ALTAS_PANEL);
             _isAtlas = true;
-            UIUtil.SetButtonSpriteName(btnAltas, NO_CHOOSE_SPRITE_NAME);
+            UIUtil.SetButtonSpriteName(btnAtlas, NO_CHOOSE_SPRITE_NAME);
         }
     }
 
@@ -347,7 +347,7 @@ public class GuildMercenaryInfoPanel : Panel
             _isAtlas = true;
             UIUtil.SetButtonSpriteName(btnDetail, NO_CHOOSE_SPRITE_NAME);
             UIUtil.SetButtonSpriteName(btnSkillUp, CHOOSE_SPRITE_NAME);
-            UIUtil.SetButtonSpriteName(btnAltas, NO_CHOOSE_SPRITE_NAME);
+            UIUtil.SetButtonSpriteName(btnAtlas, NO_CHOOSE_SPRITE_NAME);
         }
         else
         {

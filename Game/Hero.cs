@@ -207,7 +207,7 @@ public class Hero : MatchBehavior
 	{
 		HeroAction action = mAction;
 		if (MatchManager.instance.match.winner < 0 && action != null && (state == HeroState.Alive || state == HeroState.Regen || state == HeroState.Motion)
-			&& GetComponent<CannotAction>() == null && !(action.canBeSilended && GetComponent<Silenced>() != null))
+			&& GetComponent<CannotAction>() == null && !(action.canBeSilenced && GetComponent<Silenced>() != null))
 		{
 			_regenTime += MatchManager.instance.deltaTime * animationTimeScale;
 			if (_regenTime >= action.interval)

@@ -25,7 +25,7 @@ public abstract class HeroAction : MatchBehavior
 		get { return (SkillPos)layout.GetEnum("skillPos"); }
 	}
 
-	public bool canBeSilended
+	public bool canBeSilenced
 	{
 		get { return layout.GetBool("canBeSilended"); }
 	}

@@ -16,7 +16,7 @@ public class HeroPhoto : Repeater
 	public UISprite imgPhoto{get{return _layout.imgPhoto;}}
 	public bool canClick {get{return _layout.canClick;}}
 	public UILabel txtGrade{get{return _layout.txtGrade;}}
-	public UISprite imgMerceanry{get{return _layout.imgMercenary;}}
+	public UISprite imgMercenary{get{return _layout.imgMercenary;}}
 
 	int _orgPhxStarX;
 
@@ -121,12 +121,12 @@ public class HeroPhoto : Repeater
 		// "bg_h03".
 		imgFrame.spriteName = "bg_h"+HeroManager.instance.GetHeroGradeColor(grade).ToString().PadLeft(2,'0');
 		txtGrade.text = string.Empty;
-		if(imgMerceanry != null)
+		if(imgMercenary != null)
 		{
 			if(isMercenary == true)
-				imgMerceanry.gameObject.SetActive(true);
+				imgMercenary.gameObject.SetActive(true);
 			else
-				imgMerceanry.gameObject.SetActive(false);
+				imgMercenary.gameObject.SetActive(false);
 		}
 	}
 

@@ -522,9 +522,9 @@ public class HollUI : MonoBehaviour
         // closed today or if its fight count has reached the first turn's maxTimes. Otherwise its
         // remain_time can lower the minimum. Example: remain times 300 and 45 give a countdown of
         // 45.
-        if (BookManager.instance.Getactivity.Count != 0)
+        if (BookManager.instance.activities.Count != 0)
         {
-            foreach (ActivityData item in BookManager.instance.Getactivity)
+            foreach (ActivityData item in BookManager.instance.activities)
             {
                 var chapter = _book.Find(
                     _item =>
@@ -567,7 +567,7 @@ public class HollUI : MonoBehaviour
 
             // The same scan is repeated over the Prediction chapters, and it counts closed or
             // exhausted entries into _guildExpeditionEndCount.
-            foreach (var item in BookManager.instance.Getactivity)
+            foreach (var item in BookManager.instance.activities)
             {
                 var chapter = _guildExpeditionBook.Find(
                     _item =>

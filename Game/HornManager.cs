@@ -50,7 +50,7 @@ public class HornManager : IManager
 	
 	public HornList GetHorn(int id)
 	{
-		HornList hornCfg = System.Array.Find(TPLManager.instance.horntplItems, e => e.id == id);
+		HornList hornCfg = System.Array.Find(TPLManager.instance.hornTplItems, e => e.id == id);
 		// With no config row for id, the row is built from the last broadcast's notice_id rather
 		// than from id.
 		if(hornCfg == null)

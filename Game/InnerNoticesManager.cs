@@ -33,12 +33,12 @@ public class InnerNoticesManager : IManager
     {
         // Init replaces the list, so notices received before a re-Init are dropped.
         _updateNotices = new List<AnouncementDown>();
-        ProtocolManager.instance.AddProtocolListent<PtAction<AnouncementDown[]>>((int)PTID.PT_GETANOUNCEMENTCTN, _OnGetNoticesComplete);
+        ProtocolManager.instance.AddProtocolListener<PtAction<AnouncementDown[]>>((int)PTID.PT_GETANOUNCEMENTCTN, _OnGetNoticesComplete);
     }
 
     public void Clear()
     {
-        ProtocolManager.instance.RemoveProtocolListent<PtAction<AnouncementDown[]>>((int)PTID.PT_GETANOUNCEMENTCTN, _OnGetNoticesComplete);
+        ProtocolManager.instance.RemoveProtocolListener<PtAction<AnouncementDown[]>>((int)PTID.PT_GETANOUNCEMENTCTN, _OnGetNoticesComplete);
     }
 
     /// <summary>

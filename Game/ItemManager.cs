@@ -173,7 +173,7 @@ public class ItemManager : IManager
     /// </summary>
     /// <param name="goodsTplId"></param>
     /// <returns></returns>
-    public List<int> GetCanForingEquipIds(int goodsTplId)
+    public List<int> GetCanForgingEquipIds(int goodsTplId)
     {
         GoodsEntity goodsEntity = GetGoodsEntity(goodsTplId);
         if (goodsEntity == null)
@@ -279,7 +279,7 @@ public class ItemManager : IManager
     /// </summary>
     public GoodsEntity GetGoodsEntity(int id)
     {
-        GoodsEntity _goodsEntity = System.Array.Find(TPLManager.instance.goodstplItems, e => e.id == id);
+        GoodsEntity _goodsEntity = System.Array.Find(TPLManager.instance.goodsTplItems, e => e.id == id);
         if (_goodsEntity == null)
         {
             return null;
@@ -318,7 +318,7 @@ public class ItemManager : IManager
     public GoodsEntity[] GetGoodsEntityList(ItemGoods.GoodsType type)
     {
        // Each matching row is localized in place, as GetGoodsEntity does.
-       GoodsEntity[] goodsEntityList = System.Array.FindAll(TPLManager.instance.goodstplItems, e => e.type == (int)type);
+       GoodsEntity[] goodsEntityList = System.Array.FindAll(TPLManager.instance.goodsTplItems, e => e.type == (int)type);
        foreach (GoodsEntity _goodsEntity in goodsEntityList)
        {
            _goodsEntity.goods_name = OTManager.Get("cfg_goods_" + _goodsEntity.id + "_goods_name");
@@ -432,12 +432,12 @@ public class ItemManager : IManager
     {
         // Snapshot of held counts. IsForgingMaterialsEnough subtracts from it, so each check needs
         // a fresh one.
-        Dictionary<int, int> goodstplIdAndNumDict = new Dictionary<int, int>();
+        Dictionary<int, int> goodsTplIdAndNumDict = new Dictionary<int, int>();
         for (int i = 0; i < Goods.Count;i++)
         {
-            goodstplIdAndNumDict.Add(Goods[i].goodsId, Goods[i].num);
+            goodsTplIdAndNumDict.Add(Goods[i].goodsId, Goods[i].num);
         }
-        return goodstplIdAndNumDict;
+        return goodsTplIdAndNumDict;
     }
 
     /// <summary>

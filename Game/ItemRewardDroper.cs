@@ -5,7 +5,7 @@ using PureMVC.Patterns;
 
 
 /// <summary>
-/// One dropped reward: it bounces out, waits to be clicked or auto-collected, flies to pickupedPos,
+/// One dropped reward: it bounces out, waits to be clicked or auto-collected, flies to pickedUpPos,
 /// adds to the battle totals, then returns to the pool.
 /// </summary>
 public class ItemRewardDroper : MonoBehaviour
@@ -22,7 +22,7 @@ public class ItemRewardDroper : MonoBehaviour
 	/// </summary>
 	public int shiftCount;
 
-	public Vector3 pickupedPos;
+	public Vector3 pickedUpPos;
 	#endregion
 
 	#region layout
@@ -61,10 +61,10 @@ public class ItemRewardDroper : MonoBehaviour
 			switch(type)
 			{
 			case PickUpType.Goods:
-				proxy.pickupedItem ++;
+				proxy.pickedUpItem ++;
 				break;
 			case PickUpType.Gold:
-				proxy.pickupedCoin += this.rewardCount;
+				proxy.pickedUpCoin += this.rewardCount;
 				break;
 			}
 			Pool.Recycle(gameObject);
@@ -298,7 +298,7 @@ public class ItemRewardDroper : MonoBehaviour
 		
 		float time = 0;
 		Vector3 homePos = transform.localPosition;
-		Vector3 toPos = pickupedPos;
+		Vector3 toPos = pickedUpPos;
 		while(time < pickupTime)
 		{
 			yield return null;
@@ -318,10 +318,10 @@ public class ItemRewardDroper : MonoBehaviour
 		switch(type)
 		{
 		case PickUpType.Goods:
-			proxy.pickupedItem ++;
+			proxy.pickedUpItem ++;
 			break;
 		case PickUpType.Gold:
-			proxy.pickupedCoin += this.rewardCount;
+			proxy.pickedUpCoin += this.rewardCount;
 			break;
 		}
 		_allDroper.Remove(this);
@@ -351,10 +351,10 @@ public class ItemRewardDroper : MonoBehaviour
 			switch(_allDroper[i].type)
 			{
 			case PickUpType.Goods:
-				proxy.pickupedItem ++;
+				proxy.pickedUpItem ++;
 				break;
 			case PickUpType.Gold:
-				proxy.pickupedCoin += _allDroper[i].rewardCount;
+				proxy.pickedUpCoin += _allDroper[i].rewardCount;
 				break;
 			}
 			Log.Debug("---------------- Qte remove " + _allDroper[i].gameObject.name);

@@ -141,7 +141,7 @@ public class NormalArmor : DefendEffect
 					magicArmor += deltaHealth;
 					if(armorBar!=null)
 					{
-						armorBar.Refrssh(magicArmor, true, true);
+						armorBar.Refresh(magicArmor, true, true);
 					}
 					deltaHealth = 0;
 
@@ -151,7 +151,7 @@ public class NormalArmor : DefendEffect
 				{
 					deltaHealth += magicArmor;
 					magicArmor = 0;
-					if(armorBar!=null)armorBar.Refrssh(0, true, true);
+					if(armorBar!=null)armorBar.Refresh(0, true, true);
                     if (magicChangeEffect != null) magicChangeEffect.OnDestroy();
 				}
 			
@@ -163,7 +163,7 @@ public class NormalArmor : DefendEffect
 					if(physicArmor > -deltaHealth)
 					{
 						physicArmor += deltaHealth;
-                        if (armorBar != null) armorBar.Refrssh(physicArmor, true, false);
+                        if (armorBar != null) armorBar.Refresh(physicArmor, true, false);
 						deltaHealth = 0;
 
                         MatchManager.instance.PushFrameData(new FFloatText(mHero, FloatTextType.Special, "floating_text_damage_absorb"));
@@ -172,7 +172,7 @@ public class NormalArmor : DefendEffect
 					{
 						deltaHealth += physicArmor;
 						physicArmor = 0;
-                        if (armorBar != null) armorBar.Refrssh(0, true, false);
+                        if (armorBar != null) armorBar.Refresh(0, true, false);
                      	if(phyChangeEffect!=null)phyChangeEffect.OnDestroy();
 					}
 			}

@@ -215,7 +215,7 @@ public class Panel : MonoBehaviour
             }
             if (CameraControl.instance.dragger)
             {
-                CameraControl.instance.dragger.isDraging = false;
+                CameraControl.instance.dragger.isDragging = false;
             }
             GameScene.instance.bg.SetActive(true);
         }
@@ -495,7 +495,7 @@ public class Panel : MonoBehaviour
                     GameScene.instance.townScene.transform.localPosition = hidePanelPosition;
                     if (CameraControl.instance.dragger)
                     {
-                        CameraControl.instance.dragger.isDraging = false;
+                        CameraControl.instance.dragger.isDragging = false;
                     }
                     GameScene.instance.bg.SetActive(true);
                 }

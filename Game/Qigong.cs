@@ -3,7 +3,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Charged attack: charges up to maxJuqiTime (in hundredths of a second) or until Excute/forceQuit,
+/// Charged attack: charges up to maxJuqiTime (in hundredths of a second) or until Execute/forceQuit,
 /// then fires one projectile per target.
 /// </summary>
 public class Qigong : HeroAction
@@ -26,7 +26,7 @@ public class Qigong : HeroAction
 
 	private float _passedTime = 0;
 	private bool _canExecute = false;
-	public bool canExcute{get{return _canExecute;}}
+	public bool canExecute{get{return _canExecute;}}
 
 	private void _Shoot(List<Hero> targets)
 	{
@@ -111,7 +111,7 @@ public class Qigong : HeroAction
 		}
 	}
 
-	public void Excute(){
+	public void Execute(){
 		_canExecute = true;
 	}
 }

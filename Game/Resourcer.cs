@@ -20,14 +20,14 @@ public class Resourcer {
         // Bundles are always tried on devices. In the editor they are tried only when
         // USE_RESOURCES is off.
         if (!GameConfig.USE_RESOURCES || !Application.isEditor) { //编辑器打apb出来才使用Resources
-            var bundle = Engine.Instance.bundleManger.Get(resId);
+            var bundle = Engine.Instance.bundleManager.Get(resId);
             if (bundle != null) {
                 res = (T) (object) bundle.GetAsset(name, typeof (T));
             }
             else {
                 // Falls back to a bundle named resId_name, e.g. AUDIO plus hit_2 gives
                 // AUDIO_hit_2.
-                bundle = Engine.Instance.bundleManger.Get(string.Concat(resId, "_", name));
+                bundle = Engine.Instance.bundleManager.Get(string.Concat(resId, "_", name));
                 if (bundle != null) {
                     res = (T) (object) bundle.GetAsset(name, typeof (T));
                 }
@@ -54,7 +54,7 @@ public class Resourcer {
         T res = default(T);
 
         if (!GameConfig.USE_RESOURCES || !Application.isEditor) {
-            res = Engine.Instance.bundleManger.GetAsset<T>(name);
+            res = Engine.Instance.bundleManager.GetAsset<T>(name);
         }
         if (res == null) {
             //向前兼容资源打包前的代码

@@ -185,11 +185,11 @@ public class SuperShopEntryItem : MonoBehaviour,IAsynPhalanxItem<SuperShopTplIte
 		{
 			_isTimeCountRun = false;
 			_txtShopTime.text = OTManager.Get("shop_perpetual_open");
-			_imgBg.color = UIUtil.BtnWrite;
-			_imgTitleBg.color = UIUtil.BtnWrite;
-			_imgIcon.color = UIUtil.BtnWrite;
-			_imgIconBg.color = UIUtil.BtnWrite;
-			_imgTimeBg.color = UIUtil.BtnWrite;
+			_imgBg.color = UIUtil.BtnWhite;
+			_imgTitleBg.color = UIUtil.BtnWhite;
+			_imgIcon.color = UIUtil.BtnWhite;
+			_imgIconBg.color = UIUtil.BtnWhite;
+			_imgTimeBg.color = UIUtil.BtnWhite;
 		}
 		else if (isCanOpen)
 		{
@@ -198,11 +198,11 @@ public class SuperShopEntryItem : MonoBehaviour,IAsynPhalanxItem<SuperShopTplIte
 				_isTimeCountRun = true;
 				StartCoroutine(_TimeCount());
 			}
-			_imgBg.color = UIUtil.BtnWrite;
-			_imgTitleBg.color = UIUtil.BtnWrite;
-			_imgIcon.color = UIUtil.BtnWrite;
-			_imgIconBg.color = UIUtil.BtnWrite;
-			_imgTimeBg.color = UIUtil.BtnWrite;
+			_imgBg.color = UIUtil.BtnWhite;
+			_imgTitleBg.color = UIUtil.BtnWhite;
+			_imgIcon.color = UIUtil.BtnWhite;
+			_imgIconBg.color = UIUtil.BtnWhite;
+			_imgTimeBg.color = UIUtil.BtnWhite;
 		}
 		else
 		{

@@ -154,7 +154,7 @@ public class TPLManager : IManager
 		}
 	}
 
-	public SkillTplItem[] skillTplTplItems
+	public SkillTplItem[] skillTplItems
 	{
 		get
 		{
@@ -178,7 +178,7 @@ public class TPLManager : IManager
 		}
 	}
 
-	public HornList[] horntplItems
+	public HornList[] hornTplItems
 	{
 		get
 		{
@@ -186,7 +186,7 @@ public class TPLManager : IManager
 		}
 	}
 
-	public GoodsEntity[] goodstplItems
+	public GoodsEntity[] goodsTplItems
 	{
 		get
 		{
@@ -218,7 +218,7 @@ public class TPLManager : IManager
 		}
 	}
 
-	public LotteryRewardPoolTplItem[] lotteryRewardPoolTplItem
+	public LotteryRewardPoolTplItem[] lotteryRewardPoolTplItems
 	{
 		get
 		{
@@ -346,7 +346,7 @@ public class TPLManager : IManager
 		}
 	}
 
-	public HeroBgTplItem[] heroBgTplitmes
+	public HeroBgTplItem[] heroBgTplItems
 	{
 		get
 		{
@@ -354,7 +354,7 @@ public class TPLManager : IManager
 		}
 	}
 
-	public BoxLotteryTplItem[] boxLotteryTplItem
+	public BoxLotteryTplItem[] boxLotteryTplItems
 	{
 		get
 		{
@@ -362,7 +362,7 @@ public class TPLManager : IManager
 		}
 	}
 
-	public LanguageTplItem[] languageTplItem
+	public LanguageTplItem[] languageTplItems
 	{
 		get
 		{
@@ -465,7 +465,7 @@ public class TPLManager : IManager
 	public bool IsValidLanguage(int language)
 	{
 		bool result = false;
-		if (this.languageTplItem == null)
+		if (this.languageTplItems == null)
 		{
 			this._languageTplItems = Resourcer.Get<LanguageTpl>("LanguageTpl").tpls;
 		}
@@ -1509,7 +1509,7 @@ public class TPLManager : IManager
 			return;
 		}
 		this._goodsTplItems = down;
-		this._SerializeObjectToFile(this.goodstplItems, "data_goods", null);
+		this._SerializeObjectToFile(this.goodsTplItems, "data_goods", null);
 	}
 
 	private void _OnHornUpdate(int errCode, HornList[] down = null)
@@ -1520,7 +1520,7 @@ public class TPLManager : IManager
 			return;
 		}
 		this._hornTplItems = down;
-		this._SerializeObjectToFile(this.horntplItems, "data_notice", null);
+		this._SerializeObjectToFile(this.hornTplItems, "data_notice", null);
 	}
 
 	private void _OnHeroToStoneTplUpdate(int errCode, HeroToStone[] down = null)
@@ -1595,23 +1595,23 @@ public class TPLManager : IManager
 				this._skillTplItems = new SkillTplItem[down.Length];
 				for (int i = 0; i < down.Length; i++)
 				{
-					this.skillTplTplItems[i] = new SkillTplItem();
-					this.skillTplTplItems[i].id = down[i].id;
-					this.skillTplTplItems[i].hero_id = down[i].hero_id;
-					this.skillTplTplItems[i].positon = down[i].positon;
-					this.skillTplTplItems[i].base_lvup_coin = down[i].base_lvup_coin;
-					this.skillTplTplItems[i].coin_bylv = down[i].coin_bylv;
-					this.skillTplTplItems[i].base_display = down[i].base_display;
-					this.skillTplTplItems[i].display_bylv = down[i].display_bylv;
-					this.skillTplTplItems[i].name = down[i].name;
-					this.skillTplTplItems[i].desc = down[i].desc;
-					this.skillTplTplItems[i].detail_desc = down[i].detail_desc;
-					this.skillTplTplItems[i].icon = down[i].icon;
-					this.skillTplTplItems[i].hurt = down[i].hurt;
-					this.skillTplTplItems[i].skill_property_add = down[i].skill_property_add;
+					this.skillTplItems[i] = new SkillTplItem();
+					this.skillTplItems[i].id = down[i].id;
+					this.skillTplItems[i].hero_id = down[i].hero_id;
+					this.skillTplItems[i].positon = down[i].positon;
+					this.skillTplItems[i].base_lvup_coin = down[i].base_lvup_coin;
+					this.skillTplItems[i].coin_bylv = down[i].coin_bylv;
+					this.skillTplItems[i].base_display = down[i].base_display;
+					this.skillTplItems[i].display_bylv = down[i].display_bylv;
+					this.skillTplItems[i].name = down[i].name;
+					this.skillTplItems[i].desc = down[i].desc;
+					this.skillTplItems[i].detail_desc = down[i].detail_desc;
+					this.skillTplItems[i].icon = down[i].icon;
+					this.skillTplItems[i].hurt = down[i].hurt;
+					this.skillTplItems[i].skill_property_add = down[i].skill_property_add;
 				}
 			}
-			this._SerializeObjectToFile(this.skillTplTplItems, "client_data_skill", null);
+			this._SerializeObjectToFile(this.skillTplItems, "client_data_skill", null);
 			return;
 		}
 		Log.Error("配置更新失败client_data_skill:" + errCode);

@@ -18,14 +18,14 @@ public class TownUI : WebTownUI
     {
         base._Init();
         EventManager.AddListener<Action>(ChatManager.instance, ChatManager.UPDATE_NEWS, _OnNews);
-        EventManager.AddListener<Action>(TaskManager.instance, TaskManager.UPDATE_TASKS, UpdateRedbo);
+        EventManager.AddListener<Action>(TaskManager.instance, TaskManager.UPDATE_TASKS, UpdateRedDots);
         Pool.GetComponent<UIEventListener>(btnGift).onClick = go => Facade.Instance.SendNotification(TownNotes.SHOW_DOWN_GIFT_PANEL);
     }
 
     protected override void _Dispose()
     {
         EventManager.RemoveListener<Action>(ChatManager.instance, ChatManager.UPDATE_NEWS, _OnNews);
-        EventManager.RemoveListener<Action>(TaskManager.instance, TaskManager.UPDATE_TASKS, UpdateRedbo);
+        EventManager.RemoveListener<Action>(TaskManager.instance, TaskManager.UPDATE_TASKS, UpdateRedDots);
         base._Dispose();
     }
 
@@ -37,7 +37,7 @@ public class TownUI : WebTownUI
     public void UpdateContent()
     {
         UpdatePlayerInfo();
-        UpdateRedbo();
+        UpdateRedDots();
     }
 
     public void UpdatePlayerInfo()

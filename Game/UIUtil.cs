@@ -9,7 +9,7 @@ public static class UIUtil
     /// <summary>
     /// The colour of what may be used.
     /// </summary>
-    public static Color BtnWrite
+    public static Color BtnWhite
     {
         get { return Color.white; }
     }

@@ -53,7 +53,7 @@ class VersionHelper {
         }
 
         // The failure path also calls back, so callers go on with whatever assets loaded.
-        var ibundles = Engine.Instance.bundleManger.Loads(bundles, () => {
+        var ibundles = Engine.Instance.bundleManager.Loads(bundles, () => {
             if (showLoadingBar) {
                 // Cleared in the captured variable so the bar is hidden at most once.
                 showLoadingBar = false;

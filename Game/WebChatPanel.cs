@@ -415,7 +415,7 @@ public class WebChatPanel : MonoBehaviour
                 ls = ChatManager.instance.newsWorld;
                 break;
             case ((int)Enum_ChatType.Private):
-                ls = ChatManager.instance.newPrivate;
+                ls = ChatManager.instance.newsPrivate;
                 break;
             default:
                 return;

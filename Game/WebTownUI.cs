@@ -63,7 +63,7 @@ public class WebTownUI : TownUIBase
         Pool.GetComponent<WebChatPanel>(chat);
         EventManager.AddListener<System.Action>(NewActivityManager.instance, NewActivityManager.EVENT_UPDATE_NEW_ACTIVITY, _OnActivityUpdate);
 
-        UpdateRedbo();
+        UpdateRedDots();
         base._Init();
 
         // Sets the first icon from Audio.musicActive and keeps sfx in step with music.
@@ -118,7 +118,7 @@ public class WebTownUI : TownUIBase
 
     protected override void _UpdateState()
     {
-        UpdateRedbo();
+        UpdateRedDots();
         // m_bOpenSound is read back from stored prefs before it is applied, so each state change
         // re-syncs sound with the saved setting; with no key saved, sound defaults to on.
         UpdateSoundState();
@@ -244,7 +244,7 @@ public class WebTownUI : TownUIBase
         }
     }
 
-    public void UpdateRedbo()
+    public void UpdateRedDots()
     {
         bool activity = TaskManager.instance.CanActivityOperate();
         bool task = TaskManager.instance.CanTaskOperate();

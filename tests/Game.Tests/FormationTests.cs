@@ -145,18 +145,18 @@ public class FormationTests : GameFixture
         _Click(UI + "GUI_DotaGoodReward");
         Assert.Equal("goods_99", _Sprite(UI + "GUI_DotaGoodReward/goods"));
         Frames(20);
-        Assert.Equal(1, proxy.pickupedItem);
+        Assert.Equal(1, proxy.pickedUpItem);
         Assert.False(drops[0].gameObject.activeSelf);
         match.isQtePause = true;
         Hero.allHeros[2].health = 0;
-        Assert.Equal(100, proxy.pickupedCoin);
+        Assert.Equal(100, proxy.pickedUpCoin);
         Assert.Null(GameObject.Find(UI + "GUI_DotaCoinReward"));
         // The match is over: what is left is picked up.
         Frames(70);
-        Assert.Equal(2, proxy.pickupedItem);
+        Assert.Equal(2, proxy.pickedUpItem);
         Assert.False(drops[1].gameObject.activeSelf);
         ItemRewardDroper.QteRemoveAll();
-        Assert.Equal(2, proxy.pickupedItem);
+        Assert.Equal(2, proxy.pickedUpItem);
     }
 
     [Fact]

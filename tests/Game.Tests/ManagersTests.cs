@@ -127,7 +127,7 @@ public class ManagersTests : GameFixture
         Assert.Equal(3, items.GetWipeGoodsNum());
         Assert.Equal(2001, items.GetGoodsByType(ItemGoods.GoodsType.CHIPS).Single().goodsId);
         Assert.Equal("洗炼石", items.GetGoods(99).goodsEntity.goods_name);
-        Assert.Equal(new List<int> { 3001 }, items.GetCanForingEquipIds(2001));
+        Assert.Equal(new List<int> { 3001 }, items.GetCanForgingEquipIds(2001));
         Assert.Equal("equip_3001", items.GetIconFromId(3001));
         Assert.Equal("", items.GetIconFromId(5));
         Assert.Equal(new Color(0, 1, 0, 1), items.GetGradeColor(2));

@@ -116,13 +116,13 @@ public class NetTests : GameFixture
     [Fact]
     public void CachedTablesComeBackWithWhetherTheirVersionMatches()
     {
-        bool isMarch;
-        Assert.Null(EasySerializer.DeserializeObjectFromFile<GoodsEntity>("goods_copy", "3", out isMarch));
+        bool isMatch;
+        Assert.Null(EasySerializer.DeserializeObjectFromFile<GoodsEntity>("goods_copy", "3", out isMatch));
         GoodsSpec material = new GoodsSpec { goodsId = 8, num = 2 };
         EasySerializer.SerializeObjectToFile(new[] { new GoodsEntity { id = 7, forgingMaterials = new[] { material } } }, "goods_copy", "3");
-        Assert.Equal(8, EasySerializer.DeserializeObjectFromFile<GoodsEntity>("goods_copy", "3", out isMarch)[0].forgingMaterials[0].goodsId);
-        Assert.True(isMarch);
-        Assert.Equal(7, EasySerializer.DeserializeObjectFromFile<GoodsEntity>(GameConfig.CACHE_ASSETS_PATH, "goods_copy", "4", out isMarch)[0].id);
-        Assert.False(isMarch);
+        Assert.Equal(8, EasySerializer.DeserializeObjectFromFile<GoodsEntity>("goods_copy", "3", out isMatch)[0].forgingMaterials[0].goodsId);
+        Assert.True(isMatch);
+        Assert.Equal(7, EasySerializer.DeserializeObjectFromFile<GoodsEntity>(GameConfig.CACHE_ASSETS_PATH, "goods_copy", "4", out isMatch)[0].id);
+        Assert.False(isMatch);
     }
 }

@@ -147,7 +147,7 @@ public class ShopTests : GameFixture
         Assert.StartsWith("剩余00:59:4", Text(2, "txtShopTime"));
         // The black market, drawn closed before, is drawn open for good at this VIP level.
         Assert.Equal("永久开放", Text(1, "txtShopTime"));
-        Assert.Equal(UIUtil.BtnWrite, UIUtil.GetChildByName<UISprite>(items[1].gameObject, "imgIcon").color);
+        Assert.Equal(UIUtil.BtnWhite, UIUtil.GetChildByName<UISprite>(items[1].gameObject, "imgIcon").color);
         LotteryWatcher watcher = new LotteryWatcher();
         Facade.Instance.RegisterMediator(watcher);
         UICamera.Tap(UIUtil.GetChildByName<UISprite>(items[2].gameObject, "imgItemBg01").gameObject);

@@ -37,7 +37,7 @@ public class TablesTests : GameFixture
         Assert.Equal(new[] { 16025, 16025 }, _Restart());
         _SetVersion("data_goods", "2");
         Assert.Equal(new[] { 16006, 16025, 16025 }, _Restart());
-        Assert.Equal(3001, TPLManager.instance.goodstplItems[2].id);
+        Assert.Equal(3001, TPLManager.instance.goodsTplItems[2].id);
         // A table the version reply leaves out is fetched.
         string versions = Path.Combine(serverData, "16000.json");
         File.WriteAllText(versions, File.ReadAllText(versions).Replace(", {\"tplName\": \"data_tips\", \"tplVersion\": \"1\"}", ""));
@@ -71,7 +71,7 @@ public class TablesTests : GameFixture
     {
         Enter();
         TPLManager.instance.InitWhenSimulator();
-        Assert.Equal(99, TPLManager.instance.goodstplItems[0].id);
+        Assert.Equal(99, TPLManager.instance.goodsTplItems[0].id);
         List<ItemGoods> box = TPLManager.instance.GetBoxLotteryItems(1);
         Assert.Equal(new[] { 99, 2001 }, box.ConvertAll(goods => goods.goodsId));
         Assert.Equal(5, box[1].num);

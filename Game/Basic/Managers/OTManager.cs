@@ -25,7 +25,7 @@ namespace Basic.Managers
 		// 任务部分
 		public const string TPL_Activity_FRONT 			= "cfg_activity_";
 		public const string TPL_ACTIVITY_NAME 			= "_activity_name";
-		public const string TPL_ACTIVOTY_ACTIVITY_DESC 	= "_activity_desc";
+		public const string TPL_ACTIVITY_ACTIVITY_DESC 	= "_activity_desc";
 		public const string TPL_Activity_CONDITION_DESC = "_condition_desc";
 		public const string TPL_ACTIVITY_PROGRESS_DESC 	= "_progress_desc";
 		public const string TPL_ACTIVITY_REWARD_DESC 	= "_reward_desc";
@@ -74,7 +74,7 @@ namespace Basic.Managers
 		public const string TPL_SKILL_DES					= "_desc";
 		
 		// Vip特权介绍部分
-		public const string TPL_VIPINTRODECU_FRONT = "client_cfg_vip_hint_";
+		public const string TPL_VIPINTRODUCE_FRONT = "client_cfg_vip_hint_";
 		
 		// 至尊随货
 		public const string TPL_SUPERSHOP_FRONT = "cfg_supershop_";

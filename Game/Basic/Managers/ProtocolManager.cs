@@ -32,12 +32,12 @@ namespace Basic.Managers
 
 		public static void AddListener<T>(int code, T handler) where T : Delegate
 		{
-			instance.AddProtocolListent<T>(code, handler);
+			instance.AddProtocolListener<T>(code, handler);
 		}
 
 		public static void RemoveListener<T>(int code, T handler) where T : Delegate
 		{
-			instance.RemoveProtocolListent<T>(code, handler);
+			instance.RemoveProtocolListener<T>(code, handler);
 		}
 
 		public static void Send(int code, object up = null)
@@ -48,7 +48,7 @@ namespace Basic.Managers
 		/// <summary>
 		/// Adds a listener of the code; one already there (same target and method) is not added twice.
 		/// </summary>
-		public void AddProtocolListent<T>(int code, T handler) where T : Delegate
+		public void AddProtocolListener<T>(int code, T handler) where T : Delegate
 		{
 			List<Delegate> handlers;
 			if (!_listeners.TryGetValue(code, out handlers))
@@ -66,7 +66,7 @@ namespace Basic.Managers
 		/// Removes a listener equal to the given one (same target and method); an absent one changes
 		/// nothing.
 		/// </summary>
-		public void RemoveProtocolListent<T>(int code, T handler) where T : Delegate
+		public void RemoveProtocolListener<T>(int code, T handler) where T : Delegate
 		{
 			List<Delegate> handlers;
 			if (_listeners.TryGetValue(code, out handlers))
