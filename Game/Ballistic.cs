@@ -34,7 +34,7 @@ public class Ballistic : MatchBehavior
 		_time += MatchManager.instance.deltaTime * _action.mHero.animationTimeScale;
 		float t = _totalTime > 0 ? _time / _totalTime : 1;
 		Vector3 position = Vector3.Lerp(_from, _to, t);
-		position.y += Mathf.Sin(Mathf.Clamp01(t) * 3.1415927f) * _height;
+		position.y += Mathf.Sin(Mathf.Clamp01(t) * Mathf.PI) * _height;
 		_target.matchObject.position = position;
 		if (t >= 1 && _action.mHero.state != HeroState.Cast)
 		{

@@ -60,7 +60,7 @@ public class InnerNoticesManager : IManager
     private void _OnGetNoticesComplete(int errCode, AnouncementDown[] down)
     {
         // A failed response changes nothing; a list replaces the notices of the one before.
-        if (errCode != 0)
+        if (errCode != (int)SocketErrorCode.SUCCESSFUL)
         {
             return;
         }

@@ -195,7 +195,7 @@ public class ItemManager : IManager
     {
         // A non-zero errCode dispatches nothing, so neither the success nor the failure event is
         // sent.
-        if (errCode == 0)
+        if (errCode == (int)SocketErrorCode.SUCCESSFUL)
         {
             // A result of 0 is success; any other value is treated as failure.
             if (down.result == 0)
@@ -215,7 +215,7 @@ public class ItemManager : IManager
     /// </summary>
     private void _OnBackPackChange(int errCode, BackPackChange down = null)
     {
-        if (errCode == 0)
+        if (errCode == (int)SocketErrorCode.SUCCESSFUL)
         {
             for (int i = 0; i < down.goodsArray.Length; i++ )
             {
@@ -251,7 +251,7 @@ public class ItemManager : IManager
 
     private void _OnGetItemInfoComplete(int errCode, ItemData down = null)
     {
-        if (errCode == 0)
+        if (errCode == (int)SocketErrorCode.SUCCESSFUL)
         {
             // Full reload: the list is emptied first, so the server's item info replaces the
             // backpack instead of merging into it.

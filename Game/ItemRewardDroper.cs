@@ -84,13 +84,10 @@ public class ItemRewardDroper : MonoBehaviour
 		float time = 0;
 		Vector3 homePos = transform.localPosition;
 		Vector3 toPos = homePos + stayOffset;
-		float width = (rewardIcon == null) ? DEFAULT_WIDTH:rewardIcon.width;
-		// Target x is random across the area, kept DEFAULT_WIDTH inside each border; the computed
-		// width is not used.
+		// Target x is random across the area, kept DEFAULT_WIDTH inside each border.
 		toPos.x = Random.Range(-rightBorderX + DEFAULT_WIDTH, rightBorderX - DEFAULT_WIDTH);
 
 		Vector3 v = homePos;
-		float vx = (toPos.x - homePos.x);
 		float vy = (toPos.y - homePos.y);
 		// y follows homePos.y + a*t², so it reaches toPos.y exactly when t equals dropTime.
 		float a = vy / Mathf.Pow(dropTime,2);

@@ -256,8 +256,6 @@ public class SuperShopEntryItem : MonoBehaviour,IAsynPhalanxItem<SuperShopTplIte
 		{
 			// Stopping the loop makes _TimeCount redraw the entry as closed.
 			_isTimeCountRun = false;
-
-			_isTimeCountRun = false;
 		}
 	}
 	private void OnDisable()

@@ -3,6 +3,8 @@ namespace UnityEngine
 {
     public static class Mathf
     {
+        public const float PI = (float)System.Math.PI;
+
         public static float Abs(float f) { return System.Math.Abs(f); }
         public static int Abs(int i) { return System.Math.Abs(i); }
         public static float Min(float a, float b) { return a < b ? a : b; }
