@@ -37,7 +37,7 @@ public class HeroEffect : MatchBehavior {
 			return PureMVC.Patterns.Facade.Instance.RetrieveProxy(DotaProxy.NAME) as DotaProxy;
 		}
 	}
-    #region comp`
+    #region comp
     protected override void _Start()
     {
         // Both handlers must be removed in _Destroy, or they would keep firing on a destroyed
