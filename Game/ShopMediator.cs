@@ -40,7 +40,7 @@ public class ShopMediator : Mediator
         {
             case "SHOW_SHOP":
                 _shop = Pool.GetUI<ShopPanel>("GUI_Shop", true);
-                _shop.ShopTYPE = (ShopCommodity.ShopType)notification.Body;
+                _shop.ShopType = (ShopCommodity.ShopType)notification.Body;
                 break;
             case "HIDE_SHOP":
                 if (_shop != null)

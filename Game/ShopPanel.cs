@@ -294,7 +294,7 @@ public class ShopPanel : Panel
 	}
 
 
-	public ShopCommodity.ShopType ShopTYPE
+	public ShopCommodity.ShopType ShopType
 	{
 		get
 		{
